@@ -564,7 +564,7 @@ namespace TelvoVia
         /// <param name="dn">the power dn.</param>
         /// <param name="powerState">the required <seealso cref="TelvoVia.ls.PowerState"/></param>
         /// <returns>true, if success.</returns>
-        public bool lspower(string dn, PowerState powerState)
+        public bool lspower(string dn, ls.PowerState powerState)
         {
             ConfMo cmo = ConfigCoMo(
                 String.Format("<lsPower dn=\"{0}/power\" state=\"{1}\" status=\"modified\"/>", dn, EnumConvert.ToString(powerState)));
