@@ -7,11 +7,6 @@ namespace vimPXE {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.3038")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="vimpxeSoap", Namespace="http://pxe.vmware.com/")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeSerializer))]
     public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <remarks/>
@@ -82,7 +77,7 @@ namespace vimPXE {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setAgentDownloaderSettings", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public bool setAgentDownloaderSettings(System.Guid lguid, pxeAgentDownloaderSettings pxeAgentDownloaderSettings, string password) {
+        public bool setAgentDownloaderSettings(System.Guid lguid, [System.Xml.Serialization.XmlElementAttribute("lsettings")] pxeAgentDownloaderSettings pxeAgentDownloaderSettings, string password) {
             object[] results = this.Invoke("setAgentDownloaderSettings", new object[] {
                         lguid,
                         pxeAgentDownloaderSettings,
@@ -129,7 +124,7 @@ namespace vimPXE {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setAgentDownloaderSettings_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public pxeTask setAgentDownloaderSettings_task(System.Guid lguid, pxeAgentDownloaderSettings pxeAgentDownloaderSettings, string password) {
+        public pxeTask setAgentDownloaderSettings_task(System.Guid lguid, [System.Xml.Serialization.XmlElementAttribute("lsettings")] pxeAgentDownloaderSettings pxeAgentDownloaderSettings, string password) {
             object[] results = this.Invoke("setAgentDownloaderSettings_task", new object[] {
                         lguid,
                         pxeAgentDownloaderSettings,
@@ -176,7 +171,7 @@ namespace vimPXE {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setAgentSettings", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public bool setAgentSettings(System.Guid lguid, pxeAgentSettings pxeAgentSettings, pxeHostTemplate pxeHostTemplate) {
+        public bool setAgentSettings(System.Guid lguid, [System.Xml.Serialization.XmlElementAttribute("lsettings")] pxeAgentSettings pxeAgentSettings, [System.Xml.Serialization.XmlElementAttribute("ltemplate")] pxeHostTemplate pxeHostTemplate) {
             object[] results = this.Invoke("setAgentSettings", new object[] {
                         lguid,
                         pxeAgentSettings,
@@ -223,7 +218,7 @@ namespace vimPXE {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setAgentSettings_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public pxeTask setAgentSettings_task(System.Guid lguid, pxeAgentSettings pxeAgentSettings, pxeHostTemplate pxeHostTemplate) {
+        public pxeTask setAgentSettings_task(System.Guid lguid, [System.Xml.Serialization.XmlElementAttribute("lsettings")] pxeAgentSettings pxeAgentSettings, [System.Xml.Serialization.XmlElementAttribute("ltemplate")] pxeHostTemplate pxeHostTemplate) {
             object[] results = this.Invoke("setAgentSettings_task", new object[] {
                         lguid,
                         pxeAgentSettings,

@@ -11,11 +11,11 @@ namespace vimPXE {
             // arg is the InvokeCompletedEventArgs built by InvokeAsync, so the cast holds for
             // calls started through installHostPatch_taskAsync. If gp is null, nothing is raised,
             // and the results, including any Error or cancellation, are dropped without notice.
-            if ((this.gp != null)) {
+            if ((this.installHostPatch_taskCompleted != null)) {
                 // Results, Error, Cancelled and UserState are copied into the typed args in this
                 // order, because the constructor takes them in this order.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.gp(this, new installHostPatch_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.installHostPatch_taskCompleted(this, new installHostPatch_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -79,9 +79,9 @@ namespace vimPXE {
             // As with the other completion handlers, the event fires only when gq is set before
             // the response arrives. Attaching a handler later does not replay an earlier
             // completion.
-            if ((this.gq != null)) {
+            if ((this.queyHostPatchCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.gq(this, new queyHostPatchCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.queyHostPatchCompleted(this, new queyHostPatchCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -120,9 +120,9 @@ namespace vimPXE {
         }
         
         private void OnqueyHostPatch_taskOperationCompleted(object arg) {
-            if ((this.gr != null)) {
+            if ((this.queyHostPatch_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.gr(this, new queyHostPatch_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.queyHostPatch_taskCompleted(this, new queyHostPatch_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -161,9 +161,9 @@ namespace vimPXE {
         }
         
         private void OnresetFirmwareToFactoryDefaultsOperationCompleted(object arg) {
-            if ((this.gs != null)) {
+            if ((this.resetFirmwareToFactoryDefaultsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.gs(this, new resetFirmwareToFactoryDefaultsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.resetFirmwareToFactoryDefaultsCompleted(this, new resetFirmwareToFactoryDefaultsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -197,9 +197,9 @@ namespace vimPXE {
         }
         
         private void OnresetFirmwareToFactoryDefaults_taskOperationCompleted(object arg) {
-            if ((this.gt != null)) {
+            if ((this.resetFirmwareToFactoryDefaults_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.gt(this, new resetFirmwareToFactoryDefaults_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.resetFirmwareToFactoryDefaults_taskCompleted(this, new resetFirmwareToFactoryDefaults_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -252,9 +252,9 @@ namespace vimPXE {
         }
         
         private void OnrestoreFirmwareConfigurationOperationCompleted(object arg) {
-            if ((this.gu != null)) {
+            if ((this.restoreFirmwareConfigurationCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.gu(this, new restoreFirmwareConfigurationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.restoreFirmwareConfigurationCompleted(this, new restoreFirmwareConfigurationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -294,9 +294,9 @@ namespace vimPXE {
         }
         
         private void OnrestoreFirmwareConfiguration_taskOperationCompleted(object arg) {
-            if ((this.gv != null)) {
+            if ((this.restoreFirmwareConfiguration_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.gv(this, new restoreFirmwareConfiguration_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.restoreFirmwareConfiguration_taskCompleted(this, new restoreFirmwareConfiguration_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -330,9 +330,9 @@ namespace vimPXE {
         }
         
         private void OngetUpdateESXiOperationCompleted(object arg) {
-            if ((this.gw != null)) {
+            if ((this.getUpdateESXiCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.gw(this, new getUpdateESXiCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getUpdateESXiCompleted(this, new getUpdateESXiCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -371,9 +371,9 @@ namespace vimPXE {
         }
         
         private void OngetUpdateESXiFileOperationCompleted(object arg) {
-            if ((this.gx != null)) {
+            if ((this.getUpdateESXiFileCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.gx(this, new getUpdateESXiFileCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getUpdateESXiFileCompleted(this, new getUpdateESXiFileCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -415,9 +415,9 @@ namespace vimPXE {
         }
         
         private void OngetUpdateESXiFileSplitOperationCompleted(object arg) {
-            if ((this.gy != null)) {
+            if ((this.getUpdateESXiFileSplitCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.gy(this, new getUpdateESXiFileSplitCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getUpdateESXiFileSplitCompleted(this, new getUpdateESXiFileSplitCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -456,9 +456,9 @@ namespace vimPXE {
         }
         
         private void OngetUpdateESXiFileSplit_taskOperationCompleted(object arg) {
-            if ((this.gz != null)) {
+            if ((this.getUpdateESXiFileSplit_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.gz(this, new getUpdateESXiFileSplit_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getUpdateESXiFileSplit_taskCompleted(this, new getUpdateESXiFileSplit_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -495,9 +495,9 @@ namespace vimPXE {
         }
         
         private void OngetUpdateESXiFile_taskOperationCompleted(object arg) {
-            if ((this.ha != null)) {
+            if ((this.getUpdateESXiFile_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ha(this, new getUpdateESXiFile_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getUpdateESXiFile_taskCompleted(this, new getUpdateESXiFile_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -538,9 +538,9 @@ namespace vimPXE {
         }
         
         private void OngetUpdateMetadataOperationCompleted(object arg) {
-            if ((this.hb != null)) {
+            if ((this.getUpdateMetadataCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.hb(this, new getUpdateMetadataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getUpdateMetadataCompleted(this, new getUpdateMetadataCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

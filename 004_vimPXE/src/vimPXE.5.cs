@@ -1,10 +1,5 @@
 namespace vimPXE {
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.3038")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="vimpxeSoap", Namespace="http://pxe.vmware.com/")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeSerializer))]
     public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <remarks/>

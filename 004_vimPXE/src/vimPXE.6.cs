@@ -15,7 +15,7 @@ namespace vimPXE {
         /// named after the C# parameters. Renaming lguid therefore changes the message the server
         /// receives.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getHostStatus_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getHostStatus_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getHostStatus_task(System.Guid lguid) {
             // Invoke looks up the attributed method on this class by the name passed as its first
             // argument. That string must stay equal to the C# method name, and the array must list
@@ -85,7 +85,7 @@ namespace vimPXE {
         /// Same contract rules as the other operations. The reply is deserialized into a
         /// pxeHostSystemStatus rather than a pxeTask.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getHostSystemStatus", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getHostSystemStatus", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeHostSystemStatus getHostSystemStatus(System.Guid lguid) {
             object[] results = this.Invoke("getHostSystemStatus", new object[] {
                         lguid});
@@ -126,7 +126,7 @@ namespace vimPXE {
         /// The _task form of getHostSystemStatus. It takes the same lguid but its reply is a
         /// pxeTask.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getHostSystemStatus_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getHostSystemStatus_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getHostSystemStatus_task(System.Guid lguid) {
             object[] results = this.Invoke("getHostSystemStatus_task", new object[] {
                         lguid});
@@ -165,7 +165,7 @@ namespace vimPXE {
         /// <summary>
         /// Lists hosts. The reply is a pxeTask, and no arguments go in the request.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getHosts_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getHosts_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getHosts_task() {
             // This operation takes no parameters, so an empty array is passed. The request still
             // carries the wrapper element named after the operation.
@@ -204,7 +204,7 @@ namespace vimPXE {
         /// Takes a single lguid and returns a pxeTask. The name getHost_task differs from
         /// getHosts_task by one letter, so the strings passed to Invoke must be kept distinct.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getHost_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getHost_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getHost_task(System.Guid lguid) {
             object[] results = this.Invoke("getHost_task", new object[] {
                         lguid});
@@ -246,7 +246,7 @@ namespace vimPXE {
         /// <summary>
         /// The blocking form waits for the server's reply before returning its bool result.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/hostAdd", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/hostAdd", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool hostAdd(pxeHostFields Host) {
             object[] results = this.Invoke("hostAdd", new object[] {
                         Host});
@@ -291,7 +291,7 @@ namespace vimPXE {
         /// <summary>
         /// Same Host argument as hostAdd. The reply is a pxeTask instead of a bool.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/hostAdd_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/hostAdd_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask hostAdd_task(pxeHostFields Host) {
             object[] results = this.Invoke("hostAdd_task", new object[] {
                         Host});
@@ -331,7 +331,7 @@ namespace vimPXE {
         /// Sets the boot mode of the host named by lguid. The bool reply is unboxed from
         /// results[0].
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/hostBootMode", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/hostBootMode", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool hostBootMode(System.Guid lguid, pxeBootMode lBootMode) {
             // lguid must come before lBootMode here, matching the signature. The server binds the
             // values by element name, but Invoke pairs them with parameters by position.
@@ -379,7 +379,7 @@ namespace vimPXE {
         /// <summary>
         /// Same arguments as hostBootMode. The reply is a pxeTask.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/hostBootMode_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/hostBootMode_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask hostBootMode_task(System.Guid lguid, pxeBootMode lBootMode) {
             object[] results = this.Invoke("hostBootMode_task", new object[] {
                         lguid,
@@ -424,7 +424,7 @@ namespace vimPXE {
         /// <summary>
         /// Switches power for the host named by lguid. The bool reply is unboxed from results[0].
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/hostPower", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/hostPower", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool hostPower(System.Guid lguid, pxeBladePowerState powerState) {
             // lguid must come before powerState, matching the signature and the wrapped element
             // order.
@@ -475,7 +475,7 @@ namespace vimPXE {
         /// <summary>
         /// Same arguments as hostPower. The reply is a pxeTask.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/hostPower_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/hostPower_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask hostPower_task(System.Guid lguid, pxeBladePowerState powerState) {
             object[] results = this.Invoke("hostPower_task", new object[] {
                         lguid,
@@ -517,7 +517,7 @@ namespace vimPXE {
         /// <summary>
         /// Reconnects the host named by lguid. The bool reply is unboxed from results[0].
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/hostReconnect", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/hostReconnect", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool hostReconnect(System.Guid lguid, string password) {
             // The password is written as the child element named password. Renaming the parameter
             // changes that element name.
@@ -569,7 +569,7 @@ namespace vimPXE {
         /// The action URI must differ from hostReconnect's, or the server would dispatch both calls
         /// to the same operation.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/hostReconnect_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/hostReconnect_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask hostReconnect_task(System.Guid lguid, string password) {
             // Same arguments as hostReconnect. A pxeTask comes back instead of a bool.
             object[] results = this.Invoke("hostReconnect_task", new object[] {
@@ -613,7 +613,7 @@ namespace vimPXE {
         /// The array is serialized under the Hosts element. Renaming the parameter changes that
         /// element name.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/hostsAddBulk", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/hostsAddBulk", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeHostsBulkAddResult hostsAddBulk(pxeHostFields[] Hosts, string password) {
             // The whole Hosts array and the password travel in a single request. A fault or
             // timeout therefore fails the entire batch with one exception, and the outcome comes
@@ -668,7 +668,7 @@ namespace vimPXE {
         /// The action URI must differ from hostsAddBulk's, or the server would dispatch both calls
         /// to the same operation.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/hostsAddBulk_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/hostsAddBulk_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask hostsAddBulk_task(pxeHostFields[] Hosts, string password) {
             // Same request as hostsAddBulk. The reply is a pxeTask instead of the bulk result, so
             // the outcome has to be read from that task.

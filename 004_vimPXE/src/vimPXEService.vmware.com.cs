@@ -34,11 +34,11 @@ namespace vimPXE {
         private void OnbuildFileAdd_taskOperationCompleted(object arg) {
             // This check runs when the call completes, not when it starts. If du is null by then,
             // nothing is raised, and the result and any Error go nowhere.
-            if ((this.du != null)) {
+            if ((this.buildFileAdd_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Error and Cancelled are forwarded unchanged, so a receiver must check them
                 // before it reads the result.
-                this.du(this, new buildFileAdd_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.buildFileAdd_taskCompleted(this, new buildFileAdd_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -95,9 +95,9 @@ namespace vimPXE {
         private void OnbuildRemoveOperationCompleted(object arg) {
             // Same rule as the other handlers: when dv is null at completion, the outcome is not
             // delivered.
-            if ((this.dv != null)) {
+            if ((this.buildRemoveCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dv(this, new buildRemoveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.buildRemoveCompleted(this, new buildRemoveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -136,9 +136,9 @@ namespace vimPXE {
         }
 
         private void OnbuildRemove_taskOperationCompleted(object arg) {
-            if ((this.dw != null)) {
+            if ((this.buildRemove_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dw(this, new buildRemove_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.buildRemove_taskCompleted(this, new buildRemove_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -178,9 +178,9 @@ namespace vimPXE {
         }
 
         private void OnbuildUpdateOperationCompleted(object arg) {
-            if ((this.dx != null)) {
+            if ((this.buildUpdateCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dx(this, new buildUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.buildUpdateCompleted(this, new buildUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -217,9 +217,9 @@ namespace vimPXE {
         }
 
         private void OnbuildUpdate_taskOperationCompleted(object arg) {
-            if ((this.dy != null)) {
+            if ((this.buildUpdate_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dy(this, new buildUpdate_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.buildUpdate_taskCompleted(this, new buildUpdate_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -257,9 +257,9 @@ namespace vimPXE {
         }
 
         private void OnexistBuildOperationCompleted(object arg) {
-            if ((this.dz != null)) {
+            if ((this.existBuildCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.dz(this, new existBuildCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.existBuildCompleted(this, new existBuildCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -296,9 +296,9 @@ namespace vimPXE {
         }
 
         private void OnexistBuild_taskOperationCompleted(object arg) {
-            if ((this.ea != null)) {
+            if ((this.existBuild_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ea(this, new existBuild_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.existBuild_taskCompleted(this, new existBuild_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -339,9 +339,9 @@ namespace vimPXE {
         }
 
         private void OngetBuildOperationCompleted(object arg) {
-            if ((this.eb != null)) {
+            if ((this.getBuildCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.eb(this, new getBuildCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getBuildCompleted(this, new getBuildCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -349,7 +349,7 @@ namespace vimPXE {
         /// Same contract rules as buildRemove, with two child elements named after the parameters.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getBuildFile", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public bool getBuildFile(pxeFileListType pxeFileListType, pxeFileSplitInfo lSplitInfo) {
+        public bool getBuildFile([System.Xml.Serialization.XmlElementAttribute("file")] pxeFileListType pxeFileListType, pxeFileSplitInfo lSplitInfo) {
             object[] results = this.Invoke("getBuildFile", new object[] {
                         pxeFileListType,
                         lSplitInfo});
@@ -387,9 +387,9 @@ namespace vimPXE {
         }
 
         private void OngetBuildFileOperationCompleted(object arg) {
-            if ((this.ec != null)) {
+            if ((this.getBuildFileCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ec(this, new getBuildFileCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getBuildFileCompleted(this, new getBuildFileCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -399,7 +399,7 @@ namespace vimPXE {
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getBuildFileSplit", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
-        public byte[] getBuildFileSplit(pxeFileListType pxeFileListType, pxeFileSplitInfo lSplitInfo) {
+        public byte[] getBuildFileSplit([System.Xml.Serialization.XmlElementAttribute("file")] pxeFileListType pxeFileListType, pxeFileSplitInfo lSplitInfo) {
             object[] results = this.Invoke("getBuildFileSplit", new object[] {
                         pxeFileListType,
                         lSplitInfo});
@@ -439,10 +439,10 @@ namespace vimPXE {
         }
 
         private void OngetBuildFileSplitOperationCompleted(object arg) {
-            if ((this.ed != null)) {
+            if ((this.getBuildFileSplitCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // The event args receive the raw Results array, so the bytes are first in it.
-                this.ed(this, new getBuildFileSplitCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getBuildFileSplitCompleted(this, new getBuildFileSplitCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -451,7 +451,7 @@ namespace vimPXE {
         /// bytes.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getBuildFileSplit_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public pxeTask getBuildFileSplit_task(pxeFileListType pxeFileListType, pxeFileSplitInfo lSplitInfo) {
+        public pxeTask getBuildFileSplit_task([System.Xml.Serialization.XmlElementAttribute("file")] pxeFileListType pxeFileListType, pxeFileSplitInfo lSplitInfo) {
             object[] results = this.Invoke("getBuildFileSplit_task", new object[] {
                         pxeFileListType,
                         lSplitInfo});
@@ -484,9 +484,9 @@ namespace vimPXE {
         }
 
         private void OngetBuildFileSplit_taskOperationCompleted(object arg) {
-            if ((this.ee != null)) {
+            if ((this.getBuildFileSplit_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ee(this, new getBuildFileSplit_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getBuildFileSplit_taskCompleted(this, new getBuildFileSplit_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -494,7 +494,7 @@ namespace vimPXE {
         /// Same contract rules as getBuildFile; this variant returns a pxeTask.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getBuildFile_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public pxeTask getBuildFile_task(pxeFileListType pxeFileListType, pxeFileSplitInfo lSplitInfo) {
+        public pxeTask getBuildFile_task([System.Xml.Serialization.XmlElementAttribute("file")] pxeFileListType pxeFileListType, pxeFileSplitInfo lSplitInfo) {
             object[] results = this.Invoke("getBuildFile_task", new object[] {
                         pxeFileListType,
                         lSplitInfo});
@@ -526,9 +526,9 @@ namespace vimPXE {
         }
 
         private void OngetBuildFile_taskOperationCompleted(object arg) {
-            if ((this.ef != null)) {
+            if ((this.getBuildFile_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ef(this, new getBuildFile_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getBuildFile_taskCompleted(this, new getBuildFile_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -571,9 +571,9 @@ namespace vimPXE {
         }
 
         private void OngetBuildsOperationCompleted(object arg) {
-            if ((this.eg != null)) {
+            if ((this.getBuildsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.eg(this, new getBuildsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getBuildsCompleted(this, new getBuildsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -608,9 +608,9 @@ namespace vimPXE {
         }
 
         private void OngetBuilds_taskOperationCompleted(object arg) {
-            if ((this.eh != null)) {
+            if ((this.getBuilds_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.eh(this, new getBuilds_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getBuilds_taskCompleted(this, new getBuilds_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -647,9 +647,9 @@ namespace vimPXE {
         }
 
         private void OngetBuild_taskOperationCompleted(object arg) {
-            if ((this.ei != null)) {
+            if ((this.getBuild_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ei(this, new getBuild_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getBuild_taskCompleted(this, new getBuild_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

@@ -72,7 +72,7 @@ namespace vimPXE {
         /// changes the XML the service receives. The first attribute argument is sent as the
         /// SOAPAction header and must match what the service expects.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/ApiClientsAdd", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/ApiClientsAdd", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public vimPXE.pxeApiClient ApiClientsAdd(vimPXE.pxeApiClient lguid) {
             // Invoke finds the attributed method by this string, so the string and the method name
             // must change together. The Begin and Async forms below pass the same string.
@@ -114,7 +114,7 @@ namespace vimPXE {
         /// Same arguments as ApiClientsAdd, but the reply is a pxeTask rather than a pxeApiClient.
         /// Callers get a task object back, not the added client.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/ApiClientsAdd_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/ApiClientsAdd_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public vimPXE.pxeTask ApiClientsAdd_task(vimPXE.pxeApiClient lguid) {
             // Values are matched to the parameters of the attributed method by position, not by
             // name.
@@ -156,7 +156,7 @@ namespace vimPXE {
         /// On the wire lenable comes before lguid, and every object array for this operation must
         /// keep that order.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/ApiClientEnable", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/ApiClientEnable", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool ApiClientEnable(bool lenable, System.Guid lguid) {
             // The bool and the Guid are boxed into an object array, so swapping their positions
             // still compiles. The mismatch only shows up when the call runs.
@@ -201,7 +201,7 @@ namespace vimPXE {
         /// Same argument order as ApiClientEnable, with lenable first, but the reply is a pxeTask
         /// instead of a bool.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/ApiClientEnable_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/ApiClientEnable_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public vimPXE.pxeTask ApiClientEnable_task(bool lenable, System.Guid lguid) {
             object[] results = this.Invoke("ApiClientEnable_task", new object[] {
                         lenable,
@@ -244,7 +244,7 @@ namespace vimPXE {
         /// The Guid is a value type and is always sent. An empty Guid is passed as is, with no
         /// check on this side.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/ApiClientRemove", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/ApiClientRemove", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool ApiClientRemove(System.Guid lguid) {
             object[] results = this.Invoke("ApiClientRemove", new object[] {
                         lguid});
@@ -280,7 +280,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/ApiClientRemove_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/ApiClientRemove_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public vimPXE.pxeTask ApiClientRemove_task(System.Guid lguid) {
             object[] results = this.Invoke("ApiClientRemove_task", new object[] {
                         lguid});
@@ -320,7 +320,7 @@ namespace vimPXE {
         /// The whole pxeHostBuild is serialized into the request, so every public member it exposes
         /// to the XML serializer is sent.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/buildAdd", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/buildAdd", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool buildAdd(vimPXE.pxeHostBuild lBuild) {
             object[] results = this.Invoke("buildAdd", new object[] {
                         lBuild});
@@ -359,7 +359,7 @@ namespace vimPXE {
         /// <summary>
         /// Takes the same pxeHostBuild as buildAdd but returns a pxeTask instead of a bool.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/buildAdd_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/buildAdd_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public vimPXE.pxeTask buildAdd_task(vimPXE.pxeHostBuild lBuild) {
             object[] results = this.Invoke("buildAdd_task", new object[] {
                         lBuild});
@@ -399,7 +399,7 @@ namespace vimPXE {
         /// Returns nothing, but the call is not one-way. Invoke still waits for the response, so a
         /// server fault surfaces as an exception here.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/buildDisable", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/buildDisable", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void buildDisable(System.Guid lguid) {
             // The result array is ignored because the service sends back no value.
             this.Invoke("buildDisable", new object[] {
@@ -447,7 +447,7 @@ namespace vimPXE {
         /// Unlike buildDisable, this variant returns a pxeTask, so its completion args carry a
         /// result.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/buildDisable_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/buildDisable_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public vimPXE.pxeTask buildDisable_task(System.Guid lguid) {
             object[] results = this.Invoke("buildDisable_task", new object[] {
                         lguid});
@@ -487,8 +487,8 @@ namespace vimPXE {
         /// This call carries no file bytes. Only the Split methods send a buffer, alongside the
         /// same list type and split info.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/buildFileAdd", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public bool buildFileAdd(vimPXE.pxeFileListType pxeFileListType, vimPXE.pxeFileSplitInfo lSplitInfo) {
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/buildFileAdd", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool buildFileAdd([System.Xml.Serialization.XmlElementAttribute("file")] vimPXE.pxeFileListType pxeFileListType, vimPXE.pxeFileSplitInfo lSplitInfo) {
             // The order is list type first, then split info. It must match the parameter order of
             // the attributed method.
             object[] results = this.Invoke("buildFileAdd", new object[] {
@@ -533,8 +533,8 @@ namespace vimPXE {
         /// third. For example, a 3,000,000-byte chunk becomes 4,000,000 characters before any
         /// envelope overhead. Choose the chunk size with the service's request size limit in mind.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/buildFileAddSplit", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public bool buildFileAddSplit([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] lbuffer, vimPXE.pxeFileListType pxeFileListType, vimPXE.pxeFileSplitInfo lSplitInfo) {
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/buildFileAddSplit", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool buildFileAddSplit([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] lbuffer, [System.Xml.Serialization.XmlElementAttribute("file")] vimPXE.pxeFileListType pxeFileListType, vimPXE.pxeFileSplitInfo lSplitInfo) {
             // The array order must follow the parameter order of the method above: buffer, list
             // type, split info. Invoke maps the values by position.
             object[] results = this.Invoke("buildFileAddSplit", new object[] {
@@ -596,8 +596,8 @@ namespace vimPXE {
         /// <summary>
         /// The same base64 growth applies. The reply is a pxeTask rather than a bool.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/buildFileAddSplit_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public vimPXE.pxeTask buildFileAddSplit_task([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] lbuffer, vimPXE.pxeFileListType pxeFileListType, vimPXE.pxeFileSplitInfo lSplitInfo) {
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/buildFileAddSplit_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public vimPXE.pxeTask buildFileAddSplit_task([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] lbuffer, [System.Xml.Serialization.XmlElementAttribute("file")] vimPXE.pxeFileListType pxeFileListType, vimPXE.pxeFileSplitInfo lSplitInfo) {
             // Same positional order as buildFileAddSplit: buffer, list type, split info.
             object[] results = this.Invoke("buildFileAddSplit_task", new object[] {
                         lbuffer,
@@ -643,8 +643,8 @@ namespace vimPXE {
         /// The parameter names pxeFileListType and lSplitInfo become the request's element names,
         /// so they must stay as they are to keep matching the service.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/buildFileAdd_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public vimPXE.pxeTask buildFileAdd_task(vimPXE.pxeFileListType pxeFileListType, vimPXE.pxeFileSplitInfo lSplitInfo) {
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/buildFileAdd_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public vimPXE.pxeTask buildFileAdd_task([System.Xml.Serialization.XmlElementAttribute("file")] vimPXE.pxeFileListType pxeFileListType, vimPXE.pxeFileSplitInfo lSplitInfo) {
             object[] results = this.Invoke("buildFileAdd_task", new object[] {
                         pxeFileListType,
                         lSplitInfo});

@@ -8,11 +8,6 @@ namespace vimPXE {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.3038")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="vimpxeSoap", Namespace="http://pxe.vendor.example/")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeSerializer))]
     public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <remarks/>
@@ -31,7 +26,7 @@ namespace vimPXE {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vendor.example/getAnacondaPassword", RequestNamespace="http://pxe.vendor.example/", ResponseNamespace="http://pxe.vendor.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getAnacondaPassword", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string getAnacondaPassword() {
             object[] results = this.Invoke("getAnacondaPassword", new object[0]);
             return ((string)(results[0]));
@@ -69,7 +64,7 @@ namespace vimPXE {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vendor.example/getAnacondaPassword_task", RequestNamespace="http://pxe.vendor.example/", ResponseNamespace="http://pxe.vendor.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getAnacondaPassword_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getAnacondaPassword_task() {
             object[] results = this.Invoke("getAnacondaPassword_task", new object[0]);
             return ((pxeTask)(results[0]));
@@ -107,7 +102,7 @@ namespace vimPXE {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vendor.example/getStandardIsos", RequestNamespace="http://pxe.vendor.example/", ResponseNamespace="http://pxe.vendor.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getStandardIsos", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeStandardIso[] getStandardIsos() {
             object[] results = this.Invoke("getStandardIsos", new object[0]);
             return ((pxeStandardIso[])(results[0]));
@@ -145,7 +140,7 @@ namespace vimPXE {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vendor.example/getStandardIsos_task", RequestNamespace="http://pxe.vendor.example/", ResponseNamespace="http://pxe.vendor.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getStandardIsos_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getStandardIsos_task() {
             object[] results = this.Invoke("getStandardIsos_task", new object[0]);
             return ((pxeTask)(results[0]));
@@ -183,7 +178,7 @@ namespace vimPXE {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vendor.example/getClientUpdate", RequestNamespace="http://pxe.vendor.example/", ResponseNamespace="http://pxe.vendor.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getClientUpdate", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeUpdate[] getClientUpdate() {
             object[] results = this.Invoke("getClientUpdate", new object[0]);
             return ((pxeUpdate[])(results[0]));
@@ -221,7 +216,7 @@ namespace vimPXE {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vendor.example/getClientUpdate_task", RequestNamespace="http://pxe.vendor.example/", ResponseNamespace="http://pxe.vendor.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getClientUpdate_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getClientUpdate_task() {
             object[] results = this.Invoke("getClientUpdate_task", new object[0]);
             return ((pxeTask)(results[0]));
@@ -259,7 +254,7 @@ namespace vimPXE {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vendor.example/getLogVerbosity", RequestNamespace="http://pxe.vendor.example/", ResponseNamespace="http://pxe.vendor.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getLogVerbosity", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeLogVerbosity getLogVerbosity() {
             object[] results = this.Invoke("getLogVerbosity", new object[0]);
             return ((pxeLogVerbosity)(results[0]));
@@ -297,7 +292,7 @@ namespace vimPXE {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vendor.example/getLogVerbosity_task", RequestNamespace="http://pxe.vendor.example/", ResponseNamespace="http://pxe.vendor.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getLogVerbosity_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getLogVerbosity_task() {
             object[] results = this.Invoke("getLogVerbosity_task", new object[0]);
             return ((pxeTask)(results[0]));
@@ -335,7 +330,7 @@ namespace vimPXE {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vendor.example/getScheduleHostState", RequestNamespace="http://pxe.vendor.example/", ResponseNamespace="http://pxe.vendor.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getScheduleHostState", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeHostStateSchedule getScheduleHostState() {
             object[] results = this.Invoke("getScheduleHostState", new object[0]);
             return ((pxeHostStateSchedule)(results[0]));
@@ -373,7 +368,7 @@ namespace vimPXE {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vendor.example/getScheduleHostState_task", RequestNamespace="http://pxe.vendor.example/", ResponseNamespace="http://pxe.vendor.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getScheduleHostState_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getScheduleHostState_task() {
             object[] results = this.Invoke("getScheduleHostState_task", new object[0]);
             return ((pxeTask)(results[0]));
@@ -411,8 +406,7 @@ namespace vimPXE {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vendor.example/getSettings", RequestNamespace="http://pxe.vendor.example/", ResponseNamespace="http://pxe.vendor.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        [return: System.Xml.Serialization.XmlElementAttribute("pxeGlobalSettings")]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getSettings", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeGlobalSettings getSettings() {
             object[] results = this.Invoke("getSettings", new object[0]);
             return ((pxeGlobalSettings)(results[0]));
@@ -450,7 +444,7 @@ namespace vimPXE {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vendor.example/getSettings_task", RequestNamespace="http://pxe.vendor.example/", ResponseNamespace="http://pxe.vendor.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getSettings_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getSettings_task() {
             object[] results = this.Invoke("getSettings_task", new object[0]);
             return ((pxeTask)(results[0]));
@@ -488,7 +482,7 @@ namespace vimPXE {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vendor.example/getTask", RequestNamespace="http://pxe.vendor.example/", ResponseNamespace="http://pxe.vendor.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getTask", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getTask(int id) {
             object[] results = this.Invoke("getTask", new object[] {
                         id});
@@ -529,7 +523,7 @@ namespace vimPXE {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vendor.example/getTaskError", RequestNamespace="http://pxe.vendor.example/", ResponseNamespace="http://pxe.vendor.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getTaskError", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeError getTaskError(int id) {
             object[] results = this.Invoke("getTaskError", new object[] {
                         id});
@@ -570,7 +564,16 @@ namespace vimPXE {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vendor.example/getTaskResult", RequestNamespace="http://pxe.vendor.example/", ResponseNamespace="http://pxe.vendor.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeAgent)), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeAgentDownloaderSettings)), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeAgentSettings)), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeApiClient))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeBackupFile)), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeBladeClassObjects)), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeBladeSystem)), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeGlobalSettings))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeHostBuild)), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeHostFields)), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeHostStateSchedule)), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeHostSystemStatus))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeHostsBulkAddResult)), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeUpdateESXi)), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeUpdateFirmwareResult)), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeVCD))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeVMwareTool)), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxevCenter)), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeAgentStatus)), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeHostStatus))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeLogVerbosity)), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeAgent[])), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeApiClient[])), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeBackupFile[]))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeBladeClassObjects[])), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeBladeSystem[])), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeHostBuild[])), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeHostFields[]))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeStandardIso[])), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeUpdate[])), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeUpdateESXi[])), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeUser[]))]
+        [System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeVCD2vCenterFolder[])), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeVCD[])), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeVMwareTool[])), System.Xml.Serialization.XmlIncludeAttribute(typeof(pxevCenter[]))]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getTaskResult", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public object getTaskResult(int id) {
             object[] results = this.Invoke("getTaskResult", new object[] {
                         id});
@@ -611,7 +614,7 @@ namespace vimPXE {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vendor.example/getTaskStatus", RequestNamespace="http://pxe.vendor.example/", ResponseNamespace="http://pxe.vendor.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getTaskStatus", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTaskStatus getTaskStatus(int id) {
             object[] results = this.Invoke("getTaskStatus", new object[] {
                         id});
@@ -652,7 +655,7 @@ namespace vimPXE {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vendor.example/maintenanceDB", RequestNamespace="http://pxe.vendor.example/", ResponseNamespace="http://pxe.vendor.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/maintenanceDB", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string maintenanceDB(pxemaintenance lmaintenance, bool repair, bool verbose) {
             object[] results = this.Invoke("maintenanceDB", new object[] {
                         lmaintenance,

@@ -51,7 +51,7 @@ namespace vimPXE {
         /// is sent as the SOAPAction header. Both namespaces must equal the service's target
         /// namespace, or neither side recognises the other's elements.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/maintenanceDB_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/maintenanceDB_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask maintenanceDB_task(pxemaintenance lmaintenance, bool repair, bool verbose) {
             // The string must equal the name of a method in this class that carries
             // SoapDocumentMethodAttribute, because the framework looks up the message layout by
@@ -117,7 +117,7 @@ namespace vimPXE {
         /// The single argument travels as an element named password, taken from the parameter name.
         /// Renaming the parameter changes that element.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/setAnacondaPassword", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setAnacondaPassword", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool setAnacondaPassword(string password) {
             object[] results = this.Invoke("setAnacondaPassword", new object[] {
                         password});
@@ -175,7 +175,7 @@ namespace vimPXE {
         /// own action and its own wrapper element. Changes to one do not carry over to the other on
         /// either side.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/setAnacondaPassword_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setAnacondaPassword_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask setAnacondaPassword_task(string password) {
             object[] results = this.Invoke("setAnacondaPassword_task", new object[] {
                         password});
@@ -222,7 +222,7 @@ namespace vimPXE {
         /// pxeLogVerbosity is an enum, its members are sent by name, so renaming a member changes
         /// the value on the wire.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/setLogVerbosity", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setLogVerbosity", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool setLogVerbosity(pxeLogVerbosity logVerbosity) {
             object[] results = this.Invoke("setLogVerbosity", new object[] {
                         logVerbosity});
@@ -266,7 +266,7 @@ namespace vimPXE {
         /// Same argument element as setLogVerbosity. The reply is a pxeTask instead of a flag, and
         /// it comes from a separate operation.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/setLogVerbosity_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setLogVerbosity_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask setLogVerbosity_task(pxeLogVerbosity logVerbosity) {
             object[] results = this.Invoke("setLogVerbosity_task", new object[] {
                         logVerbosity});
@@ -310,7 +310,7 @@ namespace vimPXE {
         /// The argument goes out as an element named lStateSchedule, holding the serialized public
         /// members of pxeHostStateSchedule.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/setScheduleHostState", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setScheduleHostState", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool setScheduleHostState(pxeHostStateSchedule lStateSchedule) {
             object[] results = this.Invoke("setScheduleHostState", new object[] {
                         lStateSchedule});
@@ -350,7 +350,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/setScheduleHostState_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setScheduleHostState_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask setScheduleHostState_task(pxeHostStateSchedule lStateSchedule) {
             object[] results = this.Invoke("setScheduleHostState_task", new object[] {
                         lStateSchedule});
@@ -394,8 +394,8 @@ namespace vimPXE {
         /// The parameter has the same name as its type. Inside this method the identifier refers to
         /// the parameter, and the wire element is named pxeGlobalSettings after it.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/setSettings", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public bool setSettings(pxeGlobalSettings pxeGlobalSettings) {
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setSettings", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool setSettings([System.Xml.Serialization.XmlElementAttribute("lsettings")] pxeGlobalSettings pxeGlobalSettings) {
             object[] results = this.Invoke("setSettings", new object[] {
                         pxeGlobalSettings});
             return ((bool)(results[0]));
@@ -436,8 +436,8 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/setSettings_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public pxeTask setSettings_task(pxeGlobalSettings pxeGlobalSettings) {
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setSettings_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public pxeTask setSettings_task([System.Xml.Serialization.XmlElementAttribute("lsettings")] pxeGlobalSettings pxeGlobalSettings) {
             object[] results = this.Invoke("setSettings_task", new object[] {
                         pxeGlobalSettings});
             return ((pxeTask)(results[0]));
@@ -479,7 +479,7 @@ namespace vimPXE {
         /// <summary>
         /// Takes no arguments, so the request is an empty wrapper element named logoff.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/logoff", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/logoff", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool logoff() {
             // The empty array matches the parameterless signature above. Any argument added to the
             // signature must also be added here, in the same position.
@@ -524,7 +524,7 @@ namespace vimPXE {
         /// A separate operation from logoff, with its own action, returning a pxeTask instead of a
         /// flag.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/logoff_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/logoff_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask logoff_task() {
             object[] results = this.Invoke("logoff_task", new object[0]);
             return ((pxeTask)(results[0]));
@@ -568,7 +568,7 @@ namespace vimPXE {
         /// The argument goes out as an element named luser, holding the serialized public members
         /// of pxeUser.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/logon", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/logon", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool logon(pxeUser luser) {
             object[] results = this.Invoke("logon", new object[] {
                         luser});
@@ -614,7 +614,7 @@ namespace vimPXE {
         /// The returned array arrives as repeated child elements of the result element, and
         /// XmlSerializer builds a fresh array for each call.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/connectedUsers", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/connectedUsers", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeUser[] connectedUsers() {
             object[] results = this.Invoke("connectedUsers", new object[0]);
             // If the reply carries no result element, this cast yields null rather than an empty
@@ -660,7 +660,7 @@ namespace vimPXE {
         /// Same empty request as connectedUsers, but a separate operation whose reply is a pxeTask
         /// rather than the user array.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/connectedUsers_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/connectedUsers_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask connectedUsers_task() {
             object[] results = this.Invoke("connectedUsers_task", new object[0]);
             return ((pxeTask)(results[0]));
@@ -701,7 +701,7 @@ namespace vimPXE {
         /// The returned array arrives as repeated child elements of the result element, and a new
         /// array is built for each call.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getApiClients", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getApiClients", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeApiClient[] getApiClients() {
             object[] results = this.Invoke("getApiClients", new object[0]);
             // If the reply carries no result element, this yields null rather than an empty array.
@@ -745,7 +745,7 @@ namespace vimPXE {
         /// Same empty request as getApiClients, but a separate operation whose reply is a pxeTask
         /// rather than the client array.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getApiClients_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getApiClients_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getApiClients_task() {
             object[] results = this.Invoke("getApiClients_task", new object[0]);
             return ((pxeTask)(results[0]));

@@ -6,14 +6,9 @@ namespace vimPXE
     using System.Web.Services.Protocols;
     using System.Web.Services;
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.3038")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="vimpxeSoap", Namespace="http://pxe.evteto.com/")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeSerializer))]
     public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/configureHost", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/configureHost", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool configureHost(System.Guid lguid) {
             object[] results = this.Invoke("configureHost", new object[] {
                         lguid});
@@ -53,7 +48,7 @@ namespace vimPXE
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/configureHost_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/configureHost_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask configureHost_task(System.Guid lguid) {
             object[] results = this.Invoke("configureHost_task", new object[] {
                         lguid});
@@ -93,7 +88,7 @@ namespace vimPXE
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/destroyHost", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/destroyHost", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool destroyHost(System.Guid lguid) {
             object[] results = this.Invoke("destroyHost", new object[] {
                         lguid});
@@ -133,7 +128,7 @@ namespace vimPXE
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/destroyHostk_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/destroyHostk_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask destroyHostk_task(System.Guid lguid) {
             object[] results = this.Invoke("destroyHostk_task", new object[] {
                         lguid});
@@ -173,7 +168,7 @@ namespace vimPXE
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/existHost", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/existHost", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool existHost(System.Guid lguid) {
             object[] results = this.Invoke("existHost", new object[] {
                         lguid});
@@ -213,7 +208,7 @@ namespace vimPXE
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/existHost_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/existHost_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask existHost_task(System.Guid lguid) {
             object[] results = this.Invoke("existHost_task", new object[] {
                         lguid});
@@ -253,7 +248,7 @@ namespace vimPXE
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getHost", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getHost", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeHostFields getHost(System.Guid lguid) {
             object[] results = this.Invoke("getHost", new object[] {
                         lguid});
@@ -293,7 +288,7 @@ namespace vimPXE
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getHostActiveBackup", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getHostActiveBackup", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeBackupFile getHostActiveBackup(System.Guid lguid) {
             object[] results = this.Invoke("getHostActiveBackup", new object[] {
                         lguid});
@@ -333,7 +328,7 @@ namespace vimPXE
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/agentAdd", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/agentAdd", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool agentAdd(pxeAgent lAgent) {
             object[] results = this.Invoke("agentAdd", new object[] {
                         lAgent});
@@ -373,7 +368,7 @@ namespace vimPXE
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/agentBeat", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/agentBeat", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool agentBeat(bool lOperative) {
             object[] results = this.Invoke("agentBeat", new object[] {
                         lOperative});
@@ -413,7 +408,7 @@ namespace vimPXE
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/agentBeat_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/agentBeat_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask agentBeat_task(bool lOperative) {
             object[] results = this.Invoke("agentBeat_task", new object[] {
                         lOperative});
@@ -453,7 +448,7 @@ namespace vimPXE
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/agentIsEnabled", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/agentIsEnabled", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool agentIsEnabled(System.Guid lguid) {
             object[] results = this.Invoke("agentIsEnabled", new object[] {
                         lguid});
@@ -493,7 +488,7 @@ namespace vimPXE
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/agentIsEnabled_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/agentIsEnabled_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask agentIsEnabled_task(System.Guid lguid) {
             object[] results = this.Invoke("agentIsEnabled_task", new object[] {
                         lguid});
@@ -533,7 +528,7 @@ namespace vimPXE
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getProxyPassword", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getProxyPassword", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string getProxyPassword() {
             object[] results = this.Invoke("getProxyPassword", new object[0]);
             return ((string)(results[0]));
@@ -570,7 +565,7 @@ namespace vimPXE
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getProxyPassword_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getProxyPassword_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getProxyPassword_task() {
             object[] results = this.Invoke("getProxyPassword_task", new object[0]);
             return ((pxeTask)(results[0]));
@@ -607,7 +602,7 @@ namespace vimPXE
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/setAgentIsOnline", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setAgentIsOnline", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool setAgentIsOnline() {
             object[] results = this.Invoke("setAgentIsOnline", new object[0]);
             return ((bool)(results[0]));

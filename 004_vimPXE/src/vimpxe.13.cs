@@ -14,7 +14,7 @@ namespace vimPXE {
         /// Literal, wrapped style puts the request inside one element named after the operation,
         /// with no extra encoding.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/setAgentIsOnline_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setAgentIsOnline_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask setAgentIsOnline_task() {
             // Invoke finds the attributed method by the name given here, so the string must equal
             // this method's own name. If the method is renamed and the string is not, the lookup
@@ -87,7 +87,7 @@ namespace vimPXE {
         /// This operation returns a plain bool, while setAgentState_task below uses its own action
         /// and returns a pxeTask. The two are separate operations on the service, not overloads.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/setAgentState", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setAgentState", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool setAgentState(pxeAgentStatus lstatus) {
             // In wrapped style each parameter is written as a child element named after the C#
             // parameter. Renaming lstatus changes the element the service receives.
@@ -136,7 +136,7 @@ namespace vimPXE {
         /// Changing the action string here would send the request to the plain operation's handler
         /// or to none.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/setAgentState_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setAgentState_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask setAgentState_task(pxeAgentStatus lstatus) {
             object[] results = this.Invoke("setAgentState_task", new object[] {
                         lstatus});
@@ -176,7 +176,7 @@ namespace vimPXE {
         /// lguid is serialized by XmlSerializer as the Guid's string form inside an element named
         /// lguid, so the parameter name is part of the contract.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/agentExist", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/agentExist", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool agentExist(System.Guid lguid) {
             // The operation name passed to Invoke must match this method's name. Copying a block
             // to add a new operation without updating this string silently calls the wrong method.
@@ -214,7 +214,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/agentExist_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/agentExist_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask agentExist_task(System.Guid lguid) {
             object[] results = this.Invoke("agentExist_task", new object[] {
                         lguid});
@@ -254,7 +254,7 @@ namespace vimPXE {
         /// This is the only plain operation here that removes data on the service. The bool it
         /// returns is the service's answer, and a fault is thrown instead of returning false.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/agentRemove", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/agentRemove", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool agentRemove(System.Guid lguid) {
             object[] results = this.Invoke("agentRemove", new object[] {
                         lguid});
@@ -290,7 +290,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/agentRemove_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/agentRemove_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask agentRemove_task(System.Guid lguid) {
             object[] results = this.Invoke("agentRemove_task", new object[] {
                         lguid});
@@ -330,7 +330,7 @@ namespace vimPXE {
         /// No return element name is given, so the reply is expected in the default element,
         /// getAgentResult.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getAgent", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getAgent", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeAgent getAgent(System.Guid lguid) {
             object[] results = this.Invoke("getAgent", new object[] {
                         lguid});
@@ -371,8 +371,7 @@ namespace vimPXE {
         /// getAgentDownloaderSettingsResult to pxeAgentDownloaderSettings. If it is removed, the
         /// reply no longer matches and deserialization yields no value.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getAgentDownloaderSettings", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        [return: System.Xml.Serialization.XmlElementAttribute("pxeAgentDownloaderSettings")]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getAgentDownloaderSettings", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeAgentDownloaderSettings getAgentDownloaderSettings(System.Guid lguid) {
             // The cast is only valid because the return attribute above maps the reply element to
             // this type. Both must change together.
@@ -414,7 +413,7 @@ namespace vimPXE {
         /// This returns a pxeTask, unlike getAgentDownloaderSettings. It uses no return element
         /// attribute, so its reply is read from the default result element.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getAgentDownloaderSettings_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getAgentDownloaderSettings_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getAgentDownloaderSettings_task(System.Guid lguid) {
             object[] results = this.Invoke("getAgentDownloaderSettings_task", new object[] {
                         lguid});
@@ -454,7 +453,7 @@ namespace vimPXE {
         /// This takes no arguments, so the request is an empty getAgents element. The reply is
         /// deserialized as an array of pxeAgent.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getAgents", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getAgents", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeAgent[] getAgents() {
             object[] results = this.Invoke("getAgents", new object[0]);
             // The array is whatever the service sent. Callers should handle both an empty array
@@ -493,8 +492,7 @@ namespace vimPXE {
         /// Like getAgentDownloaderSettings, the reply element is named pxeAgentSettings instead of
         /// getAgentSettingsResult. The attribute and the cast below must stay in step.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getAgentSettings", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        [return: System.Xml.Serialization.XmlElementAttribute("pxeAgentSettings")]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getAgentSettings", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeAgentSettings getAgentSettings(System.Guid lguid) {
             object[] results = this.Invoke("getAgentSettings", new object[] {
                         lguid});
@@ -530,7 +528,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getAgentSettings_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getAgentSettings_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getAgentSettings_task(System.Guid lguid) {
             object[] results = this.Invoke("getAgentSettings_task", new object[] {
                         lguid});
@@ -570,7 +568,7 @@ namespace vimPXE {
         /// Note the order of the name, getAgents_task: the suffix follows the plural. It is a
         /// different operation from getAgent_task further down.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getAgents_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getAgents_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getAgents_task() {
             object[] results = this.Invoke("getAgents_task", new object[0]);
             return ((pxeTask)(results[0]));
@@ -607,7 +605,7 @@ namespace vimPXE {
         /// getAgent_task takes a Guid, whereas getAgents_task takes nothing. The two differ only by
         /// one letter in the action and the Invoke name.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getAgent_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getAgent_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getAgent_task(System.Guid lguid) {
             object[] results = this.Invoke("getAgent_task", new object[] {
                         lguid});
@@ -647,7 +645,7 @@ namespace vimPXE {
         /// This is the only operation here with two parameters. In wrapped style they are sent as
         /// lguid and then directive, and the service reads them by element name.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/sendAgentCommand", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/sendAgentCommand", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool sendAgentCommand(System.Guid lguid, pxeAgentDirective directive) {
             // The order lguid, directive must match the method signature, because values are bound
             // to parameters by position before serialization.

@@ -52,11 +52,11 @@ public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtoc
     private void OnVCDRemoveOperationCompleted(object arg) {
         // When the field is null the completion is dropped, and neither the result nor any error
         // from the call is seen by anyone.
-        if ((this.gc != null)) {
+        if ((this.VCDRemoveCompleted != null)) {
             // The base args carry Results, Error, Cancelled and UserState. When Error is set or
             // the call was cancelled, Results holds no usable value.
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.gc(this, new VCDRemoveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.VCDRemoveCompleted(this, new VCDRemoveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -107,9 +107,9 @@ public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtoc
     
     private void OnVCDRemove_taskOperationCompleted(object arg) {
         // A missing handler means a completed task call is silently discarded.
-        if ((this.gd != null)) {
+        if ((this.VCDRemove_taskCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.gd(this, new VCDRemove_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.VCDRemove_taskCompleted(this, new VCDRemove_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -159,9 +159,9 @@ public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtoc
     }
     
     private void OnvcdUpdateOperationCompleted(object arg) {
-        if ((this.ge != null)) {
+        if ((this.vcdUpdateCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.ge(this, new vcdUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.vcdUpdateCompleted(this, new vcdUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -206,9 +206,9 @@ public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtoc
     }
     
     private void OnvcdUpdate_taskOperationCompleted(object arg) {
-        if ((this.gf != null)) {
+        if ((this.vcdUpdate_taskCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.gf(this, new vcdUpdate_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.vcdUpdate_taskCompleted(this, new vcdUpdate_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -265,9 +265,9 @@ public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtoc
     }
     
     private void OnbackupFirmwareConfigurationOperationCompleted(object arg) {
-        if ((this.gg != null)) {
+        if ((this.backupFirmwareConfigurationCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.gg(this, new backupFirmwareConfigurationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.backupFirmwareConfigurationCompleted(this, new backupFirmwareConfigurationCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -318,9 +318,9 @@ public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtoc
     }
     
     private void OnbackupFirmwareConfiguration_taskOperationCompleted(object arg) {
-        if ((this.gh != null)) {
+        if ((this.backupFirmwareConfiguration_taskCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.gh(this, new backupFirmwareConfiguration_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.backupFirmwareConfiguration_taskCompleted(this, new backupFirmwareConfiguration_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -362,9 +362,9 @@ public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtoc
     }
     
     private void OnbackupRemoveOperationCompleted(object arg) {
-        if ((this.gi != null)) {
+        if ((this.backupRemoveCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.gi(this, new backupRemoveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.backupRemoveCompleted(this, new backupRemoveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -404,9 +404,9 @@ public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtoc
     }
     
     private void OnbackupRemoveAllOperationCompleted(object arg) {
-        if ((this.gj != null)) {
+        if ((this.backupRemoveAllCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.gj(this, new backupRemoveAllCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.backupRemoveAllCompleted(this, new backupRemoveAllCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -447,9 +447,9 @@ public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtoc
     }
     
     private void OnbackupRemoveAll_taskOperationCompleted(object arg) {
-        if ((this.gk != null)) {
+        if ((this.backupRemoveAll_taskCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.gk(this, new backupRemoveAll_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.backupRemoveAll_taskCompleted(this, new backupRemoveAll_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -490,9 +490,9 @@ public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtoc
     }
     
     private void OnbackupRemove_taskOperationCompleted(object arg) {
-        if ((this.gl != null)) {
+        if ((this.backupRemove_taskCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.gl(this, new backupRemove_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.backupRemove_taskCompleted(this, new backupRemove_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -534,9 +534,9 @@ public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtoc
     }
     
     private void OnbackupUpdateOperationCompleted(object arg) {
-        if ((this.gm != null)) {
+        if ((this.backupUpdateCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.gm(this, new backupUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.backupUpdateCompleted(this, new backupUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -576,9 +576,9 @@ public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtoc
     }
     
     private void OnbackupUpdate_taskOperationCompleted(object arg) {
-        if ((this.gn != null)) {
+        if ((this.backupUpdate_taskCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.gn(this, new backupUpdate_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.backupUpdate_taskCompleted(this, new backupUpdate_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     
@@ -640,9 +640,9 @@ public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtoc
     }
     
     private void OninstallHostPatchOperationCompleted(object arg) {
-        if ((this.go != null)) {
+        if ((this.installHostPatchCompleted != null)) {
             System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-            this.go(this, new installHostPatchCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+            this.installHostPatchCompleted(this, new installHostPatchCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
         }
     }
     

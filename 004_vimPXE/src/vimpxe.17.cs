@@ -24,11 +24,11 @@ namespace vimPXE {
         private void OngetUpdateMetadata_taskOperationCompleted(object arg) {
             // When hc is null, the completion is dropped. No args object is built, and any error
             // from the call is never seen by the caller.
-            if ((this.hc != null)) {
+            if ((this.getUpdateMetadata_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // This client is passed as the sender. Results is handed over whole, and the
                 // return value sits at index zero.
-                this.hc(this, new getUpdateMetadata_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getUpdateMetadata_taskCompleted(this, new getUpdateMetadata_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -82,9 +82,9 @@ namespace vimPXE {
         }
         
         private void OngetUpdateESXi_taskOperationCompleted(object arg) {
-            if ((this.hd != null)) {
+            if ((this.getUpdateESXi_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.hd(this, new getUpdateESXi_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getUpdateESXi_taskCompleted(this, new getUpdateESXi_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -126,9 +126,9 @@ namespace vimPXE {
         
         private void OngetUpdatesESXiOperationCompleted(object arg) {
             // When he is null, the list from this background call is discarded.
-            if ((this.he != null)) {
+            if ((this.getUpdatesESXiCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.he(this, new getUpdatesESXiCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getUpdatesESXiCompleted(this, new getUpdatesESXiCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -164,9 +164,9 @@ namespace vimPXE {
         }
         
         private void OngetUpdatesESXi_taskOperationCompleted(object arg) {
-            if ((this.hf != null)) {
+            if ((this.getUpdatesESXi_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.hf(this, new getUpdatesESXi_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getUpdatesESXi_taskCompleted(this, new getUpdatesESXi_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -215,9 +215,9 @@ namespace vimPXE {
         }
         
         private void OnUpdateESXiAddOperationCompleted(object arg) {
-            if ((this.hg != null)) {
+            if ((this.UpdateESXiAddCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.hg(this, new UpdateESXiAddCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateESXiAddCompleted(this, new UpdateESXiAddCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -262,9 +262,9 @@ namespace vimPXE {
         }
         
         private void OnUpdateESXiAdd_taskOperationCompleted(object arg) {
-            if ((this.hh != null)) {
+            if ((this.UpdateESXiAdd_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.hh(this, new UpdateESXiAdd_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateESXiAdd_taskCompleted(this, new UpdateESXiAdd_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -305,9 +305,9 @@ namespace vimPXE {
         }
         
         private void OnupdateESXiRemoveOperationCompleted(object arg) {
-            if ((this.hi != null)) {
+            if ((this.updateESXiRemoveCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.hi(this, new updateESXiRemoveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.updateESXiRemoveCompleted(this, new updateESXiRemoveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -351,9 +351,9 @@ namespace vimPXE {
         }
         
         private void OnupdateESXiRemovePoolOperationCompleted(object arg) {
-            if ((this.hj != null)) {
+            if ((this.updateESXiRemovePoolCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.hj(this, new updateESXiRemovePoolCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.updateESXiRemovePoolCompleted(this, new updateESXiRemovePoolCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -392,9 +392,9 @@ namespace vimPXE {
         }
         
         private void OnupdateESXiRemovePool_taskOperationCompleted(object arg) {
-            if ((this.hk != null)) {
+            if ((this.updateESXiRemovePool_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.hk(this, new updateESXiRemovePool_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.updateESXiRemovePool_taskCompleted(this, new updateESXiRemovePool_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -433,9 +433,9 @@ namespace vimPXE {
         }
         
         private void OnupdateESXiRemove_taskOperationCompleted(object arg) {
-            if ((this.hl != null)) {
+            if ((this.updateESXiRemove_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.hl(this, new updateESXiRemove_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.updateESXiRemove_taskCompleted(this, new updateESXiRemove_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -494,9 +494,9 @@ namespace vimPXE {
         /// unnoticed by the caller.
         /// </summary>
         private void OnUpdateESXiSplitOperationCompleted(object arg) {
-            if ((this.hm != null)) {
+            if ((this.UpdateESXiSplitCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.hm(this, new UpdateESXiSplitCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateESXiSplitCompleted(this, new UpdateESXiSplitCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -549,9 +549,9 @@ namespace vimPXE {
         /// When hn is null, the pxeTask from this upload is not delivered to the caller.
         /// </summary>
         private void OnUpdateESXiSplit_taskOperationCompleted(object arg) {
-            if ((this.hn != null)) {
+            if ((this.UpdateESXiSplit_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.hn(this, new UpdateESXiSplit_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateESXiSplit_taskCompleted(this, new UpdateESXiSplit_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -594,9 +594,9 @@ namespace vimPXE {
         }
         
         private void OnUpdateESXiUpdateOperationCompleted(object arg) {
-            if ((this.ho != null)) {
+            if ((this.UpdateESXiUpdateCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ho(this, new UpdateESXiUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateESXiUpdateCompleted(this, new UpdateESXiUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -641,9 +641,9 @@ namespace vimPXE {
         private void OnUpdateESXiUpdate_taskOperationCompleted(object arg) {
             // When hp is null, the pxeTask and any error from this call are dropped without
             // notice.
-            if ((this.hp != null)) {
+            if ((this.UpdateESXiUpdate_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.hp(this, new UpdateESXiUpdate_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateESXiUpdate_taskCompleted(this, new UpdateESXiUpdate_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

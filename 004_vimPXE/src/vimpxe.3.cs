@@ -8,11 +8,6 @@ namespace vimPXE {
     using System.ComponentModel;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.3038")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="vimpxeSoap", Namespace="http://pxe.evteto.com/")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeSerializer))]
     public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         public event getAnacondaPassword_taskCompletedEventHandler getAnacondaPassword_taskCompleted;

@@ -74,13 +74,13 @@ namespace vimPXE {
         /// reported, including any Error or cancellation.
         /// </summary>
         private void OngetvmToolsFileSplitOperationCompleted(object arg) {
-            if ((this.at != null)) {
+            if ((this.getvmToolsFileSplitCompleted != null)) {
                 // The argument posted back by InvokeAsync is an InvokeCompletedEventArgs, so this
                 // cast holds for calls started by getvmToolsFileSplitAsync.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState pass through unchanged, so a handler
                 // must check Error and Cancelled before it reads the returned bytes.
-                this.at(this, new getvmToolsFileSplitCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getvmToolsFileSplitCompleted(this, new getvmToolsFileSplitCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -136,9 +136,9 @@ namespace vimPXE {
         /// The outcome is forwarded through au only when au is non-null; otherwise it is discarded.
         /// </summary>
         private void OngetvmToolsFileSplit_taskOperationCompleted(object arg) {
-            if ((this.au != null)) {
+            if ((this.getvmToolsFileSplit_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.au(this, new getvmToolsFileSplit_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getvmToolsFileSplit_taskCompleted(this, new getvmToolsFileSplit_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -184,9 +184,9 @@ namespace vimPXE {
         private void OngetvmToolsFile_taskOperationCompleted(object arg) {
             // The outcome is forwarded through av only when av is non-null; otherwise it is
             // discarded.
-            if ((this.av != null)) {
+            if ((this.getvmToolsFile_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.av(this, new getvmToolsFile_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getvmToolsFile_taskCompleted(this, new getvmToolsFile_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -229,9 +229,9 @@ namespace vimPXE {
         private void OngetvmTools_taskOperationCompleted(object arg) {
             // The outcome is forwarded through aw only when aw is non-null; otherwise it is
             // discarded.
-            if ((this.aw != null)) {
+            if ((this.getvmTools_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.aw(this, new getvmTools_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getvmTools_taskCompleted(this, new getvmTools_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -273,9 +273,9 @@ namespace vimPXE {
         private void OngetvmTool_taskOperationCompleted(object arg) {
             // The outcome is forwarded through ax only when ax is non-null; otherwise it is
             // discarded.
-            if ((this.ax != null)) {
+            if ((this.getvmTool_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ax(this, new getvmTool_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getvmTool_taskCompleted(this, new getvmTool_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -326,9 +326,9 @@ namespace vimPXE {
         private void OnvmToolsAddOperationCompleted(object arg) {
             // The outcome is forwarded through ay only when ay is non-null; otherwise it is
             // discarded.
-            if ((this.ay != null)) {
+            if ((this.vmToolsAddCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ay(this, new vmToolsAddCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.vmToolsAddCompleted(this, new vmToolsAddCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -385,9 +385,9 @@ namespace vimPXE {
         private void OnvmToolsAddSplitOperationCompleted(object arg) {
             // The outcome is forwarded through az only when az is non-null; otherwise it is
             // discarded.
-            if ((this.az != null)) {
+            if ((this.vmToolsAddSplitCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.az(this, new vmToolsAddSplitCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.vmToolsAddSplitCompleted(this, new vmToolsAddSplitCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -438,9 +438,9 @@ namespace vimPXE {
         private void OnvmToolsAddSplit_taskOperationCompleted(object arg) {
             // The outcome is forwarded through ba only when ba is non-null; otherwise it is
             // discarded.
-            if ((this.ba != null)) {
+            if ((this.vmToolsAddSplit_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ba(this, new vmToolsAddSplit_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.vmToolsAddSplit_taskCompleted(this, new vmToolsAddSplit_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -489,9 +489,9 @@ namespace vimPXE {
         private void OnvmToolsAdd_taskOperationCompleted(object arg) {
             // The outcome is forwarded through bb only when bb is non-null; otherwise it is
             // discarded.
-            if ((this.bb != null)) {
+            if ((this.vmToolsAdd_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bb(this, new vmToolsAdd_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.vmToolsAdd_taskCompleted(this, new vmToolsAdd_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -538,9 +538,9 @@ namespace vimPXE {
         private void OnvmToolsRemoveOperationCompleted(object arg) {
             // The outcome is forwarded through bc only when bc is non-null; otherwise it is
             // discarded.
-            if ((this.bc != null)) {
+            if ((this.vmToolsRemoveCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bc(this, new vmToolsRemoveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.vmToolsRemoveCompleted(this, new vmToolsRemoveCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -583,9 +583,9 @@ namespace vimPXE {
         private void OnvmToolsRemove_taskOperationCompleted(object arg) {
             // The outcome is forwarded through bd only when bd is non-null; otherwise it is
             // discarded.
-            if ((this.bd != null)) {
+            if ((this.vmToolsRemove_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bd(this, new vmToolsRemove_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.vmToolsRemove_taskCompleted(this, new vmToolsRemove_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -629,9 +629,9 @@ namespace vimPXE {
         private void OnvmToolsUpdateOperationCompleted(object arg) {
             // The outcome is forwarded through be only when be is non-null; otherwise it is
             // discarded.
-            if ((this.be != null)) {
+            if ((this.vmToolsUpdateCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.be(this, new vmToolsUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.vmToolsUpdateCompleted(this, new vmToolsUpdateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -673,9 +673,9 @@ namespace vimPXE {
         private void OnvmToolsUpdate_taskOperationCompleted(object arg) {
             // The outcome is forwarded through bf only when bf is non-null; otherwise it is
             // discarded.
-            if ((this.bf != null)) {
+            if ((this.vmToolsUpdate_taskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.bf(this, new vmToolsUpdate_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.vmToolsUpdate_taskCompleted(this, new vmToolsUpdate_taskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
     }

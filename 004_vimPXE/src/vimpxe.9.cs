@@ -7,14 +7,9 @@ namespace vimPXE {
     using System.ComponentModel;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.3038")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="vimpxeSoap", Namespace="http://pxe.evteto.com/")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(pxeSerializer))]
     public partial class vimpxe : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getBladesTree_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getBladesTree_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getBladesTree_task(bool refresh) {
             object[] results = this.Invoke("getBladesTree_task", new object[] {
                         refresh});
@@ -50,7 +45,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getBlades_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getBlades_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getBlades_task() {
             object[] results = this.Invoke("getBlades_task", new object[0]);
             return ((pxeTask)(results[0]));
@@ -83,7 +78,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getBladeTree", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getBladeTree", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeBladeClassObjects getBladeTree(System.Guid lguid, bool refresh) {
             object[] results = this.Invoke("getBladeTree", new object[] {
                         lguid,
@@ -122,7 +117,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getBladeTree_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getBladeTree_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getBladeTree_task(System.Guid lguid, bool refresh) {
             object[] results = this.Invoke("getBladeTree_task", new object[] {
                         lguid,
@@ -161,7 +156,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getBlade_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getBlade_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getBlade_task(System.Guid lguid) {
             object[] results = this.Invoke("getBlade_task", new object[] {
                         lguid});
@@ -197,7 +192,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getVCenters", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getVCenters", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxevCenter[] getVCenters() {
             object[] results = this.Invoke("getVCenters", new object[0]);
             return ((pxevCenter[])(results[0]));
@@ -230,7 +225,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getVCenters_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getVCenters_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getVCenters_task() {
             object[] results = this.Invoke("getVCenters_task", new object[0]);
             return ((pxeTask)(results[0]));
@@ -263,7 +258,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/vCenterDisable", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/vCenterDisable", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool vCenterDisable(System.Guid lvCenter) {
             object[] results = this.Invoke("vCenterDisable", new object[] {
                         lvCenter});
@@ -299,7 +294,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/vCenterDisable_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/vCenterDisable_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask vCenterDisable_task(System.Guid lvCenter) {
             object[] results = this.Invoke("vCenterDisable_task", new object[] {
                         lvCenter});
@@ -335,7 +330,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/vCenterEnable", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/vCenterEnable", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool vCenterEnable(System.Guid lvCenter) {
             object[] results = this.Invoke("vCenterEnable", new object[] {
                         lvCenter});
@@ -371,7 +366,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/vCenterEnable_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/vCenterEnable_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask vCenterEnable_task(System.Guid lvCenter) {
             object[] results = this.Invoke("vCenterEnable_task", new object[] {
                         lvCenter});
@@ -407,7 +402,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/abortTask", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/abortTask", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool abortTask(int id) {
             object[] results = this.Invoke("abortTask", new object[] {
                         id});
@@ -443,7 +438,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/abortUpload", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/abortUpload", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool abortUpload() {
             object[] results = this.Invoke("abortUpload", new object[0]);
             return ((bool)(results[0]));
@@ -476,7 +471,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/abortUpload_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/abortUpload_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask abortUpload_task() {
             object[] results = this.Invoke("abortUpload_task", new object[0]);
             return ((pxeTask)(results[0]));
@@ -509,7 +504,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/About", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/About", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeAboutInfo About() {
             object[] results = this.Invoke("About", new object[0]);
             return ((pxeAboutInfo)(results[0]));
@@ -542,7 +537,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getAgentUpdate", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getAgentUpdate", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeUpdate[] getAgentUpdate() {
             object[] results = this.Invoke("getAgentUpdate", new object[0]);
             return ((pxeUpdate[])(results[0]));
@@ -575,7 +570,7 @@ namespace vimPXE {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.evteto.com/getAgentUpdate_task", RequestNamespace="http://pxe.evteto.com/", ResponseNamespace="http://pxe.evteto.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getAgentUpdate_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public pxeTask getAgentUpdate_task() {
             object[] results = this.Invoke("getAgentUpdate_task", new object[0]);
             return ((pxeTask)(results[0]));

@@ -12,12 +12,12 @@ namespace pelrera
     public class DHCP_ESXHost : pelrera.Hosts.HostFields
     {
         private const string __STARTINGPWD = "";
-        public pxeHostNetworkState networkState = pxeHostNetworkState.up;
+        public pxeHostNetworkState networkState = pxeHostNetworkState.OnLine;
         private bool mAbortCheck = false;
         private pxeBackupFile mConfigBundleFile = null;
         private bool mrefreshNetworkStatus = false;
         private PingReply mReply = null;
-        private pxeHostStatus mStatus = pxeHostStatus.Undefined;
+        private pxeHostStatus mStatus = pxeHostStatus.Unknow;
         private Thread mthICMP = null;
 
         /// <summary>
@@ -27,10 +27,10 @@ namespace pelrera
         public DHCP_ESXHost(pxeHostFields lhost)
             : base(lhost)
         {
-            mStatus = pxeHostStatus.Undefined;
+            mStatus = pxeHostStatus.Unknow;
             mrefreshNetworkStatus = true;
             // Host are already initialized
-            if (lhost.installationType == pxeInstallationType.esxEngine)
+            if (lhost.installationType == pxeInstallationType.stateless)
             {
                 if (this.BackupGUID != Guid.Empty)
                 {
@@ -80,10 +80,10 @@ namespace pelrera
 
         public bool NewHost
         {
-            get { return (mStatus == pxeHostStatus.New); }
+            get { return (mStatus == pxeHostStatus.NewOne); }
             set {
                 if (value)
-                    mStatus = pxeHostStatus.New;
+                    mStatus = pxeHostStatus.NewOne;
             }
         }
 
@@ -107,12 +107,12 @@ namespace pelrera
                         if (value.Status == IPStatus.Success)
                         {
                             Globals.log.InfoFormat("Host:{0} ping  replay changed to Success Time={1}", fullyQualifiedDomainName, value.RoundtripTime);
-                            networkState = pxeHostNetworkState.up;
+                            networkState = pxeHostNetworkState.OnLine;
                         }
                         else
                         {
                             Globals.log.InfoFormat("Host:{0} ping  replay changed to {1}", fullyQualifiedDomainName, value.Status.ToString());
-                            networkState = pxeHostNetworkState.down;
+                            networkState = pxeHostNetworkState.OffLine;
                         }
                         try
                         {
@@ -273,10 +273,10 @@ namespace pelrera
             {
                 switch (this.bootMode)
                 {
-                    case pxeBootMode.HardwareDetection:
+                    case pxeBootMode.HDT:
                         Globals.log.InfoFormat("Host {0} PXE Boot set to Hardware Detection Tool", this.fullyQualifiedDomainName);
                         break;
-                    case pxeBootMode.Memtest:
+                    case pxeBootMode.MemTest:
                         Globals.log.InfoFormat("Host {0} PXE Boot set to MemTest86+", this.fullyQualifiedDomainName);
                         break;
                     case pxeBootMode.Normal:
@@ -291,7 +291,7 @@ namespace pelrera
                         }
 
                         break;
-                    case pxeBootMode.RemoteDeploymentApp:
+                    case pxeBootMode.None:
                         Globals.log.InfoFormat("Host {0} PXE Boot set to Disable", this.fullyQualifiedDomainName);
                         break;
                 }
@@ -393,7 +393,7 @@ namespace pelrera
         {
             try
             {
-                if (this.installationType != pxeInstallationType.esxEngine)
+                if (this.installationType != pxeInstallationType.stateless)
                     return;
                 if (this.vmToolsGUID == Guid.Empty)
                 {
@@ -482,7 +482,7 @@ namespace pelrera
         {
             try
             {
-                if (this.installationType != pxeInstallationType.esxEngine)
+                if (this.installationType != pxeInstallationType.stateless)
                     return;
                 Settings.deleteDirectory(this.scratchDir);
             }
@@ -499,7 +499,7 @@ namespace pelrera
         {
             try
             {
-                if (this.installationType != pxeInstallationType.esxEngine)
+                if (this.installationType != pxeInstallationType.stateless)
                     return;
                 if (this.vmToolsGUID == Guid.Empty)
                 {
@@ -625,7 +625,7 @@ namespace pelrera
         /// </summary>
         public void goOnline()
         {
-            this.Status = pxeHostStatus.PowerON;
+            this.Status = pxeHostStatus.Present;
             // The status is published before the fixed 2 second pause and the online call.
             Thread.Sleep(2000);
 
@@ -654,25 +654,25 @@ namespace pelrera
             string ret = string.Empty;
             switch (lstatus)
             {
-                case pxeHostStatus.ChangingPassword: ret = "Failed to change password"; break;
+                case pxeHostStatus.Failed2ChangePassword: ret = "Failed to change password"; break;
                 case pxeHostStatus.Disconnected: ret = "Disconnected from vCenter"; break;
                 case pxeHostStatus.Connected: ret = "Connected to vCenter"; break;
                 case pxeHostStatus.NotResponding: ret = "Not Responding to vCenter"; break;
-                case pxeHostStatus.Undefined: ret = "Undefined"; break;
+                case pxeHostStatus.Unknow: ret = "Undefined"; break;
                 case pxeHostStatus.JobInProgress: ret = "Job in progress"; break;
-                case pxeHostStatus.JoinSoap: ret = "Failed to join vCenter"; break;
-                case pxeHostStatus.assignedIP: ret = "Assigned IP"; break;
-                case pxeHostStatus.restored: ret = "Restored"; break;
-                case pxeHostStatus.WaitBootpAddress: ret = "Wait BOOTP Address"; break;
-                case pxeHostStatus.Downloading: ret = "Downloading"; break;
-                case pxeHostStatus.PowerOff: ret = "Powered OFF"; break;
-                case pxeHostStatus.PowerON: ret = "ON Line"; break;
-                case pxeHostStatus.Pinging: ret = "Unreachable"; break;
+                case pxeHostStatus.Failed2Join: ret = "Failed to join vCenter"; break;
+                case pxeHostStatus.pxeIPAssigned: ret = "Assigned IP"; break;
+                case pxeHostStatus.Restored: ret = "Restored"; break;
+                case pxeHostStatus.waitIPPh: ret = "Wait BOOTP Address"; break;
+                case pxeHostStatus.download: ret = "Downloading"; break;
+                case pxeHostStatus.poweredOFF: ret = "Powered OFF"; break;
+                case pxeHostStatus.Present: ret = "ON Line"; break;
+                case pxeHostStatus.unreachable: ret = "Unreachable"; break;
                 case pxeHostStatus.WakeOnLan: ret = "Wake On Lan"; break;
-                case pxeHostStatus.New: ret = "New One"; break;
-                case pxeHostStatus.ChangedRootPassword: ret = "Changed root passwd"; break;
-                case pxeHostStatus.ReadyToJoin: ret = "Ready to join"; break;
-                case pxeHostStatus.ReconnectingToVC: ret = "Failed to Reconnect to vCenter"; break;
+                case pxeHostStatus.NewOne: ret = "New One"; break;
+                case pxeHostStatus.changedRootPWD: ret = "Changed root passwd"; break;
+                case pxeHostStatus.Ready2Join: ret = "Ready to join"; break;
+                case pxeHostStatus.Failed2Reconnect: ret = "Failed to Reconnect to vCenter"; break;
                 default: ret = "Undefined"; break;
             }
             return ret;
@@ -756,12 +756,12 @@ namespace pelrera
         /// </summary>
         public void suspendDhcpIPRelease()
         {
-            this.bootMode = pxeBootMode.RemoteDeploymentApp;
-            this.Status = pxeHostStatus.PowerON;
+            this.bootMode = pxeBootMode.None;
+            this.Status = pxeHostStatus.Present;
             Thread.Sleep(2000);
             Globals.log.InfoFormat("DD Socket on Address {0} port: {1} received a connection from {2} GUID {3}",
            Settings.Agent.networkConfig.ipAddress, Settings.DDHostPort, this.fullyQualifiedDomainName, this.GUID.ToString());
-            Globals.PXEManager.hostBootMode(this.GUID, pxeBootMode.RemoteDeploymentApp);
+            Globals.PXEManager.hostBootMode(this.GUID, pxeBootMode.None);
             Globals.log.InfoFormat("Installation of Host {0} GUID {1} started", this.fullyQualifiedDomainName, this.GUID.ToString());
             this.CreatePXEMACFile();
         }
@@ -831,7 +831,7 @@ namespace pelrera
                 // one.
                 if ((Anaconda != current.Anaconda) || needToRefreshPXEFiles)
                 {
-                    if (installationType == pxeInstallationType.installer)
+                    if (installationType == pxeInstallationType.stateful)
                     {
                         Anaconda = current.Anaconda;
                         createKSfile();
@@ -893,7 +893,7 @@ namespace pelrera
                     this.CreatePXEMACFile();
                 }
                 // tools management
-                if (this.bootMode != pxeBootMode.RemoteDeploymentApp)
+                if (this.bootMode != pxeBootMode.None)
                 {
                     if (this.vmToolsGUID != current.vmToolGuid)
                     {
@@ -941,7 +941,7 @@ namespace pelrera
                 // status; if it is still WakeOnLan it is marked powered off.
                 Thread.Sleep(20000);
                 if (this.Status == pxeHostStatus.WakeOnLan)
-                    this.Status = pxeHostStatus.PowerOff;
+                    this.Status = pxeHostStatus.poweredOFF;
             }
             catch (Exception ex)
             {
@@ -1062,7 +1062,7 @@ namespace pelrera
             // The file opens with bootstate=0 and closes with updated=0; the header lines above
             // are comments and carry no settings.
             sb.AppendLine("bootstate=0");
-            if (installationType == pxeInstallationType.esxEngine)
+            if (installationType == pxeInstallationType.stateless)
             {
                 sb.AppendFormat("title=Loading Stateless ESX {0}", Hostname);
                 sb.AppendLine();
@@ -1161,7 +1161,7 @@ namespace pelrera
                 // entry carries MENU DEFAULT and whether a boot entry is added.
                 switch (bootMode)
                 {
-                    case pxeBootMode.HardwareDetection:
+                    case pxeBootMode.HDT:
                         Str.Write(accessoMSG);
                         Str.Write("\n");
                         Str.Write(linuxVersion2);
@@ -1196,7 +1196,7 @@ namespace pelrera
                         Str.Close();
                         break;
 
-                    case pxeBootMode.Memtest:
+                    case pxeBootMode.MemTest:
                         Str.Write(accessoMSG);
                         Str.Write("\n");
                         Str.Write(linuxVersion2);
@@ -1213,7 +1213,7 @@ namespace pelrera
                         Str.Write("\n");
                         Str.Close();
                         break;
-                    case pxeBootMode.RemoteDeploymentApp:
+                    case pxeBootMode.None:
                         Str.Write(accessoMSG);
                         Str.Write("\n");
                         Str.Write(linuxVersion2);
@@ -1226,7 +1226,7 @@ namespace pelrera
                         Str.Write("\n");
                         // Remote deployment defaults to the reboot entry for esxEngine hosts and
                         // to local disk for installer hosts.
-                        if (installationType == pxeInstallationType.esxEngine)
+                        if (installationType == pxeInstallationType.stateless)
                         {
                             Str.Write(pre);
                             Str.Write("  MENU DEFAULT\n\n");
@@ -1243,7 +1243,7 @@ namespace pelrera
                         Str.Close();
                         break;
 
-                    case pxeBootMode.Install:
+                    case pxeBootMode.Manual:
                         Str.Write(accessoMSG);
                         Str.Write("\n");
                         Str.Write(linuxVersion2);
@@ -1467,7 +1467,7 @@ namespace pelrera
         /// </summary>
         private void deleteConfigBundlesFile()
         {
-            if(this.installationType != pxeInstallationType.esxEngine)
+            if(this.installationType != pxeInstallationType.stateless)
                 return;
             // Version 5 keeps state.tgz, versions 3 and 4 configBundle.tgz; other versions delete
             // nothing.

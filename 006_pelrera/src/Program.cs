@@ -272,7 +272,8 @@ namespace pelrera
               Console.WriteLine(String.Format("{0} console mode started.", serviceName));
               Console.WriteLine(String.Format("Press CTRL+C or CTRL+BREAK to close. "));
               myHandlerRoutine = new HandlerRoutine(ConsoleCtrlCheck);
-              SetConsoleCtrlHandler(myHandlerRoutine, true);
+              if (!enviroment.IsRunningOnMono())
+                SetConsoleCtrlHandler(myHandlerRoutine, true);
               // ForceExit is checked every 10 seconds, so shutdown can lag a Ctrl+C by up to that
               // long.
               while (ForceExit == 0)

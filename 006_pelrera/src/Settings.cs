@@ -581,7 +581,7 @@ namespace pelrera
     public static void LoadSettings()
     {
       string fn = Path.Combine(Settings.cfgDir, Settings.cfgfile);
-      Settings.source = new XmlConfigSource(fn, Settings.cfgSection);
+      Settings.source = new XmlConfigSource(fn);
       IConfig sit = null;
       try {
         /* ------------------------- Agent --------------------------------- */
@@ -731,13 +731,13 @@ namespace pelrera
       try {
         Settings.Init(mlogname);
         Settings.Agent.GUID = Guid.NewGuid();
-        // The GUID goes to a separate file named after mlogname in the configuration folder, with
-        // a section of the same name, not to vmpxe.xml.
-        Settings.source = new XmlConfigSource(string.Format("{1}{0}{2}.xml", Path.DirectorySeparatorChar, Settings.cfgDir, mlogname), mlogname);
+        // The GUID goes to a separate file named after mlogname in the configuration folder, not
+        // to vmpxe.xml; the file is written anew.
+        XmlConfigSource gsource = new XmlConfigSource();
         sit = null;
-        sit = Settings.source.Configs.Add("Agent");
+        sit = gsource.Configs.Add("Agent");
         sit.Set("PXEServerGUID", Settings.Agent.GUID.ToString());
-        Settings.source.Save();
+        gsource.Save(string.Format("{1}{0}{2}.xml", Path.DirectorySeparatorChar, Settings.cfgDir, mlogname));
         return Settings.Agent.GUID;
       } catch (Exception ex) {
         throw ex;
@@ -877,12 +877,12 @@ namespace pelrera
       Settings.CheckDir(Settings.cfgDir);
       string fn = Path.Combine(Settings.cfgDir, Settings.cfgfile);
       using (StreamWriter sw = new StreamWriter(fn)) {
-        // XmlConfigSource needs a file whose root element is the cfgSection name before it can
-        // load and add sections.
-        sw.Write(string.Format("<!-- {0} -->\n<{1}>\n</{1}>", Settings.cfgfile, Settings.cfgSection));
+        // XmlConfigSource needs a file whose root element is Nini before it can load and add
+        // sections.
+        sw.Write(string.Format("<!-- {0} -->\n<Nini>\n</Nini>", Settings.cfgfile));
         sw.Close();
       }
-      Settings.source = new XmlConfigSource(fn, Settings.cfgSection);
+      Settings.source = new XmlConfigSource(fn);
       IConfig sit = null;
       // default Service file 
       sit = Settings.source.Configs.Add("Agent");

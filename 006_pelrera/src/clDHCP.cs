@@ -93,7 +93,7 @@ namespace pelrera
                                 // A managed host set to boot from its local device gets no offer
                                 // while PXEDisabledOnBootNoneHost is on. The search still ends
                                 // here.
-                                if (Settings.PXEDisabledOnBootNoneHost && h.bootMode == pxeBootMode.PXEBootLocalDev)
+                                if (Settings.PXEDisabledOnBootNoneHost && h.bootMode == pxeBootMode.None)
                                 {
                                         Globals.log.DebugFormat("Mac:{0} is not authorized to release an IP PXEEnableOnBootNoneHost enabled", MacId);
                                 }
@@ -172,7 +172,7 @@ namespace pelrera
                                     d_DHCP.dData.BootFileName = h.bootFileName;                                    
                                 // The host is marked as booting before the ACK is sent, so its
                                 // status changes even if sending fails.
-                                h.Status = pxeHostStatus.HostBooting;
+                                h.Status = pxeHostStatus.pxeIPAssigned;
                                 d_DHCP.dData.TFTPServerName = Settings.Agent.networkConfig.ipAddress; 
                                 cDhcp.SendDHCPMessage(DHCPMsgType.DHCPACK, d_DHCP);
                                 Globals.log.InfoFormat("DHCPACK to Host:{0} Mac:{1} IP:{2} Mask:{3}  GW:{4}  BootFile:{5}",

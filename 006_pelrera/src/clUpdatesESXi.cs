@@ -139,7 +139,7 @@ namespace pelrera {
                     }
                     GC.Collect();
                 }
-                if(lupdateESXi.property.releaseType == pxeUpdateESXiReleaseType.zip) {
+                if(lupdateESXi.property.releaseType == pxeUpdateESXiReleaseType.upgrade) {
                     if(!MyUntar.UnzipFile(updateESXiFileName, absFilePath)) {
                         Globals.log.ErrorFormat("UpdateESXi version:{0} Guid:{1} unizp failed  ", lupdateESXi.property.version, lupdateESXi.GUID.ToString());
                         if(File.Exists(updateESXiFileName)) {

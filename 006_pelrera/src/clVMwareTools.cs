@@ -93,7 +93,7 @@ namespace pelrera {
                 if(Settings.AllInOne) {
                     Globals.log.InfoFormat("VMtools :{0}  Version:{1} starting local copy ", lvmtool.GUID.ToString(), lvmtool.version);
                     Settings.CheckDir(this.AbsolutePath(lvmtool));
-                    string source = Path.Combine(Settings.pathVMwareTools, lvmtool.GUID.ToString());
+                    string source = Path.Combine(Settings.pathEvteToTools, lvmtool.GUID.ToString());
                     File.Copy(source, vmtoolsTgzFileName, true);
                     Globals.log.InfoFormat("VMtools :{0}  Version:{1} finished local copy", lvmtool.GUID.ToString(), lvmtool.version);
                 } else {

@@ -46,12 +46,12 @@ namespace pelrera
                 Settings.Agent = new pxeAgent();
 
             Settings.Agent.Enabled = false;
-            mAgentState = pxeAgentStatus.pxeAgentStatus_offline;
+            mAgentState = pxeAgentStatus.OffLine;
         }
 
         /// <summary>
         /// Pushes the new state to the manager only while connected. Otherwise the local state
-        /// becomes unknown rather than the requested value, so reading it back after a failed set
+        /// becomes Changing rather than the requested value, so reading it back after a failed set
         /// never yields that value. The loops in agentBeat and checkWebService wait while the state
         /// is offline, so setting offline here pauses them.
         /// </summary>
@@ -70,7 +70,7 @@ namespace pelrera
                 else
                 {
                     Globals.log.WarnFormat("Agent not connected - Cannot change status to {0}", value);
-                    mAgentState = pxeAgentStatus.pxeAgentStatus_unknown;
+                    mAgentState = pxeAgentStatus.Changing;
                 }
             }
         }
@@ -149,7 +149,7 @@ namespace pelrera
                             web_server.Start();
 
                         Globals.log.Info("Agent is disabled");
-                        AgentState = pxeAgentStatus.pxeAgentStatus_ready;
+                        AgentState = pxeAgentStatus.OnLine;
                     }
                     Initialized = true; 
                     return true;   
@@ -205,7 +205,7 @@ namespace pelrera
 
             try
             {
-                AgentState = pxeAgentStatus.pxeAgentStatus_unknown;
+                AgentState = pxeAgentStatus.Changing;
             }
             catch (Exception e)
             {
@@ -313,21 +313,21 @@ namespace pelrera
 
                     //do a connection over the webservice
                
-                    while ((!Globals.connected || AgentState == pxeAgentStatus.pxeAgentStatus_offline))
+                    while ((!Globals.connected || AgentState == pxeAgentStatus.OffLine))
                         Thread.Sleep(100);
 
-                    if (AgentState == pxeAgentStatus.pxeAgentStatus_offline)
+                    if (AgentState == pxeAgentStatus.OffLine)
                     {
                         Globals.log.Info("Sending beat to PXE Manager operative = false");
                     }
                     else
-                        Globals.log.DebugFormat("Sending beat to PXE Manager operative = {0}",AgentState != pxeAgentStatus.pxeAgentStatus_offline);
+                        Globals.log.DebugFormat("Sending beat to PXE Manager operative = {0}",AgentState != pxeAgentStatus.OffLine);
 
                     // A rejected beat triggers a full reconnect straight away, without the failure
                     // count used by Connect(Exception).
-                    if (!Globals.PXEManager.agentBeat(AgentState != pxeAgentStatus.pxeAgentStatus_offline))
+                    if (!Globals.PXEManager.agentBeat(AgentState != pxeAgentStatus.OffLine))
                     {
-                        Globals.log.ErrorFormat("failed to send beat to PXE Manager operative = {0}", AgentState != pxeAgentStatus.pxeAgentStatus_offline);
+                        Globals.log.ErrorFormat("failed to send beat to PXE Manager operative = {0}", AgentState != pxeAgentStatus.OffLine);
                         Connect();
                     }
 
@@ -359,11 +359,11 @@ namespace pelrera
                 {
                     int BlockTime=0;
                     //do a connection over the webservice
-                    while ((!Globals.connected || AgentState == pxeAgentStatus.pxeAgentStatus_offline || connecting))
+                    while ((!Globals.connected || AgentState == pxeAgentStatus.OffLine || connecting))
                     {
                         Thread.Sleep(100);
                         //stade to stop services if they are running and no web service connection
-                        if (!connecting && AgentState != pxeAgentStatus.pxeAgentStatus_offline )
+                        if (!connecting && AgentState != pxeAgentStatus.OffLine )
                         {
                             if (++BlockTime == 100 && serviceStarted)
                                 stopAllService();
@@ -385,7 +385,7 @@ namespace pelrera
                     bool exit = true;
                     do
                     {                      
-                        if (!Globals.connected || AgentState == pxeAgentStatus.pxeAgentStatus_offline || connecting)
+                        if (!Globals.connected || AgentState == pxeAgentStatus.OffLine || connecting)
                         {
                             Globals.PXEManager.abortTask(task.id);
 
@@ -396,20 +396,20 @@ namespace pelrera
 
                         switch (Globals.PXEManager.getTaskStatus(task.id))
                         {
-                            case pxeTaskStatus.pxeTaskStatus_running:
+                            case pxeTaskStatus.running:
                                 Thread.Sleep(2000);
                                 break;
 
-                            case pxeTaskStatus.pxeTaskStatus_success:
+                            case pxeTaskStatus.success:
                                 processTaskResult(task.id);
                                 exit = false;
                                 break;
 
-                            case pxeTaskStatus.pxeTaskStatus_error:
+                            case pxeTaskStatus.failed:
                                 exit = false;
                                 break;
 
-                            case pxeTaskStatus.pxeTaskStatus_aborted:
+                            case pxeTaskStatus.aborted:
                                 exit = false;
                                 break;
                         }
@@ -556,8 +556,8 @@ namespace pelrera
             Globals.connected = false;
             connectionFailed = 0;
             // The backing field is written directly so no web call is made while disconnected.
-            // Going through the property would log a warning and end up at unknown anyway.
-            this.mAgentState = pxeAgentStatus.pxeAgentStatus_unknown;
+            // Going through the property would log a warning and end up at Changing anyway.
+            this.mAgentState = pxeAgentStatus.Changing;
  
             while (!Globals.connected)
             {
@@ -580,7 +580,7 @@ namespace pelrera
                         Globals.log.Info("Agent registered");
 
                         //block agent
-                        AgentState = pxeAgentStatus.pxeAgentStatus_offline;
+                        AgentState = pxeAgentStatus.OffLine;
 
                         // get pxeAgentSettings
                         Globals.log.Info("Get Agent configuration");
@@ -612,7 +612,7 @@ namespace pelrera
                                 {
 
                                     Globals.log.Info("Agent is disabled");
-                                    this.AgentState = pxeAgentStatus.pxeAgentStatus_ready;
+                                    this.AgentState = pxeAgentStatus.OnLine;
                                 }
 
                                 Thread.Sleep(2000);
@@ -692,7 +692,7 @@ namespace pelrera
                     if (Settings.logVerbosity == Level.Error || Settings.logVerbosity == Level.Warn ||
                         Settings.logVerbosity == Level.Info)
                     {
-                        if (update.type != pxeUpdateType.pxeUpdateType_beat)
+                        if (update.type != pxeUpdateType.nothing)
                             Globals.log.InfoFormat(
                                 "Receive update {0} from PXE Manager object:{1} type:{2} Guid:{3} rawData:{4}",
                                 update.ID, update.obj, update.type, update.Guid, update.blob != null ? "Yes" : "No");
@@ -706,13 +706,13 @@ namespace pelrera
 
                     switch (update.obj)
                     {
-                        case pxeUpdateObject.pxeUpdateObject_host:
+                        case pxeUpdateObject.host:
 
                             if (!Globals.connected || !Settings.Agent.Enabled) continue;
 
                             switch (update.type)
                             {
-                                case pxeUpdateType.pxeUpdateType_insert:
+                                case pxeUpdateType.add:
                                     Globals.Hosts.AddHost((pxeHostFields)update.blob);
                                     //to get ANACONDA options TFTP file must exist and all services running
 
@@ -724,7 +724,7 @@ namespace pelrera
                                                                      });                                    
                                     break;
 
-                                case pxeUpdateType.pxeUpdateType_update:
+                                case pxeUpdateType.updated:
                                     if (Globals.Hosts.Exist(update.Guid))
                                     {
                                         ThreadPool.QueueUserWorkItem(delegate
@@ -739,12 +739,12 @@ namespace pelrera
                                         Globals.log.WarnFormat("Host Guid {0} not exist on this agent", update.Guid);
                                         // An update for a host this agent does not have is handled
                                         // as an insert.
-                                        goto case pxeUpdateType.pxeUpdateType_insert;
+                                        goto case pxeUpdateType.add;
                                     }
 
                                         break;
 
-                                case pxeUpdateType.pxeUpdateType_delete:
+                                case pxeUpdateType.removed:
                                     if (Globals.Hosts.Exist(update.Guid))
                                     {
                                         Globals.Hosts.RemoveHost(update.Guid);
@@ -755,7 +755,7 @@ namespace pelrera
                                     }
                                     break;
 
-                                case pxeUpdateType.pxeUpdateType_requestId:
+                                case pxeUpdateType.WOL:
                                     Globals.log.Info(string.Format("WAKE ON LAN requestID to Host {0} GUID {1}", Globals.Hosts[update.Guid].fullyQualifiedDomainName, update.Guid.ToString()));
                                     if (Globals.Hosts.Exist(update.Guid))
                                     {
@@ -772,14 +772,14 @@ namespace pelrera
                             }
                             break;
 
-                        case pxeUpdateObject.pxeUpdateObject_build:
+                        case pxeUpdateObject.build:
                             if (!Globals.connected || !Settings.Agent.Enabled) continue;
 
                             switch (update.type)
                             {
                              
 
-                                case pxeUpdateType.pxeUpdateType_insert:
+                                case pxeUpdateType.add:
                                     vimPXE.pxeHostBuild b = Globals.PXEManager.getBuild(update.Guid);         
                                     Globals.Build.Add(b);
 
@@ -787,26 +787,26 @@ namespace pelrera
                                     ThreadPool.QueueUserWorkItem(delegate { Globals.Build.loadBuildsFiles(); });    
                                     break;
 
-                                case pxeUpdateType.pxeUpdateType_update:                            
+                                case pxeUpdateType.updated:                            
                                     Globals.log.InfoFormat("Build {0} renamed to {1}", Globals.Build[update.Guid].name, ((vimPXE.pxeHostBuild)update.blob).name);
                                     Globals.Build[update.Guid].name = ((vimPXE.pxeHostBuild) update.blob).name;
                                     Globals.Build[update.Guid].note = ((vimPXE.pxeHostBuild)update.blob).note;
                                     Globals.Build[update.Guid].enabled = ((vimPXE.pxeHostBuild) update.blob).enabled;
                                     break;
 
-                                case pxeUpdateType.pxeUpdateType_delete:                                          
+                                case pxeUpdateType.removed:                                          
                                     Globals.log.InfoFormat("Build Guid {0} Name {1} Version {2} removed", update.Guid.ToString(), Globals.Build[update.Guid].name, Globals.Build[update.Guid].ToString());
                                     Globals.Build.Remove(update.Guid);
                                     break;
                             }
                             break;
 
-                        case pxeUpdateObject.pxeUpdateObject_vmtool:
+                        case pxeUpdateObject.vmWareTool:
                             if (!Globals.connected || !Settings.Agent.Enabled) continue;
 
                             switch(update.type)
                             {
-                                case pxeUpdateType.pxeUpdateType_insert:
+                                case pxeUpdateType.add:
                                     ThreadPool.QueueUserWorkItem(delegate
                                                                      {
                                                                          Globals.VMTools.Add( Globals.PXEManager.getvmTool(update.Guid));
@@ -814,22 +814,22 @@ namespace pelrera
                                                                      });
                                     break;
 
-                                case pxeUpdateType.pxeUpdateType_update:
+                                case pxeUpdateType.updated:
                                     Globals.log.InfoFormat("VMtools Version {0} updated", Globals.VMTools[update.Guid].version);
                                     break;
 
-                                case pxeUpdateType.pxeUpdateType_delete:
+                                case pxeUpdateType.removed:
                                     Globals.VMTools.Remove(update.Guid);
                                     break;
                             }
                             break;
 
-                        case pxeUpdateObject.pxeUpdateObject_ESXi:
+                        case pxeUpdateObject.ESXiUpdate:
                             if (!Globals.connected || !Settings.Agent.Enabled) continue;
 
                             switch (update.type)
                             {
-                                case pxeUpdateType.pxeUpdateType_insert:
+                                case pxeUpdateType.add:
                                     ThreadPool.QueueUserWorkItem(delegate
                                                                      {
                                                                          Globals.UpdateESXi.Add(Globals.PXEManager.getUpdateESXi(update.Guid));
@@ -837,11 +837,11 @@ namespace pelrera
                                                                      });
                                     break;
 
-                                case pxeUpdateType.pxeUpdateType_update:
+                                case pxeUpdateType.updated:
                                     Globals.log.InfoFormat("Update {0} updated", Globals.UpdateESXi[update.Guid].property.filename);
                                     break;
 
-                                case pxeUpdateType.pxeUpdateType_delete:
+                                case pxeUpdateType.removed:
                                    // An empty GUID on delete means a full reload of the ESXi
                                    // update list and its files rather than removal of one entry.
                                    if(update.Guid == Guid.Empty)
@@ -857,27 +857,24 @@ namespace pelrera
                             }
                             break;
 
-                        case pxeUpdateObject.pxeUpdateObject_agent:
-                            break;
-
-                        case pxeUpdateObject.pxeUpdateObject_ICMP:
+                        case pxeUpdateObject.hostStatus:
                             if (!Globals.connected || !Settings.Agent.Enabled) continue;
 
                             switch (update.type)
                             {
-                                case pxeUpdateType.pxeUpdateType_networkState:
+                                case pxeUpdateType.refresh:
                                     Globals.Hosts[update.Guid].refreshNetworkStatus();
                                     break;
 
                             }
                             break;
 
-                        case pxeUpdateObject.pxeUpdateObject_AssignedAgent:
+                        case pxeUpdateObject.agent:
 
                             switch (update.type)
                             {
 
-                                case pxeUpdateType.pxeUpdateType_update:
+                                case pxeUpdateType.updated:
                                     Settings.SetSettings(Globals.PXEManager.getAgentSettings(update.Guid));
                                     
                                    //after set settings because ip address can be ise in the registry
@@ -920,7 +917,7 @@ namespace pelrera
             
                                     break;
 
-                                case pxeUpdateType.pxeUpdateType_sharedStorageUpdate:
+                                case pxeUpdateType.refresh:
 
                                     // Shared storage updates name the affected agent by GUID.
                                     // Updates for other agents are skipped.
@@ -943,10 +940,10 @@ namespace pelrera
                             }
                             break;
 
-                        case pxeUpdateObject.pxeUpdateObject_AgentBeat:
+                        case pxeUpdateObject.error:
                             switch(update.type)
                             {
-                                case pxeUpdateType.pxeUpdateType_beat:
+                                case pxeUpdateType.nothing:
                                     // The manager reports this agent as offline, so it registers
                                     // again.
                                     Globals.log.Error("Agent Offline");
@@ -981,7 +978,7 @@ namespace pelrera
                 if (serviceStarted)
                     return;
 
-                AgentState = pxeAgentStatus.pxeAgentStatus_offline;
+                AgentState = pxeAgentStatus.OffLine;
                 serviceStarted = true;
 
                 Settings.GlobalSettings = Globals.PXEManager.getSettings();
@@ -1051,7 +1048,7 @@ namespace pelrera
                     thuntar.Start();
                 }
 
-                AgentState = pxeAgentStatus.pxeAgentStatus_ready;
+                AgentState = pxeAgentStatus.OnLine;
             }
             catch (WebException e)
             {
@@ -1152,7 +1149,7 @@ namespace pelrera
 
         /// <summary>
         /// Does nothing if the services are not running. Lists are cleared and the state set to
-        /// offline before the listeners stop, and the state is left at unknown. Unlike the disabled
+        /// offline before the listeners stop, and the state is left at Changing. Unlike the disabled
         /// path in EntryPoint, this also stops the HTTP server; callers that need it start it
         /// again. A TFTP stop failure or any exception sets the exit code.
         /// </summary>
@@ -1167,7 +1164,7 @@ namespace pelrera
                 //cleear Lists
                 clearGlobalData();
 
-                AgentState = pxeAgentStatus.pxeAgentStatus_offline;
+                AgentState = pxeAgentStatus.OffLine;
                 serviceStarted = false;
 
                 // stop VMTool link thread
@@ -1190,7 +1187,7 @@ namespace pelrera
 
                 Globals.log.Info("Clearing Data");
 
-                AgentState = pxeAgentStatus.pxeAgentStatus_unknown;
+                AgentState = pxeAgentStatus.Changing;
             }
             catch (Exception e)
             {

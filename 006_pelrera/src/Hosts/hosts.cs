@@ -265,9 +265,9 @@ namespace pelrera.Hosts
         //Guid of the build associated (or boot order)
         buildGUID = lhost.buildGUID ;
 
-        // BackupGUID and vmToolsGUID change only for ANACONDA installs. Other install types keep
+        // BackupGUID and vmToolsGUID change only for stateless installs. Other install types keep
         // the values they already had.
-        if (installationType == pxeInstallationType.ANACONDA)
+        if (installationType == pxeInstallationType.stateless)
         {
 
           //Guid of the state associated (if preset)

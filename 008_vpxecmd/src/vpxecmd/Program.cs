@@ -471,6 +471,12 @@ namespace vpxecmd
             }
         }
 
+        // The vCenter prompt takes a host name, not an empty answer or an IP address.
+        internal static bool isHostName(string name)
+        {
+            return name != string.Empty && char.IsLetter(name[0]);
+        }
+
         /// <summary>
         /// Asks for server, LDAP port, user and password, with Enter keeping each current value,
         /// and repeats the whole set until the user confirms with Y.
@@ -489,7 +495,7 @@ namespace vpxecmd
                     answer = Console.ReadLine();
                     if (answer != string.Empty)
                         Settings.vcenter = answer;
-                } while (!char.IsLetter(Settings.vcenter[0]));
+                } while (!isHostName(Settings.vcenter));
                 Console.WriteLine();
                 Console.Write(string.Format("   Enter LDAP Port: [ {0} ]  ", Settings.LDAPport));
                 answer = Console.ReadLine();
@@ -592,6 +598,7 @@ namespace vpxecmd
                 var ver = os.Version;
                 Console.WriteLine("OS Version: {0} {1} {2}", os.Platform, os.Version, os.ServicePack);
                 Settings.CheckDir(Settings.scratchDir);
+                if (pxeutil.enviroment.IsRunningOnMono()) return;
                 var configCfd = Path.Combine(Path.GetTempPath(), "configNFS.cmd");
                 TextWriter cfg_bat = new StreamWriter(configCfd);
                 var foundNFSservice = false;
@@ -809,6 +816,7 @@ namespace vpxecmd
         {
             try
             {
+                if (pxeutil.enviroment.IsRunningOnMono()) return;
                 Console.WriteLine("Checking services");
                 if (FullConfig)
                 {
@@ -828,6 +836,7 @@ namespace vpxecmd
         {
             try
             {
+                if (pxeutil.enviroment.IsRunningOnMono()) return;
                 Console.WriteLine("Stopping services");
                 if (FullConfig)
                 {
@@ -850,6 +859,7 @@ namespace vpxecmd
         /// </summary>
         private static void OpenFirewall(Assembly asm)
         {
+            if (pxeutil.enviroment.IsRunningOnMono()) return;
             Console.WriteLine("Opening Firewall Ports");
             var firewallCfg = Path.Combine(Path.GetTempPath(), "configFirewall.cmd");
             TextWriter firewall_cfg = new StreamWriter(firewallCfg);

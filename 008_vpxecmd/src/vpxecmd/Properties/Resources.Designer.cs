@@ -48,20 +48,10 @@ namespace vpxecmd.Properties
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to CREATE TABLE version ( version decimal(10,0) );
-        ///INSERT INTO version (version) VALUES (0001);
-        ///CREATE TABLE progress(
-        ///  id integer primary key autoincrement,
-        ///  total int,
-        ///  solved int,
-        ///  timeElapsed int,
-        ///  averageSpeed double,
-        ///  timeLeft double );
-        ///CREATE TABLE image(
-        ///  [id] integer primary key autoincrement,
-        ///  [filename] varchar(255) not null default &quot;&quot;,
-        ///  [ftp] smallint NOT NULL default &quot;0&quot;,
-        ///  [size] int NOT NULL default &quot;0 [rest of string was truncated]&quot;;.
+        ///   Looks up a localized string similar to CREATE TABLE PXE_SETTINGS ([VER_ID] text NOT NULL, [DEFAULTSETTINGS] text DEFAULT &apos;&apos;, ...);
+        ///INSERT INTO PXE_SETTINGS ([VER_ID], ...) VALUES (&apos;4.1.1&apos;, ...);
+        ///CREATE TABLE PXE_HOST (...); PXE_BACKUP, PXE_BUILD, PXE_AGENT, PXE_BLADE, PXE_VCD,
+        ///PXE_VCENTER, PXE_VMWARETOOLS, PXE_ESXIUPDATE [rest of string was truncated]&quot;;.
         /// </summary>
         internal static string sqlitecreate
         {
