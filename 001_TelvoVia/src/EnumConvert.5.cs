@@ -65,14 +65,14 @@ namespace TelvoVia
         /// </summary>
         public static TelvoVia.compute.Lifecycle to_computeLifecycle(string st) {
             switch (st) {
-                case "undiscovered ": return TelvoVia.compute.Lifecycle.undiscovered;
-                case "rediscover ": return TelvoVia.compute.Lifecycle.rediscover;
-                case "resetToFactory ": return TelvoVia.compute.Lifecycle.resetToFactory;
-                case "discovered ": return TelvoVia.compute.Lifecycle.discovered;
-                case "remove ": return TelvoVia.compute.Lifecycle.remove;
-                case "migrate ": return TelvoVia.compute.Lifecycle.migrate;
-                case "discovering ": return TelvoVia.compute.Lifecycle.discovering;
-                case "decommission ": return TelvoVia.compute.Lifecycle.decommission;
+                case "undiscovered": return TelvoVia.compute.Lifecycle.undiscovered;
+                case "rediscover": return TelvoVia.compute.Lifecycle.rediscover;
+                case "resetToFactory": return TelvoVia.compute.Lifecycle.resetToFactory;
+                case "discovered": return TelvoVia.compute.Lifecycle.discovered;
+                case "remove": return TelvoVia.compute.Lifecycle.remove;
+                case "migrate": return TelvoVia.compute.Lifecycle.migrate;
+                case "discovering": return TelvoVia.compute.Lifecycle.discovering;
+                case "decommission": return TelvoVia.compute.Lifecycle.decommission;
                 default: break;
             }
             return TelvoVia.compute.Lifecycle.undiscovered;
@@ -217,15 +217,15 @@ namespace TelvoVia
         /// </summary>
         public static TelvoVia.equipment.PowerOperState to_equipmentChassisPowerOperState(string st) {
             switch (st) {
-                case "unknown ": return TelvoVia.equipment.PowerOperState.unknown;
-                case "ok ": return TelvoVia.equipment.PowerOperState.ok;
-                case "failed ": return TelvoVia.equipment.PowerOperState.failed;
-                case "input-failed ": return TelvoVia.equipment.PowerOperState.input_failed;
-                case "input-degraded ": return TelvoVia.equipment.PowerOperState.input_degraded;
-                case "output-failed ": return TelvoVia.equipment.PowerOperState.output_failed;
-                case "output-degraded ": return TelvoVia.equipment.PowerOperState.output_degraded;
-                case "redundancy-failed ": return TelvoVia.equipment.PowerOperState.redundancy_failed;
-                case "redundancy-degraded ": return TelvoVia.equipment.PowerOperState.redundancy_degraded;
+                case "unknown": return TelvoVia.equipment.PowerOperState.unknown;
+                case "ok": return TelvoVia.equipment.PowerOperState.ok;
+                case "failed": return TelvoVia.equipment.PowerOperState.failed;
+                case "input-failed": return TelvoVia.equipment.PowerOperState.input_failed;
+                case "input-degraded": return TelvoVia.equipment.PowerOperState.input_degraded;
+                case "output-failed": return TelvoVia.equipment.PowerOperState.output_failed;
+                case "output-degraded": return TelvoVia.equipment.PowerOperState.output_degraded;
+                case "redundancy-failed": return TelvoVia.equipment.PowerOperState.redundancy_failed;
+                case "redundancy-degraded": return TelvoVia.equipment.PowerOperState.redundancy_degraded;
                 default: break;
             }
             return TelvoVia.equipment.PowerOperState.unknown;
@@ -250,34 +250,34 @@ namespace TelvoVia
         /// </summary>
         public static TelvoVia.equipment.Operability to_equipmentOperability(string st) {
             switch (st) {
-                case "unknown ": return TelvoVia.equipment.Operability.unknown;
-                case "operable ": return TelvoVia.equipment.Operability.operable;
-                case "inoperable ": return TelvoVia.equipment.Operability.inoperable;
-                case "degraded ": return TelvoVia.equipment.Operability.degraded;
-                case "powered-off ": return TelvoVia.equipment.Operability.powered_off;
-                case "power-problem ": return TelvoVia.equipment.Operability.power_problem;
-                case "removed ": return TelvoVia.equipment.Operability.removed;
-                case "voltage-problem ": return TelvoVia.equipment.Operability.voltage_problem;
-                case "thermal-problem ": return TelvoVia.equipment.Operability.thermal_problem;
-                case "performance-problem ": return TelvoVia.equipment.Operability.performance_problem;
-                case "accessibility-problem ": return TelvoVia.equipment.Operability.accessibility_problem;
-                case "identity-unestablishable ": return TelvoVia.equipment.Operability.identity_unestablishable;
-                case "bios-post-timeout ": return TelvoVia.equipment.Operability.bios_post_timeout;
-                case "disabled ": return TelvoVia.equipment.Operability.disabled;
-                case "fabric-conn-problem ": return TelvoVia.equipment.Operability.fabric_conn_problem;
-                case "fabric-unsupported-conn ": return TelvoVia.equipment.Operability.fabric_unsupported_conn;
-                case "config ": return TelvoVia.equipment.Operability.config;
-                case "equipment-problem ": return TelvoVia.equipment.Operability.equipment_problem;
-                case "decomissioning ": return TelvoVia.equipment.Operability.decomissioning;
-                case "chassis-limit-exceeded ": return TelvoVia.equipment.Operability.chassis_limit_exceeded;
-                case "not-supported ": return TelvoVia.equipment.Operability.not_supported;
-                case "discovery ": return TelvoVia.equipment.Operability.discovery;
-                case "discovery-failed ": return TelvoVia.equipment.Operability.discovery_failed;
-                case "identify ": return TelvoVia.equipment.Operability.identify;
-                case "post-failure ": return TelvoVia.equipment.Operability.post_failure;
-                case "upgrade-problem ": return TelvoVia.equipment.Operability.upgrade_problem;
-                case "peer-comm-problem ": return TelvoVia.equipment.Operability.peer_comm_problem;
-                case "auto-upgrade ": return TelvoVia.equipment.Operability.auto_upgrade;
+                case "unknown": return TelvoVia.equipment.Operability.unknown;
+                case "operable": return TelvoVia.equipment.Operability.operable;
+                case "inoperable": return TelvoVia.equipment.Operability.inoperable;
+                case "degraded": return TelvoVia.equipment.Operability.degraded;
+                case "powered-off": return TelvoVia.equipment.Operability.powered_off;
+                case "power-problem": return TelvoVia.equipment.Operability.power_problem;
+                case "removed": return TelvoVia.equipment.Operability.removed;
+                case "voltage-problem": return TelvoVia.equipment.Operability.voltage_problem;
+                case "thermal-problem": return TelvoVia.equipment.Operability.thermal_problem;
+                case "performance-problem": return TelvoVia.equipment.Operability.performance_problem;
+                case "accessibility-problem": return TelvoVia.equipment.Operability.accessibility_problem;
+                case "identity-unestablishable": return TelvoVia.equipment.Operability.identity_unestablishable;
+                case "bios-post-timeout": return TelvoVia.equipment.Operability.bios_post_timeout;
+                case "disabled": return TelvoVia.equipment.Operability.disabled;
+                case "fabric-conn-problem": return TelvoVia.equipment.Operability.fabric_conn_problem;
+                case "fabric-unsupported-conn": return TelvoVia.equipment.Operability.fabric_unsupported_conn;
+                case "config": return TelvoVia.equipment.Operability.config;
+                case "equipment-problem": return TelvoVia.equipment.Operability.equipment_problem;
+                case "decomissioning": return TelvoVia.equipment.Operability.decomissioning;
+                case "chassis-limit-exceeded": return TelvoVia.equipment.Operability.chassis_limit_exceeded;
+                case "not-supported": return TelvoVia.equipment.Operability.not_supported;
+                case "discovery": return TelvoVia.equipment.Operability.discovery;
+                case "discovery-failed": return TelvoVia.equipment.Operability.discovery_failed;
+                case "identify": return TelvoVia.equipment.Operability.identify;
+                case "post-failure": return TelvoVia.equipment.Operability.post_failure;
+                case "upgrade-problem": return TelvoVia.equipment.Operability.upgrade_problem;
+                case "peer-comm-problem": return TelvoVia.equipment.Operability.peer_comm_problem;
+                case "auto-upgrade": return TelvoVia.equipment.Operability.auto_upgrade;
                 default: break;
             }
             return TelvoVia.equipment.Operability.unknown;
@@ -329,17 +329,17 @@ namespace TelvoVia
         /// </summary>
         public static TelvoVia.equipment.Presence to_equipmentPresence(string st) {
             switch (st) {
-                case "unknown ": return TelvoVia.equipment.Presence.unknown;
-                case "empty ": return TelvoVia.equipment.Presence.empty;
-                case "equipped ": return TelvoVia.equipment.Presence.equipped;
-                case "missing ": return TelvoVia.equipment.Presence.missing;
-                case "mismatch ": return TelvoVia.equipment.Presence.mismatch;
-                case "equipped-not-primary ": return TelvoVia.equipment.Presence.equipped_not_primary;
-                case "equipped-identity-unestablishable ": return TelvoVia.equipment.Presence.equipped_identity_unestablishable;
-                case "mismatch-identity-unestablishable ": return TelvoVia.equipment.Presence.mismatch_identity_unestablishable;
-                case "inaccessible ": return TelvoVia.equipment.Presence.inaccessible;
-                case "unauthorized ": return TelvoVia.equipment.Presence.unauthorized;
-                case "not-supported ": return TelvoVia.equipment.Presence.not_supported;
+                case "unknown": return TelvoVia.equipment.Presence.unknown;
+                case "empty": return TelvoVia.equipment.Presence.empty;
+                case "equipped": return TelvoVia.equipment.Presence.equipped;
+                case "missing": return TelvoVia.equipment.Presence.missing;
+                case "mismatch": return TelvoVia.equipment.Presence.mismatch;
+                case "equipped-not-primary": return TelvoVia.equipment.Presence.equipped_not_primary;
+                case "equipped-identity-unestablishable": return TelvoVia.equipment.Presence.equipped_identity_unestablishable;
+                case "mismatch-identity-unestablishable": return TelvoVia.equipment.Presence.mismatch_identity_unestablishable;
+                case "inaccessible": return TelvoVia.equipment.Presence.inaccessible;
+                case "unauthorized": return TelvoVia.equipment.Presence.unauthorized;
+                case "not-supported": return TelvoVia.equipment.Presence.not_supported;
                 default: break;
             }
             return TelvoVia.equipment.Presence.unknown;
@@ -351,35 +351,35 @@ namespace TelvoVia
         /// </summary>
         public static TelvoVia.equipment.SensorThresholdStatus to_equipmentSensorThresholdStatus(string st) {
             switch (st) {
-                case "unknown ": return TelvoVia.equipment.SensorThresholdStatus.unknown;
-                case "ok ": return TelvoVia.equipment.SensorThresholdStatus.ok;
-                case "upper-non-recoverable ": return TelvoVia.equipment.SensorThresholdStatus.upper_non_recoverable;
-                case "upper-critical ": return TelvoVia.equipment.SensorThresholdStatus.upper_critical;
-                case "upper-non-critical ": return TelvoVia.equipment.SensorThresholdStatus.upper_non_critical;
-                case "lower-non-critical ": return TelvoVia.equipment.SensorThresholdStatus.lower_non_critical;
-                case "lower-critical ": return TelvoVia.equipment.SensorThresholdStatus.lower_critical;
-                case "lower-non-recoverable ": return TelvoVia.equipment.SensorThresholdStatus.lower_non_recoverable;
-                case "not-supported ": return TelvoVia.equipment.SensorThresholdStatus.not_supported;
+                case "unknown": return TelvoVia.equipment.SensorThresholdStatus.unknown;
+                case "ok": return TelvoVia.equipment.SensorThresholdStatus.ok;
+                case "upper-non-recoverable": return TelvoVia.equipment.SensorThresholdStatus.upper_non_recoverable;
+                case "upper-critical": return TelvoVia.equipment.SensorThresholdStatus.upper_critical;
+                case "upper-non-critical": return TelvoVia.equipment.SensorThresholdStatus.upper_non_critical;
+                case "lower-non-critical": return TelvoVia.equipment.SensorThresholdStatus.lower_non_critical;
+                case "lower-critical": return TelvoVia.equipment.SensorThresholdStatus.lower_critical;
+                case "lower-non-recoverable": return TelvoVia.equipment.SensorThresholdStatus.lower_non_recoverable;
+                case "not-supported": return TelvoVia.equipment.SensorThresholdStatus.not_supported;
                 default: break;
             }
             return TelvoVia.equipment.SensorThresholdStatus.unknown;
         }
         /// <summary>
-        /// SlotStatus has no not_supported case here. A "not-supported" code, however it is spaced,
-        /// therefore lands on the unknown fallback.
+        /// SlotStatus has no not_supported case here. A "not-supported" code therefore lands on the
+        /// unknown fallback.
         /// </summary>
         public static TelvoVia.equipment.SlotStatus to_equipmentSlotStatus(string st) {
             switch (st) {
-                case "unknown ": return TelvoVia.equipment.SlotStatus.unknown;
-                case "empty ": return TelvoVia.equipment.SlotStatus.empty;
-                case "equipped ": return TelvoVia.equipment.SlotStatus.equipped;
-                case "missing ": return TelvoVia.equipment.SlotStatus.missing;
-                case "mismatch ": return TelvoVia.equipment.SlotStatus.mismatch;
-                case "equipped-not-primary ": return TelvoVia.equipment.SlotStatus.equipped_not_primary;
-                case "equipped-identity-unestablishable ": return TelvoVia.equipment.SlotStatus.equipped_identity_unestablishable;
-                case "mismatch-identity-unestablishable ": return TelvoVia.equipment.SlotStatus.mismatch_identity_unestablishable;
-                case "inaccessible ": return TelvoVia.equipment.SlotStatus.inaccessible;
-                case "unauthorized ": return TelvoVia.equipment.SlotStatus.unauthorized;
+                case "unknown": return TelvoVia.equipment.SlotStatus.unknown;
+                case "empty": return TelvoVia.equipment.SlotStatus.empty;
+                case "equipped": return TelvoVia.equipment.SlotStatus.equipped;
+                case "missing": return TelvoVia.equipment.SlotStatus.missing;
+                case "mismatch": return TelvoVia.equipment.SlotStatus.mismatch;
+                case "equipped-not-primary": return TelvoVia.equipment.SlotStatus.equipped_not_primary;
+                case "equipped-identity-unestablishable": return TelvoVia.equipment.SlotStatus.equipped_identity_unestablishable;
+                case "mismatch-identity-unestablishable": return TelvoVia.equipment.SlotStatus.mismatch_identity_unestablishable;
+                case "inaccessible": return TelvoVia.equipment.SlotStatus.inaccessible;
+                case "unauthorized": return TelvoVia.equipment.SlotStatus.unauthorized;
                 default: break;
             }
             return TelvoVia.equipment.SlotStatus.unknown;

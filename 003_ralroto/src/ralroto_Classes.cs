@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using pxeUtil;
 using VimApi;
 using ralroto;
 using ralroto.Builds;

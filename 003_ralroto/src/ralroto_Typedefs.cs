@@ -2,9 +2,7 @@ using System;
 using System.Timers;
 using System.Runtime.InteropServices;
 using Nini.Config;
-using pxeUtil;
 
-using VmwareCloudDirector;
 using System.Xml.Serialization;
 using System.Data.SQLite;
 

@@ -77,7 +77,7 @@ namespace vimPXE {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setAgentDownloaderSettings", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public bool setAgentDownloaderSettings(System.Guid lguid, [System.Xml.Serialization.XmlElementAttribute("lsettings")] pxeAgentDownloaderSettings pxeAgentDownloaderSettings, string password) {
+        public bool setAgentDownloaderSettings(System.Guid lguid, pxeAgentDownloaderSettings pxeAgentDownloaderSettings, string password) {
             object[] results = this.Invoke("setAgentDownloaderSettings", new object[] {
                         lguid,
                         pxeAgentDownloaderSettings,
@@ -124,7 +124,7 @@ namespace vimPXE {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setAgentDownloaderSettings_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public pxeTask setAgentDownloaderSettings_task(System.Guid lguid, [System.Xml.Serialization.XmlElementAttribute("lsettings")] pxeAgentDownloaderSettings pxeAgentDownloaderSettings, string password) {
+        public pxeTask setAgentDownloaderSettings_task(System.Guid lguid, pxeAgentDownloaderSettings pxeAgentDownloaderSettings, string password) {
             object[] results = this.Invoke("setAgentDownloaderSettings_task", new object[] {
                         lguid,
                         pxeAgentDownloaderSettings,
@@ -171,7 +171,7 @@ namespace vimPXE {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setAgentSettings", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public bool setAgentSettings(System.Guid lguid, [System.Xml.Serialization.XmlElementAttribute("lsettings")] pxeAgentSettings pxeAgentSettings, [System.Xml.Serialization.XmlElementAttribute("ltemplate")] pxeHostTemplate pxeHostTemplate) {
+        public bool setAgentSettings(System.Guid lguid, pxeAgentSettings pxeAgentSettings, pxeHostTemplate pxeHostTemplate) {
             object[] results = this.Invoke("setAgentSettings", new object[] {
                         lguid,
                         pxeAgentSettings,
@@ -218,7 +218,7 @@ namespace vimPXE {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setAgentSettings_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public pxeTask setAgentSettings_task(System.Guid lguid, [System.Xml.Serialization.XmlElementAttribute("lsettings")] pxeAgentSettings pxeAgentSettings, [System.Xml.Serialization.XmlElementAttribute("ltemplate")] pxeHostTemplate pxeHostTemplate) {
+        public pxeTask setAgentSettings_task(System.Guid lguid, pxeAgentSettings pxeAgentSettings, pxeHostTemplate pxeHostTemplate) {
             object[] results = this.Invoke("setAgentSettings_task", new object[] {
                         lguid,
                         pxeAgentSettings,

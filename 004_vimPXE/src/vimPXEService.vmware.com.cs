@@ -349,7 +349,7 @@ namespace vimPXE {
         /// Same contract rules as buildRemove, with two child elements named after the parameters.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getBuildFile", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public bool getBuildFile([System.Xml.Serialization.XmlElementAttribute("file")] pxeFileListType pxeFileListType, pxeFileSplitInfo lSplitInfo) {
+        public bool getBuildFile(pxeFileListType pxeFileListType, pxeFileSplitInfo lSplitInfo) {
             object[] results = this.Invoke("getBuildFile", new object[] {
                         pxeFileListType,
                         lSplitInfo});
@@ -399,7 +399,7 @@ namespace vimPXE {
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getBuildFileSplit", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
-        public byte[] getBuildFileSplit([System.Xml.Serialization.XmlElementAttribute("file")] pxeFileListType pxeFileListType, pxeFileSplitInfo lSplitInfo) {
+        public byte[] getBuildFileSplit(pxeFileListType pxeFileListType, pxeFileSplitInfo lSplitInfo) {
             object[] results = this.Invoke("getBuildFileSplit", new object[] {
                         pxeFileListType,
                         lSplitInfo});
@@ -451,7 +451,7 @@ namespace vimPXE {
         /// bytes.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getBuildFileSplit_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public pxeTask getBuildFileSplit_task([System.Xml.Serialization.XmlElementAttribute("file")] pxeFileListType pxeFileListType, pxeFileSplitInfo lSplitInfo) {
+        public pxeTask getBuildFileSplit_task(pxeFileListType pxeFileListType, pxeFileSplitInfo lSplitInfo) {
             object[] results = this.Invoke("getBuildFileSplit_task", new object[] {
                         pxeFileListType,
                         lSplitInfo});
@@ -494,7 +494,7 @@ namespace vimPXE {
         /// Same contract rules as getBuildFile; this variant returns a pxeTask.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getBuildFile_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public pxeTask getBuildFile_task([System.Xml.Serialization.XmlElementAttribute("file")] pxeFileListType pxeFileListType, pxeFileSplitInfo lSplitInfo) {
+        public pxeTask getBuildFile_task(pxeFileListType pxeFileListType, pxeFileSplitInfo lSplitInfo) {
             object[] results = this.Invoke("getBuildFile_task", new object[] {
                         pxeFileListType,
                         lSplitInfo});

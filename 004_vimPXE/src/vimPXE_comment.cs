@@ -488,7 +488,7 @@ namespace vimPXE {
         /// same list type and split info.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/buildFileAdd", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public bool buildFileAdd([System.Xml.Serialization.XmlElementAttribute("file")] vimPXE.pxeFileListType pxeFileListType, vimPXE.pxeFileSplitInfo lSplitInfo) {
+        public bool buildFileAdd(vimPXE.pxeFileListType pxeFileListType, vimPXE.pxeFileSplitInfo lSplitInfo) {
             // The order is list type first, then split info. It must match the parameter order of
             // the attributed method.
             object[] results = this.Invoke("buildFileAdd", new object[] {
@@ -534,7 +534,7 @@ namespace vimPXE {
         /// envelope overhead. Choose the chunk size with the service's request size limit in mind.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/buildFileAddSplit", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public bool buildFileAddSplit([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] lbuffer, [System.Xml.Serialization.XmlElementAttribute("file")] vimPXE.pxeFileListType pxeFileListType, vimPXE.pxeFileSplitInfo lSplitInfo) {
+        public bool buildFileAddSplit([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] lbuffer, vimPXE.pxeFileListType pxeFileListType, vimPXE.pxeFileSplitInfo lSplitInfo) {
             // The array order must follow the parameter order of the method above: buffer, list
             // type, split info. Invoke maps the values by position.
             object[] results = this.Invoke("buildFileAddSplit", new object[] {
@@ -597,7 +597,7 @@ namespace vimPXE {
         /// The same base64 growth applies. The reply is a pxeTask rather than a bool.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/buildFileAddSplit_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public vimPXE.pxeTask buildFileAddSplit_task([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] lbuffer, [System.Xml.Serialization.XmlElementAttribute("file")] vimPXE.pxeFileListType pxeFileListType, vimPXE.pxeFileSplitInfo lSplitInfo) {
+        public vimPXE.pxeTask buildFileAddSplit_task([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] lbuffer, vimPXE.pxeFileListType pxeFileListType, vimPXE.pxeFileSplitInfo lSplitInfo) {
             // Same positional order as buildFileAddSplit: buffer, list type, split info.
             object[] results = this.Invoke("buildFileAddSplit_task", new object[] {
                         lbuffer,
@@ -644,7 +644,7 @@ namespace vimPXE {
         /// so they must stay as they are to keep matching the service.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/buildFileAdd_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public vimPXE.pxeTask buildFileAdd_task([System.Xml.Serialization.XmlElementAttribute("file")] vimPXE.pxeFileListType pxeFileListType, vimPXE.pxeFileSplitInfo lSplitInfo) {
+        public vimPXE.pxeTask buildFileAdd_task(vimPXE.pxeFileListType pxeFileListType, vimPXE.pxeFileSplitInfo lSplitInfo) {
             object[] results = this.Invoke("buildFileAdd_task", new object[] {
                         pxeFileListType,
                         lSplitInfo});

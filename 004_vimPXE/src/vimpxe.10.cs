@@ -407,6 +407,7 @@ namespace vimPXE {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getSettings", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute("pxeGlobalSettings")]
         public pxeGlobalSettings getSettings() {
             object[] results = this.Invoke("getSettings", new object[0]);
             return ((pxeGlobalSettings)(results[0]));

@@ -395,7 +395,7 @@ namespace vimPXE {
         /// the parameter, and the wire element is named pxeGlobalSettings after it.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setSettings", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public bool setSettings([System.Xml.Serialization.XmlElementAttribute("lsettings")] pxeGlobalSettings pxeGlobalSettings) {
+        public bool setSettings(pxeGlobalSettings pxeGlobalSettings) {
             object[] results = this.Invoke("setSettings", new object[] {
                         pxeGlobalSettings});
             return ((bool)(results[0]));
@@ -437,7 +437,7 @@ namespace vimPXE {
         }
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/setSettings_task", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public pxeTask setSettings_task([System.Xml.Serialization.XmlElementAttribute("lsettings")] pxeGlobalSettings pxeGlobalSettings) {
+        public pxeTask setSettings_task(pxeGlobalSettings pxeGlobalSettings) {
             object[] results = this.Invoke("setSettings_task", new object[] {
                         pxeGlobalSettings});
             return ((pxeTask)(results[0]));

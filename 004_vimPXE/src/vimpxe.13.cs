@@ -372,6 +372,7 @@ namespace vimPXE {
         /// reply no longer matches and deserialization yields no value.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getAgentDownloaderSettings", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute("pxeAgentDownloaderSettings")]
         public pxeAgentDownloaderSettings getAgentDownloaderSettings(System.Guid lguid) {
             // The cast is only valid because the return attribute above maps the reply element to
             // this type. Both must change together.
@@ -493,6 +494,7 @@ namespace vimPXE {
         /// getAgentSettingsResult. The attribute and the cast below must stay in step.
         /// </summary>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://pxe.vmware.com/getAgentSettings", RequestNamespace="http://pxe.vmware.com/", ResponseNamespace="http://pxe.vmware.com/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute("pxeAgentSettings")]
         public pxeAgentSettings getAgentSettings(System.Guid lguid) {
             object[] results = this.Invoke("getAgentSettings", new object[] {
                         lguid});

@@ -98,6 +98,7 @@ namespace VMwareCloudDirector
                         newStream.Close();
 
                     }
+                    else request.ContentLength = 0;
                     break;
             }
 

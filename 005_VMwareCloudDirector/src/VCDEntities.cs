@@ -960,6 +960,7 @@ namespace VMwareCloudDirector
                 if (!connected) return;
 
                 RestRequest.GetMessage(CookieContainer, RestRequest.requestMethod.POST, uri, generatePath("logout"), null);
+                CookieContainer = new CookieContainer();
                 if (eventHandlerLogout != null)
                     eventHandlerLogout(this, new LogoutEventArgs());
             }

@@ -31,12 +31,13 @@ namespace VimApi
     public enum HostSystemPowerState { poweredOn, poweredOff, standBy, unknown }
 
     public class LocalizableMessage { public string key, message; }
-    [XmlInclude(typeof(SSLVerifyFault)), XmlInclude(typeof(NoHost)), XmlInclude(typeof(InvalidLogin)), XmlInclude(typeof(InvalidState)), XmlInclude(typeof(NotFound)), XmlInclude(typeof(AlreadyExists))]
+    [XmlInclude(typeof(SSLVerifyFault)), XmlInclude(typeof(NoHost)), XmlInclude(typeof(InvalidLogin)), XmlInclude(typeof(InvalidState)), XmlInclude(typeof(NotFound)), XmlInclude(typeof(AlreadyExists)), XmlInclude(typeof(NotAuthenticated))]
     public class MethodFault { public LocalizableMessage[] faultMessage; }
     public class SSLVerifyFault : MethodFault { public bool selfSigned; public string thumbprint; }
     public class NoHost : MethodFault { public string name; }
     public class InvalidLogin : MethodFault { }
     public class InvalidState : MethodFault { }
+    public class NotAuthenticated : MethodFault { }
     public class NotFound : MethodFault { }
     public class AlreadyExists : MethodFault { public string name; }
     public class LocalizedMethodFault { public MethodFault fault; public string localizedMessage; }

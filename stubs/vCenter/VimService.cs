@@ -1,5 +1,4 @@
-// Stand-in for the vSphere Web Services SDK VimService proxy and the vCenter / ESXi server behind it: every call
-// reads and changes the VimStore file of the server named by Url's host part; nothing is sent on the network.
+// Stand-in for the vSphere Web Services SDK VimService proxy and the vCenter / ESXi server behind it (works on VimStore; no SOAP, no network).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -46,7 +45,7 @@ namespace VimApi
                 {
                     if (d == null) return VimStore.Update(Name, f);
                     if (session && (sessionKey == null || !d.session.Any(s => s.key == sessionKey)))
-                        throw Fault(new MethodFault(), "NotAuthenticated: the session is not authenticated");
+                        throw Fault(new NotAuthenticated(), "The session is not authenticated.");
                     T r = f(d);
                     if (write) VimStore.Save(Name, d);
                     return r;

@@ -36,7 +36,7 @@ namespace ralroto
             this.product = bl.product;
             this.name = bl.name;
             // TelvoVia   
-            if (product == bladeSystemType.cisco)
+            if (product == pxeBladeEnclosureProducts.TelvoVia)
             {
                 Uri luri = new Uri(String.Format("http{0}://{1}:{2}//nuova", connectSpec.SSL? "s":string.Empty, connectSpec.hostName, connectSpec.port));
                 this.enclosure = new UCS(luri, connectSpec.userName, connectSpec.password);
@@ -338,7 +338,7 @@ namespace ralroto
 
         public bool serviceProfilePower(string dn, pxeBladePowerState powerState)
         {
-            return enclosure.lspower(dn, powerState);
+            return enclosure.lspower(dn, (TelvoVia.ls.PowerState)powerState);
         }
 
         public pxeBladeSystem ToPxeBlade()
@@ -377,7 +377,7 @@ namespace ralroto
                 pxeUpdateType.updated,
                 this.GUID, ToPxeBlade()));
             // Re-login
-            if (e.ret.outStatus == outStatus.Succes)
+            if (e.ret.outStatus == outStatus.success)
             {
                 _login();
             }

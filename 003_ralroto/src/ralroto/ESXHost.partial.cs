@@ -2617,7 +2617,7 @@ namespace ralroto
                     return true;
                 }
                 hostProfileManager = _vim_svc_content.hostProfileManager;
-                if ((vCenterFolder.Type == vCenterFolderType.HostCluster))
+                if ((vCenterFolder.Type == pxevCenterFolderType.ClusterComputeResource))
                 {
                     clusterComputeResource = getVCenter().getClusterComputerResource(_vim_svc, _vim_svc_content, _vCenterFolder);
                     pluginHostProfiles = _vim_svc.FindAssociatedProfile(hostProfileManager, clusterComputeResource);

@@ -75,10 +75,10 @@ namespace ralroto
         public static string AnacondaDefaultPassword { get; set; }
 
         /// <summary>
-        /// Shared data folder for the product, e.g. &lt;CommonApplicationData&gt;\VMware\VMware
-        /// pxe. The config, ssl, log, data and tmp folders below all derive from it.
+        /// Shared data folder for the product, e.g. &lt;CommonApplicationData&gt;\EvteTo\EvteTo
+        /// PXE. The config, ssl, log, data and tmp folders below all derive from it.
         /// </summary>
-        public static string AppData = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "VMware"), __PRODUCTNAME);
+        public static string AppData = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "EvteTo"), "EvteTo PXE");
 
         public static string cfgDir = AppData;
 
@@ -423,18 +423,18 @@ namespace ralroto
             {
                 myEncDec = new pxeutil.EncDec(SSLFileCer);
                 string cfgFilename = Path.Combine(cfgDir, cfgfile);
-                // Writes an empty <vmpxe> root so XmlConfigSource has a file to load on first
+                // Writes an empty <Nini> root so XmlConfigSource has a file to load on first
                 // start. Every section is then added in memory with defaults.
                 if (!File.Exists(cfgFilename))
                 {
                     using (StreamWriter stream = new StreamWriter(cfgFilename))
                     {
-                        stream.Write(String.Format("<!-- {0} -->\n<{1}>\n</{1}>", cfgfile, cfgSection));
+                        stream.Write(String.Format("<!-- {0} -->\n<Nini>\n</Nini>", cfgfile));
                         stream.Close();
                     }
                 }
 
-                source = new Nini.Config.XmlConfigSource(cfgFilename, cfgSection);
+                source = new Nini.Config.XmlConfigSource(cfgFilename);
                 // With AutoSave off, sections and values added while loading reach disk only
                 // through WriteConnectionString.
                 source.AutoSave = false;

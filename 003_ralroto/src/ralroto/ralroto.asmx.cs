@@ -2,20 +2,10 @@ using System;
 using System.Web;
 using System.Web.Services;
 using ralroto;
-using ralroto.vcNetwork;
-using ralroto.vcNetwork.agentOp;
 using log4net;
-using ralroto.vcCustomSpec;
 using System.Timers;
-using ralroto.vcHost;
-using vim25;
-using ralroto.vcPortGroup;
 using System.Threading;
-using pxe.Data;
 using System.Linq;
-using ralroto.Tasks;
-using ralroto.vcProfileSpec;
-using pxe.Shared;
 
 namespace ralroto {
     [WebService(Namespace = "http://pxe.vmware.com/")]

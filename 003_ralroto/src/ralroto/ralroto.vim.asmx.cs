@@ -16,10 +16,7 @@ namespace ralroto
     /// Web service exposing guest-tools packages; each public method wraps a private worker that
     /// reports through a pxeTask instead of throwing.
     /// </summary>
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
-    [System.Web.Services.WebService(Namespace = "http://pxe.vmware.com/")]
-    public class vimpxe : ralroto_base
+    public partial class vimpxe : ralroto_base
     {   
         #region WEB SERVICE
 
@@ -60,8 +57,6 @@ namespace ralroto
             });
             return ltask;
         }
-
-        private Guid AgentCommandAction = Guid.Empty;
 
      #endregion
     

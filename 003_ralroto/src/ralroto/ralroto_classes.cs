@@ -10,7 +10,6 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using log4net;
-using Com.Cisco.Ucs;
 using System.Data;
 using System.Data.SQLite;
 using ralroto;

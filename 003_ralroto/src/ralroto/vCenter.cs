@@ -1256,7 +1256,7 @@ namespace ralroto {
                     
                     lhost.bootMode = pxeBootMode.None;
                     for (i = 1; i < Globals.Agents.Count; i++) {
-                        if (Globals.Agents[i].Status == pxeAgentStatus.Idle) {
+                        if (Globals.Agents[i].Status == pxeAgentStatus.OnLine) {
                             lhost.pxeGUID = Globals.Agents[i].GUID;
                             break;
                         }

@@ -3,7 +3,6 @@ using System.Threading;
 using System.Web;
 using System.Web.Services;
 using System.ComponentModel;
-using vmVersion;
 namespace ralroto
 {
     public partial class vimpxe : ralroto_base

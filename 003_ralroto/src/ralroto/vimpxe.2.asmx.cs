@@ -10,7 +10,6 @@ using System.Web.Services;
 using System.Collections.Generic;
 using System.Threading;
 using System.IO;
-using pxevCenterSystem;
 
 namespace ralroto
 {

@@ -332,7 +332,7 @@ namespace ralroto
                         }
 
                         //VMwareTool
-                        foreach (ralroto.pxeVMwareTool vmt in Globals.vmTools)
+                        foreach (pxeVMwareTool vmt in Globals.vmTools)
                         {
                             // modified marks a tool entry for removal in repair mode; the 0KB and
                             // missing-file branches below report without setting it.

@@ -1,4 +1,3 @@
-using vmVersion;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -723,7 +722,7 @@ namespace ralroto
                  // A configure request is accepted only when the host has no config bundle or is
                  // not a disk installation; a disk host with a saved bundle gets false and its
                  // state is not reset.
-                 if (Globals.Hosts[lguid].ConfigBundle == null || Globals.Hosts[lguid].installationType != pxeInstallType.disk)
+                 if (Globals.Hosts[lguid].ConfigBundle == null || Globals.Hosts[lguid].installationType != pxeInstallationType.stateful)
                  {
                      Globals.log.InfoFormat("{0} Host GUID {1} started to configure", getRequesterIpAddress(ltask), lguid);
                      // clear the status to restart the state process

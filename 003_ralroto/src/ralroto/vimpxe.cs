@@ -41,6 +41,15 @@ namespace ralroto
         /// <param name="id">return.id of return message from task</param>
         /// <returns></returns>
         [WebMethod(EnableSession=true)]
+        [System.Xml.Serialization.XmlInclude(typeof(pxeAgent)), System.Xml.Serialization.XmlInclude(typeof(pxeAgentDownloaderSettings)), System.Xml.Serialization.XmlInclude(typeof(pxeAgentSettings)), System.Xml.Serialization.XmlInclude(typeof(pxeApiClient))]
+        [System.Xml.Serialization.XmlInclude(typeof(pxeBackupFile)), System.Xml.Serialization.XmlInclude(typeof(pxeBladeClassObjects)), System.Xml.Serialization.XmlInclude(typeof(pxeBladeSystem)), System.Xml.Serialization.XmlInclude(typeof(pxeGlobalSettings))]
+        [System.Xml.Serialization.XmlInclude(typeof(pxeHostBuild)), System.Xml.Serialization.XmlInclude(typeof(pxeHostFields)), System.Xml.Serialization.XmlInclude(typeof(pxeHostStateSchedule)), System.Xml.Serialization.XmlInclude(typeof(pxeHostSystemStatus))]
+        [System.Xml.Serialization.XmlInclude(typeof(pxeHostsBulkAddResult)), System.Xml.Serialization.XmlInclude(typeof(pxeUpdateESXi)), System.Xml.Serialization.XmlInclude(typeof(pxeUpdateFirmwareResult)), System.Xml.Serialization.XmlInclude(typeof(pxeVCD))]
+        [System.Xml.Serialization.XmlInclude(typeof(pxeVMwareTool)), System.Xml.Serialization.XmlInclude(typeof(pxevCenter)), System.Xml.Serialization.XmlInclude(typeof(pxeAgentStatus)), System.Xml.Serialization.XmlInclude(typeof(pxeHostStatus))]
+        [System.Xml.Serialization.XmlInclude(typeof(pxeLogVerbosity)), System.Xml.Serialization.XmlInclude(typeof(pxeAgent[])), System.Xml.Serialization.XmlInclude(typeof(pxeApiClient[])), System.Xml.Serialization.XmlInclude(typeof(pxeBackupFile[]))]
+        [System.Xml.Serialization.XmlInclude(typeof(pxeBladeClassObjects[])), System.Xml.Serialization.XmlInclude(typeof(pxeBladeSystem[])), System.Xml.Serialization.XmlInclude(typeof(pxeHostBuild[])), System.Xml.Serialization.XmlInclude(typeof(pxeHostFields[]))]
+        [System.Xml.Serialization.XmlInclude(typeof(pxeStandardIso[])), System.Xml.Serialization.XmlInclude(typeof(pxeUpdate[])), System.Xml.Serialization.XmlInclude(typeof(pxeUpdateESXi[])), System.Xml.Serialization.XmlInclude(typeof(pxeUser[]))]
+        [System.Xml.Serialization.XmlInclude(typeof(pxeVCD2vCenterFolder[])), System.Xml.Serialization.XmlInclude(typeof(pxeVCD[])), System.Xml.Serialization.XmlInclude(typeof(pxeVMwareTool[])), System.Xml.Serialization.XmlInclude(typeof(pxevCenter[]))]
         public object getTaskResult(int id)
         {
             Guid client = getSession(allowedSessionType.all);
@@ -384,13 +393,13 @@ namespace ralroto
             pxeUpdate[] lupdate = null;
             try
             {
-                if (Globals.Agents[ltask.client].Status == pxeAgentStatus.running)
+                if (Globals.Agents[ltask.client].Status == pxeAgentStatus.OnLine)
                 {
                     // This agent is active
                     for (int i = 0; i < 10; i++)
                     {
                         System.Threading.Thread.Sleep(3000);
-                        if ((Globals.Agents[ltask.client].Status != pxeAgentStatus.running) ||
+                        if ((Globals.Agents[ltask.client].Status != pxeAgentStatus.OnLine) ||
                             (Globals.Agents[ltask.client].Updates.Count > 0))
                             break;
                     }

@@ -11,11 +11,9 @@ using System.Threading;
 using System.Reflection;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using ralroto.vCenterhosts;
 using ralroto.Hosts;
 using ralroto.Builds;
 using log4net;
-using Belmelix.Utils;
 using System.Xml.Linq;
 
 

@@ -251,7 +251,7 @@ namespace ralroto.Agents
                 // An empty string keeps the current value. Null reaches the deserializer, and any
                 // failure is logged while the old value is kept.
                 if (st == string.Empty) return;
-                this.hostTemplate = ralroto.pxeHostTemplate.DeserializeObject(st);
+                this.hostTemplate = pxeHostTemplate.DeserializeObject(st);
             }
             catch (Exception e)
             {
@@ -296,11 +296,11 @@ namespace ralroto.Agents
         }
         public string saveDownloaderSchedule()
         {
-            return ralroto.pxeAgentDownloaderSettings.SerializeObject(this.DownloaderSettings);
+            return pxeAgentDownloaderSettings.SerializeObject(this.DownloaderSettings);
         }
         public string saveSettings()
         {
-            return ralroto.pxeAgentSettings.SerializeObject(this.Settings);
+            return pxeAgentSettings.SerializeObject(this.Settings);
         }
 
         /// <summary>

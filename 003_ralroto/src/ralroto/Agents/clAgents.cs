@@ -7,7 +7,6 @@ using System.Collections;
 using Nini.Config;
 using System.Collections.Generic;
 using log4net;
-using pxeFunction;
 using System.Security.Cryptography.X509Certificates;
 
 namespace ralroto.Agents
@@ -82,7 +81,7 @@ namespace ralroto.Agents
                         {
                             if (this[i].Enabled)
                             {
-                                if (this[i].Status == pxeAgentStatus.ready)
+                                if (this[i].Status == pxeAgentStatus.OnLine)
                                 {
                                     this[i].Enabled = false;
                                     // Operative is cleared and an update queued only when the
@@ -118,8 +117,8 @@ namespace ralroto.Agents
                         if (Globals.application_Ending)
                         { return; }
                         // Minutes is only the minutes component of the span, so 1 hour 2 minutes
-                        // counts as 2; only ready agents are marked offline.
-                        if (((System.DateTime.Now - Globals.Agents[i].LastBeat).Minutes > Settings.GlobalSettings.AgentCheckTimeout) && (this[i].Status == pxeAgentStatus.ready))
+                        // counts as 2; only online agents are marked offline.
+                        if (((System.DateTime.Now - Globals.Agents[i].LastBeat).Minutes > Settings.GlobalSettings.AgentCheckTimeout) && (this[i].Status == pxeAgentStatus.OnLine))
                         {
                             Globals.log.ErrorFormat("Agent Name:{0} GUID:{1} is offline - Network timeout ({2} ms)", this[i].hostname, this[i].GUID.ToString(), Settings.GlobalSettings.AgentTimeout);
                             Globals.Agents[i].Status = pxeAgentStatus.OffLine;

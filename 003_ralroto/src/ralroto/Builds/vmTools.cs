@@ -8,7 +8,6 @@ using ralroto.Agents;
 using Nini.Config;
 using System.Collections.Generic;
 using log4net;
-using pxeFunction;
 
 /// <summary>
 /// Metadata for one tools package; the package file on disk is named after GUID.

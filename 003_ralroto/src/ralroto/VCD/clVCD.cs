@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VmwareCloudDirector;
-using pxeUtil;
 using System.Data.SQLite;
 
 namespace ralroto.VCD

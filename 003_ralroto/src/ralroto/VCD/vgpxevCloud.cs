@@ -143,7 +143,7 @@ namespace ralroto.VCD
                 // Host preparation always uses the root account with the given password and blocks
                 // until the task finishes.
                 vcdTask task = vcdClient.PrepareHost(hosts[key], "root", password);
-                return vcdClient.WaitForTaskCompletion(task) == TaskStatusType.Success;
+                return vcdClient.WaitForTaskCompletion(task) == TaskStatusType.success;
             }
             catch (Exception e)
             {
