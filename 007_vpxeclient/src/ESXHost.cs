@@ -1,22 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using vpxeclient.Forms;
 using System.Windows.Forms;
-using vpxeclient.Utils;
 using vpxeclient.Agents;
 using VpxClientCommon.Util;
 using vimPXE;
+using pxeutil;
 using Vmomi;
 using Vmomi.Option;
 using Vmomi.Host;
-using Vmomi.Primitive;
 using VirtualInfrastructure;
 using VMware.VIClient.Plugins2;
 using log4net;
-using Vmomi.HealthUpdate.Monitor;
-
-
 namespace vpxeclient
 {
     public class ESXHost : ESXHostFields
@@ -32,7 +27,7 @@ namespace vpxeclient
         private Vmomi.Host.NetworkInfo _NetworkInfo;
 
         private void Initialize() {
-            _PXEStatus = pxeHostStatus.hostStatus_no_control;
+            _PXEStatus = pxeHostStatus.Unknow;
         }
 
 
@@ -277,30 +272,30 @@ namespace vpxeclient
             string result = string.Empty;
 
             switch (lstatus) {
-                case pxeHostStatus.hostStatus_accont_reset_fail:
+                case pxeHostStatus.Failed2ChangePassword:
                     result = "Failed to change password"; break;
-                case pxeHostStatus.hostStatus_config_passwd_missing:
+                case pxeHostStatus.PasswordMissing:
                     result = "Password Missing"; break;
-                case pxeHostStatus.hostStatus_disconnected: result = "Disconnected from vCenter"; break;
-                case pxeHostStatus.hostStatus_enabled: result = "Connected to vCenter"; break;
-                case pxeHostStatus.hostStatus_notResponding: result = "Not Responding to vCenter"; break;
+                case pxeHostStatus.Disconnected: result = "Disconnected from vCenter"; break;
+                case pxeHostStatus.Connected: result = "Connected to vCenter"; break;
+                case pxeHostStatus.NotResponding: result = "Not Responding to vCenter"; break;
                 // "no control" deliberately shows as a single space, so the status column looks
                 // blank without being empty.
-                case pxeHostStatus.hostStatus_no_control: result = " "; break;
-                case pxeHostStatus.hostStatus_in_progress: result = "Job in progress"; break;
-                case pxeHostStatus.hostStatus_vc_join_error: result = "Failed to join vCenter"; break;
-                case pxeHostStatus.hostStatus_assingedIP: result = "Assigned IP"; break;
-                case pxeHostStatus.hostStatus_restored: result = "Restored"; break;
-                case pxeHostStatus.hostStatus_wait_bootp: result = "Wait BOOTP Address"; break;
-                case pxeHostStatus.hostStatus_downloading: result = "Downloading"; break;
-                case pxeHostStatus.hostStatus_powered_off: result = "Powered OFF"; break;
-                case pxeHostStatus.hostStatus_on_line: result = "ON Line"; break;
-                case pxeHostStatus.hostStatus_unreachable: result = "Unreachable"; break;
-                case pxeHostStatus.hostStatus_wake_on_lan: result = "Wake On Lan"; break;
-                case pxeHostStatus.hostStatus_added: result = "New Host"; break;
-                case pxeHostStatus.hostStatus_accont_reset: result = "Changed root passwd"; break;
-                case pxeHostStatus.hostStatus_imported: result = "Ready to join"; break;
-                case pxeHostStatus.hostStatus_vc_reconnect_error: result = "Failed to Reconnect to vCenter"; break;
+                case pxeHostStatus.Unknow: result = " "; break;
+                case pxeHostStatus.JobInProgress: result = "Job in progress"; break;
+                case pxeHostStatus.Failed2Join: result = "Failed to join vCenter"; break;
+                case pxeHostStatus.pxeIPAssigned: result = "Assigned IP"; break;
+                case pxeHostStatus.Restored: result = "Restored"; break;
+                case pxeHostStatus.waitIPPh: result = "Wait BOOTP Address"; break;
+                case pxeHostStatus.download: result = "Downloading"; break;
+                case pxeHostStatus.poweredOFF: result = "Powered OFF"; break;
+                case pxeHostStatus.Present: result = "ON Line"; break;
+                case pxeHostStatus.unreachable: result = "Unreachable"; break;
+                case pxeHostStatus.WakeOnLan: result = "Wake On Lan"; break;
+                case pxeHostStatus.NewOne: result = "New Host"; break;
+                case pxeHostStatus.changedRootPWD: result = "Changed root passwd"; break;
+                case pxeHostStatus.Ready2Join: result = "Ready to join"; break;
+                case pxeHostStatus.Failed2Reconnect: result = "Failed to Reconnect to vCenter"; break;
                 default: result = "Undefined"; break;
             }
             return result;
@@ -320,7 +315,7 @@ namespace vpxeclient
             try
             {
                 this.BckFileList.Refresh(lhost.BackupFiles);
-                if (this.installationType == pxeInstallationType.pxeInstallStateful) {
+                if (this.installationType == pxeInstallationType.stateful) {
                     Guid BckGuid = lhost.BackupGUID;
                     if (BckGuid != Guid.Empty)
                         this.ConfigBundleFile = this.BckFileList[BckGuid];
@@ -346,7 +341,7 @@ namespace vpxeclient
         {
             try
             {
-                bool result = vpxeclient.Utils.formUtility.waitTask(Globals.PXEManager, Globals.PXEManager.hostPower_task(GUID, action));
+                bool result = true.Equals(formUtility.waitTask(Globals.PXEManager, Globals.PXEManager.hostPower_task(GUID, action)));
                 if (result)
                     Globals.log.InfoFormat("Host {0} {1} Success", this.hostName, action.ToString());
                 else
@@ -364,7 +359,7 @@ namespace vpxeclient
         /// A missing status counts as "no control".
         /// </summary>
         public vimPXE.pxeHostStatus CheckState() {
-            if (this.hostStatus == null) return pxeHostStatus.hostStatus_no_control;
+            if (this.hostStatus == null) return pxeHostStatus.Unknow;
             return this.hostStatus.Status;
         }
         /// <summary>
@@ -521,7 +516,7 @@ namespace vpxeclient
                         if (fpw.ShowDialog() == DialogResult.OK)
                         {
                             if (fpw.DialogPowerResult == FormPower.powerType.Enclosure)
-                                return this.BladePowerManagement(pxeBladePowerState.PXE_BLADE_POWER_STATE_ON);
+                                return this.BladePowerManagement(pxeBladePowerState.up);
                             if (fpw.DialogPowerResult == FormPower.powerType.Esx)
                                 return this.WOL();
                         }
@@ -553,7 +548,7 @@ namespace vpxeclient
                         if (fbr.ShowDialog() == DialogResult.OK)
                         {
                             if (fbr.DialogPowerResult == FormPowerReboot.powerType.Enclosure)
-                                return this.BladePowerManagement(pxeBladePowerState.PXE_BLADE_POWER_STATE_RESET);
+                                return this.BladePowerManagement(pxeBladePowerState.hard_reset_immediate);
                             if (fbr.DialogPowerResult == FormPowerReboot.powerType.Esx)
                                 return this.softwareReset(force);
                         }
@@ -620,10 +615,10 @@ namespace vpxeclient
                     Globals.PXEManager.backupRemoveAll(this.GUID);
                     this.BckFileList.Clear();
                 }
-                this.setBootMode(vimPXE.pxeBootMode.pxeBootModePxe);
-                this.bootMode = vimPXE.pxeBootMode.pxeBootModePxe;
+                this.setBootMode(vimPXE.pxeBootMode.Normal);
+                this.bootMode = vimPXE.pxeBootMode.Normal;
                 this.HostSystem = null;
-                this.hostStatus.Status = pxeHostStatus.hostStatus_added;
+                this.hostStatus.Status = pxeHostStatus.NewOne;
                 Globals.log.InfoFormat("Host {0} set boot mode to {1}", this.hostName, this.bootMode);
             }
             catch (Exception e)
@@ -656,14 +651,14 @@ namespace vpxeclient
             {
                 if (this.MaintenanceMode)
                 {
-                    this.hostStatus.Status = pxeHostStatus.hostStatus_in_progress;
+                    this.hostStatus.Status = pxeHostStatus.JobInProgress;
                     this.HostSystem.Destroy();
                     this._HostSystem = null;
                     this._ConfigInfo = null;
                     this._NetworkInfo = null;
                     this._HardwareInfo = null;
                     this._ConfigManager = null;
-                    this.hostStatus.Status = pxeHostStatus.hostStatus_no_control;
+                    this.hostStatus.Status = pxeHostStatus.Unknow;
                 }
             }
         }
@@ -696,7 +691,7 @@ namespace vpxeclient
         public void setBootMode(vimPXE.pxeBootMode lbootMode)
         {
             this.bootMode = lbootMode;
-            bool result = vpxeclient.Utils.formUtility.waitTask(Globals.PXEManager, Globals.PXEManager.hostBootMode_task(this.GUID, lbootMode));
+            bool result = true.Equals(formUtility.waitTask(Globals.PXEManager, Globals.PXEManager.hostBootMode_task(this.GUID, lbootMode)));
             if (result)
                 Globals.log.InfoFormat("Host {0} boot mode to {1} Success", this.hostName, lbootMode.ToString());
             else
@@ -710,7 +705,7 @@ namespace vpxeclient
         {
             try
             {
-                bool result = vpxeclient.Utils.formUtility.waitTask(Globals.PXEManager, Globals.PXEManager.setHostPassword_task(this.GUID, pwd));
+                bool result = true.Equals(formUtility.waitTask(Globals.PXEManager, Globals.PXEManager.setHostPassword_task(this.GUID, pwd)));
                 if (result)
                 {
                     Globals.log.InfoFormat("Host {0} change password Success", this.hostName);
@@ -756,7 +751,7 @@ namespace vpxeclient
                         if (ffpd.ShowDialog() == DialogResult.OK)
                         {
                             if (ffpd.DialogPowerResult == FormPowerDown.powerType.Enclosure)
-                                return this.BladePowerManagement(pxeBladePowerState.PXE_BLADE_POWER_STATE_OFF);
+                                return this.BladePowerManagement(pxeBladePowerState.down);
                             if (ffpd.DialogPowerResult == FormPowerDown.powerType.Esx)
                                 return this.softwareShutdown(force);
                         }
@@ -803,7 +798,7 @@ namespace vpxeclient
         {
             try
             {
-                if (this.HostSystem == null && this.hostStatus.networkState == pxeHostNetworkState.PXE_HOST_NW_STATE_DHCP_BOUND)
+                if (this.HostSystem == null && this.hostStatus.networkState == pxeHostNetworkState.OnLine)
                     Globals.PXEManager.configureHost_task(this.GUID);
             }
             catch (Exception ex)
@@ -821,7 +816,7 @@ namespace vpxeclient
             {
                 pxeTask ptsk = Globals.PXEManager.hostUpdate_task(this.UpdateToWebService());
                 if (wait){
-                    if (vpxeclient.Utils.formUtility.waitTask(Globals.PXEManager,ptsk)) {
+                    if (true.Equals(formUtility.waitTask(Globals.PXEManager,ptsk))) {
                         Globals.log.InfoFormat("Host {0} update Success", this.hostName);
                         return true;
                     } else {
@@ -845,7 +840,7 @@ namespace vpxeclient
                 // host object and the caches built from it, so they are looked up again.
                 if (this.UpdateFromWebService(lhost) && this.Backup_Build_from_WebHostFields(lhost))
                 {
-                    if (this.hostStatus.Status == pxeHostStatus.hostStatus_added && this._HostSystem != null){
+                    if (this.hostStatus.Status == pxeHostStatus.NewOne && this._HostSystem != null){
                         this._HardwareInfo = null;
                         this._HostSystem = null;
                         this._ConfigManager = null;
@@ -941,8 +936,8 @@ namespace vpxeclient
                     if (this.getBuild().build.ToString() != ConfigInfo.Product.Build) {
                         foreach (vpxeclient.Builds.clBuild bui in Globals.Build) {
                             if (bui.build.ToString() == ConfigInfo.Product.Build) {
-                                if (this.installationType == pxeInstallationType.pxeInstallStateful && bui.stateless ||
-                                    this.installationType == pxeInstallationType.pxeInstallStateless && !bui.stateless) {
+                                if (this.installationType == pxeInstallationType.stateful && bui.stateless ||
+                                    this.installationType == pxeInstallationType.stateless && !bui.stateless) {
                                         _buildGUID = bui.GUID;
                                         sr.AppendFormat("Build: from  {0} to {1}", this.getBuild().name, Globals.Build[_buildGUID].name);
                                         break;
@@ -979,7 +974,7 @@ namespace vpxeclient
         {
             try
             {
-                bool result = vpxeclient.Utils.formUtility.waitTask(Globals.PXEManager, Globals.PXEManager.hostWOL_task(this.GUID)); ;
+                bool result = true.Equals(formUtility.waitTask(Globals.PXEManager, Globals.PXEManager.hostWOL_task(this.GUID))); ;
                 if (result)
                     Globals.log.InfoFormat("Host {0} WOL Success", this.hostName);
                 else
@@ -1006,7 +1001,7 @@ namespace vpxeclient
             {
                 Vmomi.Task rTask = null;
                 Vmomi.Host.ConnectSpec cnxSpec = new Vmomi.Host.ConnectSpec();
-                this.hostStatus.Status = pxeHostStatus.hostStatus_in_progress;
+                this.hostStatus.Status = pxeHostStatus.JobInProgress;
                 rTask = this.HostSystem.Reconnect(cnxSpec);
                 Vmomi.TaskInfo tI = rTask.GetInfo();
                 while (tI.State_ == Vmomi.TaskInfo.State.queued) {
@@ -1016,12 +1011,12 @@ namespace vpxeclient
                 if (tI.Error != null)
                     Globals.log.Info(tI.Error.ToString());
                 if (tI.Result is Vmomi.HostSystem) {
-                    this.hostStatus.Status = pxeHostStatus.hostStatus_enabled;
+                    this.hostStatus.Status = pxeHostStatus.Connected;
                     this.HostSystem = tI.Result as Vmomi.HostSystem;
                     Globals.log.InfoFormat("{0} succesed to join", this.hostName);
                 } else {                    
                     Globals.log.ErrorFormat("{0} failed to join", this.hostName);
-                    this.hostStatus.Status = pxeHostStatus.hostStatus_vc_join_error;
+                    this.hostStatus.Status = pxeHostStatus.Failed2Join;
                 }
             }        
         }

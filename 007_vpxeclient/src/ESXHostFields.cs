@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Forms;
 using vimPXE;
-using VMware.Vim;
-
+using pxeutil;
 namespace vpxeclient
 {
    public class ESXHostFields
@@ -36,9 +35,9 @@ namespace vpxeclient
          vCenterFolder = new pxevCenterFolder();
 
          _hostStatus = new pxeHostSystemStatus();
-         _hostStatus.connectionState = vimPXE.HostSystemConnectionState.NOT_RESPONDING;
-         _hostStatus.powerState = vimPXE.HostSystemPowerState.POWERED_OFF;
-         _hostStatus.connectionState = vimPXE.HostSystemConnectionState.NOT_RESPONDING;
+         _hostStatus.connectionState = vimPXE.HostSystemConnectionState.notResponding;
+         _hostStatus.powerState = vimPXE.HostSystemPowerState.poweredOff;
+         _hostStatus.connectionState = vimPXE.HostSystemConnectionState.notResponding;
          _hostStatus.inMaintenanceMode = false;
 
          networkConfig.ipAddress = EmptyIP;
@@ -49,8 +48,8 @@ namespace vpxeclient
          hostName = String.Empty;
          MACvmnic0 = new MacAddr();
          MACvmnic1 = new MacAddr();
-         installationType = pxeInstallationType.VMFS;
-         bootMode = pxeBootMode.Auto;
+         installationType = pxeInstallationType.stateful;
+         bootMode = pxeBootMode.Normal;
          scratchConfig.swapEnable = true;
          Lockdown = false;
 
@@ -227,12 +226,12 @@ namespace vpxeclient
             blade = lhost.blade;
 
             // Update the host back to a valid state if we didn't post an image restart.
-            if ((_hostStatus.Status == pxeHostStatus.shuttingDown) ||
-                ((_hostStatus.Status == pxeHostStatus.hostImageRestarting) && (_hostStatus.newOne)))
+            if ((_hostStatus.Status == pxeHostStatus.JobInProgress) ||
+                ((_hostStatus.Status == pxeHostStatus.NewOne) && (_hostStatus.newOne)))
             {
                // Shutting down always becomes connected, but image restarting does so only when
                // newOne is set. Any other status is kept as the service reported it.
-               _hostStatus.Status = pxeHostStatus.connected;
+               _hostStatus.Status = pxeHostStatus.Connected;
             }
 
             installedUpdates = lhost.installedUpdates;

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using VMware.VIClient.Plugins2;
 using System.Security.Cryptography.X509Certificates;
-using VMware.VIClient.Plugins2.Utils;
-
 namespace vpxeclient
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using VpxClientCommon.Vmodl;
 using VpxClient.Common.Globals;
 using vimPXE;
 using VirtualInfrastructure;

@@ -1,9 +1,7 @@
 using System;
 using System.Net;
 using System.Windows.Forms;
-using NiniAPIs;
 using vimPXE;
-using VI.Utils;
 using VpxClientCommon;
 
 namespace vpxeclient

@@ -9,8 +9,6 @@ using Microsoft.Win32;
 using Nini.Config;
 
 using vimPXE;
-using VMware.Vim;
-
 using log4net.Core;
 using log4net.Appender;
 using log4net.Layout;
@@ -222,20 +220,20 @@ namespace vpxeclient
 
                 // Create "vpxeclient.xml" empty to get loaded
                 string filename = Path.Combine(cfgDir, cfgfile);
-                // A missing file is seeded with just the root element named by cfgSection.
+                // A missing file is seeded with just the <Nini> root element.
                 // XmlConfigSource needs an existing, well-formed file to load.
                 if (!File.Exists(filename))
                 {
                     using (StreamWriter writer = new StreamWriter(filename))
                     {
                         writer.Write(string.Format(
-                            "<!-- {0} -->\n<{1}>\n</{1}>",
-                            cfgfile, cfgSection));
+                            "<!-- {0} -->\n<Nini>\n</Nini>",
+                            cfgfile));
                         writer.Close();
                     }
                 }
 
-                source = new XmlConfigSource(filename, cfgSection);
+                source = new XmlConfigSource(filename);
                 // With AutoSave set, each Set call is written to the file straight away.
                 // writeSettings relies on this, because it never calls Save itself.
                 source.AutoSave = true;
@@ -249,19 +247,16 @@ namespace vpxeclient
                 ConfigLog();
                 source.Save();
 
-                // The hive is opened as a remote key with an empty machine name, which gives the
-                // local machine. The key is closed right after OpenSubKey; the subkey stays usable
-                // on its own.
-                RegistryKey rk = 
-                  RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, "");
+                // Without the client's key the plug-in folder is the folder of this assembly.
                 string _regKey = "SOFTWARE\\VMware, Inc.\\VMware Virtual Infrastructure Client";
-                RegistryKey key = rk.OpenSubKey(_regKey); rk.Close();
+                RegistryKey key = Registry.LocalMachine.OpenSubKey(_regKey);
                 // about() must run before _pluginPath is built, because it is what sets
                 // pluginAssemblyPath. If about() fails it returns null, and the next line or the
                 // banner then throws, so Init returns false.
                 pluginVersion = about();
-                _pluginPath =
-                    Path.Combine(key.GetValue("PluginsPath").ToString(), pluginAssemblyPath.getPath());
+                _pluginPath = (key == null || key.GetValue("PluginsPath") == null)
+                    ? Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
+                    : Path.Combine(key.GetValue("PluginsPath").ToString(), pluginAssemblyPath.getPath());
                 Globals.log.Info("*******************************************************");
                 Globals.log.InfoFormat("****    {0}",pluginVersion.name);
                 Globals.log.InfoFormat("****   Version {0}.{1}  Build {2} Revision {3}",

@@ -8,7 +8,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using SevenZip;
-using VMware.Vim;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon;
 using System.Xml;

@@ -121,7 +121,7 @@ namespace vpxeclient
             List<ESXHost> ret = new List<ESXHost>();
             try
             {
-                if ((this.ConnectionState == vimPXE.HostSystemConnectionState.Connected) && ((this.ServiceInstanceContent != null)))
+                if ((this.ConnectionState == vimPXE.HostSystemConnectionState.connected) && ((this.ServiceInstanceContent != null)))
                 {
                     list_of_hosts = new List<SchemaVim.HostSystem>();
                     SchemaVim.ManagedEntity entity;
@@ -145,7 +145,7 @@ namespace vpxeclient
                                     string prod = hs.GetConfig().Product.ProductLineId;
                                     ESXHost newhost = new ESXHost(Guid.NewGuid());
                                     newhost.hostName = hs.GetName();
-                                    newhost.installationType = vimPXE.pxeInstallationType.TP;
+                                    newhost.installationType = vimPXE.pxeInstallationType.stateful;
                                     newhost.HostSystem = hs;
                                     ret.Add(newhost);
                                 }
@@ -183,7 +183,7 @@ namespace vpxeclient
             bool queyOK = false;
             try
             {
-                if ((this.ConnectionState == vimPXE.HostSystemConnectionState.Connected) && ((this.ServiceInstanceContent != null)))
+                if ((this.ConnectionState == vimPXE.HostSystemConnectionState.connected) && ((this.ServiceInstanceContent != null)))
                 {
                     list_of_hosts = new List<SchemaVim.HostSystem>();
                     SchemaVim.ManagedEntity entity;

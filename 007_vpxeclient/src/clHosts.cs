@@ -1,8 +1,10 @@
 using System;
 using System.Collections;
+using System.Threading;
 using System.Windows.Forms;
 using System.Web.Services.Protocols;
 using vimPXE;
+using pxeutil;
 
 namespace vpxeclient
 {
@@ -180,8 +182,8 @@ namespace vpxeclient
             }
             // The host joins the local list only after the repository task succeeds, keeping both
             // in step.
-            if (formUtility.waitTask(Globals.PXEManager,
-                Globals.PXEManager.hostAdd_task(lHost.UpdateToWebService())))
+            if (true.Equals(formUtility.waitTask(Globals.PXEManager,
+                Globals.PXEManager.hostAdd_task(lHost.UpdateToWebService()))))
                 {
                     Globals.log.InfoFormat("Host {0}  Guid {1} Added  to repository", lHost.hostName, lHost.GUID.ToString());
                     int lIndex = List.Add(lHost);

@@ -179,7 +179,7 @@ namespace vpxeclient
             {
                 // Plain updates and upgrades are told apart only by releaseType; every VMware
                 // entry counts under exactly one of this method and existVMwareUpgrades.
-                if ((this[i].property.updateType == pxeUpdateESXiType.VMware) && (this[i].property.releaseType != pxeUpdateESXiReleaseType.Upgrade))
+                if ((this[i].property.updateType == pxeUpdateESXiType.VMware) && (this[i].property.releaseType != pxeUpdateESXiReleaseType.upgrade))
                 {
                     return true;
                 }
@@ -191,7 +191,7 @@ namespace vpxeclient
         {
             for (int i = 0; i < this.Count; i++)
             {
-                if ((this[i].property.updateType == pxeUpdateESXiType.VMware) && (this[i].property.releaseType == pxeUpdateESXiReleaseType.Upgrade))
+                if ((this[i].property.updateType == pxeUpdateESXiType.VMware) && (this[i].property.releaseType == pxeUpdateESXiReleaseType.upgrade))
                 {
                     return true;
                 }

@@ -5,7 +5,6 @@ using log4net;
 using vimPXE;
 using VpxClientCommon.Util;
 using vpxeclient.Agents;
-using vpxeclient.Forms;
 using vpxeclient.View;
 using vpxeclient.Wizard.AgentDownloadSettings;
 using vpxeclient.Wizard.AgentSettingsWizard;
@@ -42,18 +41,18 @@ namespace vpxeclient
                     {
                         switch (mPXEManager.getTaskStatus(restTask.id))
                         {
-                            case pxeTaskStatus.PTSQueued:
+                            case pxeTaskStatus.running:
                             {
                                 Thread.Sleep(2000);
                                 break;
                             }
-                            case pxeTaskStatus.PTSAborted:
+                            case pxeTaskStatus.aborted:
                             {
                                 taskRunning = false;
                                 ret = null;
                                 break;
                             }
-                            case pxeTaskStatus.PTSCompleted:
+                            case pxeTaskStatus.success:
                             {
                                 // The result is read before taskRunning is cleared so that the
                                 // spinning caller never returns a null ret for a completed task.
@@ -61,7 +60,7 @@ namespace vpxeclient
                                 taskRunning = false;
                                 break;
                             }
-                            case pxeTaskStatus.PTSFailed:
+                            case pxeTaskStatus.failed:
                             {
                                 taskRunning = false;
                                 break;
@@ -114,12 +113,12 @@ namespace vpxeclient
                         {
                             switch (Globals.PXEManager.getTaskStatus(restTask.id))
                             {
-                                case pxeTaskStatus.PTSQueued:
+                                case pxeTaskStatus.running:
                                 {
                                     Thread.Sleep(2000);
                                     break;
                                 }
-                                case pxeTaskStatus.PTSAborted:
+                                case pxeTaskStatus.aborted:
                                 {
                                     taskRunning = false;
                                     // Invoke blocks this worker until the dialog is closed, so
@@ -133,7 +132,7 @@ namespace vpxeclient
                                     }));
                                     break;
                                 }
-                                case pxeTaskStatus.PTSCompleted:
+                                case pxeTaskStatus.success:
                                 {
                                     parent.Invoke((SetNoArgsDelegate)(() =>
                                     {
@@ -143,7 +142,7 @@ namespace vpxeclient
                                     taskRunning = false;
                                     break;
                                 }
-                                case pxeTaskStatus.PTSFailed:
+                                case pxeTaskStatus.failed:
                                 {
                                     taskRunning = false;
                                     break;
@@ -182,12 +181,12 @@ namespace vpxeclient
                         {
                             switch (Globals.PXEManager.getTaskStatus(restTask.id))
                             {
-                                case pxeTaskStatus.PTSQueued:
+                                case pxeTaskStatus.running:
                                     {
                                         Thread.Sleep(2000);
                                         break;
                                     }
-                                case pxeTaskStatus.PTSAborted:
+                                case pxeTaskStatus.aborted:
                                     {
                                         taskRunning = false;
                                         parent.Invoke((SetNoArgsDelegate)(() =>
@@ -197,7 +196,7 @@ namespace vpxeclient
                                         }));
                                         break;
                                     }
-                                case pxeTaskStatus.PTSCompleted:
+                                case pxeTaskStatus.success:
                                     {
                                         parent.Invoke((SetNoArgsDelegate)(() =>
                                         {
@@ -207,7 +206,7 @@ namespace vpxeclient
                                         taskRunning = false;
                                         break;
                                     }
-                                case pxeTaskStatus.PTSFailed:
+                                case pxeTaskStatus.failed:
                                     {
                                         taskRunning = false;
                                         break;
@@ -265,7 +264,7 @@ namespace vpxeclient
             {
                 // Backup, restore, update and reset all refuse to run unless the host reports
                 // HSCSConnected.
-                if (lhost.hostStatus.connectionState != HostSystemConnectionState.HSCSConnected)
+                if (lhost.hostStatus.connectionState != HostSystemConnectionState.connected)
                 {
                     Globals.log.Error("not connected to vCenter");
                     Dialogs.ShowError("not connected to vCenter", "Error");
@@ -296,7 +295,7 @@ namespace vpxeclient
         {
             try
             {
-                if (lhost.hostStatus.connectionState != HostSystemConnectionState.HSCSConnected)
+                if (lhost.hostStatus.connectionState != HostSystemConnectionState.connected)
                 {
                     Globals.log.Error("not connected to vCenter");
                     Dialogs.ShowError("not connected to vCenter", "Error");
@@ -337,7 +336,7 @@ namespace vpxeclient
         {
             try
             {
-                if (lhost.hostStatus.connectionState != HostSystemConnectionState.HSCSConnected)
+                if (lhost.hostStatus.connectionState != HostSystemConnectionState.connected)
                 {
                     Globals.log.Error("not connected to vCenter");
                     Dialogs.ShowError("not connected to vCenter", "Error");
@@ -346,7 +345,7 @@ namespace vpxeclient
                 if (String.Equals(Note, string.Empty))
                 {
                     // The second argument is true only for auto-deploy hosts.
-                    FormSaveHostNote SaveHostNote = new FormSaveHostNote(lhost, lhost.installationType == vimPXE.pxeInstallationType.PITAutoDeploy);
+                    FormSaveHostNote SaveHostNote = new FormSaveHostNote(lhost, lhost.installationType == vimPXE.pxeInstallationType.stateless);
                     // Takes the dialog's initial name in advance, and only the OK branch below
                     // replaces it with the edited value.
                     BackupName = SaveHostNote.BackupName;
@@ -385,7 +384,7 @@ namespace vpxeclient
         {
             try
             {
-                if (lhost.hostStatus.connectionState != HostSystemConnectionState.HSCSConnected)
+                if (lhost.hostStatus.connectionState != HostSystemConnectionState.connected)
                 {
                     Globals.log.Error("not connected to vCenter");
                     Dialogs.ShowError("not connected to vCenter", "Error");
@@ -408,12 +407,12 @@ namespace vpxeclient
                             {
                                 switch (Globals.PXEManager.getTaskStatus(restTask.id))
                                 {
-                                    case pxeTaskStatus.PTSQueued:
+                                    case pxeTaskStatus.running:
                                         {
                                             Thread.Sleep(2000);
                                             break;
                                         }
-                                    case pxeTaskStatus.PTSAborted:
+                                    case pxeTaskStatus.aborted:
                                         {
                                             taskRunning = false;
                                             parent.Invoke((SetNoArgsDelegate)(() =>
@@ -424,7 +423,7 @@ namespace vpxeclient
                                                 }));
                                             break;
                                         }
-                                    case pxeTaskStatus.PTSCompleted:
+                                    case pxeTaskStatus.success:
                                         {
                                             parent.Invoke((SetNoArgsDelegate)(() =>
                                             {
@@ -452,7 +451,7 @@ namespace vpxeclient
                                             taskRunning = false;
                                             break;
                                         }
-                                    case pxeTaskStatus.PTSFailed:
+                                    case pxeTaskStatus.failed:
                                         {
                                             taskRunning = false;
                                             break;
@@ -490,12 +489,12 @@ namespace vpxeclient
                     {
                         switch (Globals.PXEManager.getTaskStatus(restTask.id))
                         {
-                            case pxeTaskStatus.PTSQueued:
+                            case pxeTaskStatus.running:
                             {
                                 Thread.Sleep(2000);
                                 break;
                             }
-                            case pxeTaskStatus.PTSAborted:
+                            case pxeTaskStatus.aborted:
                             {
                                 taskRunning = false;
                                 parent.Invoke((SetNoArgsDelegate)(() =>
@@ -505,7 +504,7 @@ namespace vpxeclient
                                     }));
                                 break;
                             }
-                            case pxeTaskStatus.PTSCompleted:
+                            case pxeTaskStatus.success:
                             {
                                 parent.Invoke((SetNoArgsDelegate)(() =>
                                     {
@@ -517,7 +516,7 @@ namespace vpxeclient
                                 taskRunning = false;
                                 break;
                             }
-                            case pxeTaskStatus.PTSFailed:
+                            case pxeTaskStatus.failed:
                             {
                                 taskRunning = false;
                                 break;
@@ -559,7 +558,7 @@ namespace vpxeclient
                             if (Dialogs.ShowYesNoQs(String.Format("{0} agent is disabled, {1} need it enable to be deployed\nDo you want enable?",
                                             CONVERTESXwizzard.Host.getAgent().hostname, CONVERTESXwizzard.Host.hostName), "Agent disabled") == System.Windows.Forms.DialogResult.Yes)
                             {
-                                Globals.PXEManager.sendAgentCommand(CONVERTESXwizzard.Host.getAgent().GUID, pxeAgentDirective.PXE_AGENT_DIR_ENABLE);
+                                Globals.PXEManager.sendAgentCommand(CONVERTESXwizzard.Host.getAgent().GUID, pxeAgentDirective.Enable);
                             }
                         }
                     }

@@ -271,7 +271,7 @@ namespace vpxeclient {
                                  this.Text =  (Globals.Hosts[i].blade.GUID == Guid.Empty)?"Wake On Lan":"Power ON";
                                  // Enabled only when the host is registered on the network, is not
                                  // disconnected, and its agent is operative.
-                                 this.Enabled = (Globals.Hosts[i].hostStatus.networkState != pxeHostNetworkState.unregistered) && (Globals.Hosts[i].hostStatus.connectionState != HostSystemConnectionState.disconnected) && Globals.Hosts[i].getAgent().Operative;
+                                 this.Enabled = (Globals.Hosts[i].hostStatus.networkState != pxeHostNetworkState.unknown) && (Globals.Hosts[i].hostStatus.connectionState != HostSystemConnectionState.disconnected) && Globals.Hosts[i].getAgent().Operative;
                                  return;
                              }
                          }

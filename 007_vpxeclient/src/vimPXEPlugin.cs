@@ -14,7 +14,6 @@ namespace vpxeclient
     using System.Web.Services.Protocols;
     using System.Windows.Forms;
     using vimPXE;
-    using vpxeclient.Forms;
     using vpxeclient.Properties;
     using vpxeclient.View;
     using VmomiSupport;
@@ -448,6 +447,11 @@ namespace vpxeclient
             VIApplication.AddExtension(extensionPoint, menuItem);
 
             menuItem = VIApplication.NewExtension();
+            menuItem.Name = "Restore State";
+            menuItem.Activated += OnHostMenuHostRestoreStateExtensionActivated;
+            VIApplication.AddExtension(extensionPoint, menuItem);
+
+            menuItem = VIApplication.NewExtension();
             menuItem.Name = "Wake On Line";
             menuItem.Activated += OnHostMenuHostWOLActivated;
             VIApplication.AddExtension(extensionPoint, menuItem);
@@ -626,7 +630,7 @@ namespace vpxeclient
                 sender.Content = hostPanelDetails;
                 sender.Activated -= OnViewHostExtensionActivated;
 
-                hostPanelDetails.Init(myPropViewPXE, pxeInstallationType.staticConfig);
+                hostPanelDetails.Init(myPropViewPXE, pxeInstallationType.stateful);
                 
             }
             catch (System.Exception ex) {

@@ -15,36 +15,36 @@ namespace vpxeclient.Build
       {
          PXEFiles = new List<PXEFileList>();
 
-         PXEFiles.Add(new PXEFileList(pxeInstallationType.installation, 3, 5, 0,
+         PXEFiles.Add(new PXEFileList(pxeInstallationType.stateful, 3, 5, 0,
             new string[] { "vmkernel.gz", "binmod.tgz", "ienviron.tgz", "cim.tgz", "oem.tgz", "license.tgz", "install.tgz" }));
 
 
-         PXEFiles.Add(new PXEFileList(pxeInstallationType.upgrade, 3, 5, 0,
+         PXEFiles.Add(new PXEFileList(pxeInstallationType.stateless, 3, 5, 0,
             new string[] { "vmkernel.gz", "binmod.tgz", "environ.tgz", "cim.tgz", "oem.tgz", "license.tgz"}));
 
-         PXEFiles.Add(new PXEFileList(pxeInstallationType.upgrade, 4, 0, 0,
+         PXEFiles.Add(new PXEFileList(pxeInstallationType.stateless, 4, 0, 0,
             new string[] { "vmkboot.gz", "vmk.gz", "sys.vgz", "cim.vgz", "cimstg.tgz", "oem.tgz", "license.tgz" }));
          
-         PXEFiles.Add(new PXEFileList(pxeInstallationType.installation, 4, 0, 1,
+         PXEFiles.Add(new PXEFileList(pxeInstallationType.stateful, 4, 0, 1,
             new string[] { "vmkboot.gz", "vmkernel.gz", "sys.vgz", "cim.vgz", "ienviron.tgz", "image.tgz", "install.tgz" }));
 
          // The 4.0.1 installation list comes before this 4.0.0 one, so a lookup must compare the
          // full version and not rely on order.
-         PXEFiles.Add(new PXEFileList(pxeInstallationType.installation, 4, 0, 0,
+         PXEFiles.Add(new PXEFileList(pxeInstallationType.stateful, 4, 0, 0,
             new string[] { "vmkboot.gz", "vmkernel.gz", "base.vgz", "cim.vgz", "ienviron.tgz", "image.tgz", "install.tgz" }));
 
-         PXEFiles.Add(new PXEFileList(pxeInstallationType.installation, 4, 1, 0,
+         PXEFiles.Add(new PXEFileList(pxeInstallationType.stateful, 4, 1, 0,
             new string[] { "vmkboot.gz", "vmkernel.gz", "sys.vgz", "cim.vgz", "ienviron.vgz", "install.vgz","imagedd.bz2","imagedd.md5" }));
 
 
-         PXEFiles.Add(new PXEFileList(pxeInstallationType.upgrade, 4, 1, 0,
+         PXEFiles.Add(new PXEFileList(pxeInstallationType.stateless, 4, 1, 0,
            new string[] { "vmkboot.gz", "vmkernel.gz", "sys.vgz", "cim.vgz", "oem.tgz" }));
          // A second upgrade list for the same 4.1.0 version. Any lookup by type and version that
          // stops at the first match returns the list above this one.
-         PXEFiles.Add(new PXEFileList(pxeInstallationType.upgrade, 4, 1, 0,
+         PXEFiles.Add(new PXEFileList(pxeInstallationType.stateless, 4, 1, 0,
             new string[] { "b.z", "k.z", "s.z", "c.z", "oem.tgz" }));
 
-         PXEFiles.Add(new PXEFileList(pxeInstallationType.installation, 5, 0, 0,
+         PXEFiles.Add(new PXEFileList(pxeInstallationType.stateful, 5, 0, 0,
           new string[] {"tboot.b00","b.b00","useropts.gz","k.b00","a.b00","s.v00","weaselin.v00","tools.t00","imgdb.tgz","imgpayld.tgz"}));
 
 

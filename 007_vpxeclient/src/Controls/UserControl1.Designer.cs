@@ -33,7 +33,7 @@ namespace vpxeclient.Controls
             this.popUpControl1 = new VMware.CustomControls.PopUpControl();
             this.meterControl1 = new VMware.CustomControls.MeterControl();
             this.menuStripEx1 = new VMware.CustomControls.MenuStripEx();
-            this.extensionImportTMI1 = new vpxeclient.Controls.ExtensionImportTMI(this.components);
+            this.extensionImportTMI1 = new vpxeclient.ExtensionImportTMI(this.components);
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.contextMenuEx1 = new VMware.CustomControls.ContextMenuEx();
             this.loadingLabel1 = new VMware.CustomControls.LoadingLabel();

@@ -109,13 +109,13 @@ namespace vpxeclient.Controls {
             if (mHost.pxeGUID != Guid.Empty) {
                // Any status other than these three leaves the state text empty.
                switch (mHost.getAgent().Status) {
-                  case pxeAgentStatus.online:
+                  case pxeAgentStatus.OnLine:
                      st = "On Line";
                      break;
-                  case pxeAgentStatus.offline:
+                  case pxeAgentStatus.OffLine:
                      st = "Off Line";
                      break;
-                  case pxeAgentStatus.changingState:
+                  case pxeAgentStatus.Changing:
                      st = "Changing State";
                      break;
                }
@@ -155,19 +155,19 @@ namespace vpxeclient.Controls {
 
             // A mobHost placement, or any other type, adds no vCenter line.
             switch (mHost.vCenterFolder.Type) {
-               case pxevCenterFolderType.cluster:
+               case pxevCenterFolderType.ClusterComputeResource:
                   rtf.AppendFormat(@"vCenter Instance:  \b {0}\b0 \tab Datacenter:  \b {1}\b0  \tab Cluster:  \b {2}\b0\par ",
                      mHost.getVCenter().InstanceName, mHost.vCenterFolder.datacenterName, mHost.vCenterFolder.Name);
                   break;
-               case pxevCenterFolderType.datacenter:
+               case pxevCenterFolderType.Datacenter:
                   rtf.AppendFormat(@"vCenter Instance:  \b {0}\b0 \tab Datacenter:  \b {1}\b0\par ",
                      mHost.getVCenter().InstanceName, mHost.vCenterFolder.datacenterName);
                   break;
-               case pxevCenterFolderType.folder:
+               case pxevCenterFolderType.Folder:
                   rtf.AppendFormat(@"vCenter Instance:  \b {0}\b0 \tab Datacenter:  \b {1}\b0  \tab Folder:  \b {2}\b0\par ",
                      mHost.getVCenter().InstanceName, mHost.vCenterFolder.datacenterName, mHost.vCenterFolder.Name);
                   break;
-               case pxevCenterFolderType.mobHost:
+               case pxevCenterFolderType.vCenter:
                   break;
             }
 

@@ -418,7 +418,7 @@ namespace vpxeclient.View
                         case pxeUpdateESXiType.VMware:
                             switch (Globals.updatesESXi[i].property.releaseType)
                             {
-                                case pxeUpdateESXiReleaseType.Upgrade:
+                                case pxeUpdateESXiReleaseType.upgrade:
                                     (_gridRepository.Rows[i].Cells["_ColBuild"] as vpxeclient.Controls.GridView.GridViewExImageCell).Image = Properties.Resources.upgrade;
                                     break;
                                 default:
@@ -431,14 +431,14 @@ namespace vpxeclient.View
                             (_gridRepository.Rows[i].Cells["_ColBuild"] as vpxeclient.Controls.GridView.GridViewExImageCell).Image = Properties.Resources.cisco;
                             break;
 
-                        case pxeUpdateESXiType.HPE:
+                        case pxeUpdateESXiType.Other:
                             (_gridRepository.Rows[i].Cells["_ColBuild"] as vpxeclient.Controls.GridView.GridViewExImageCell).Image = Properties.Resources.emc;
                             break;
 
                         case pxeUpdateESXiType.Avocent:
                             (_gridRepository.Rows[i].Cells["_ColBuild"] as vpxeclient.Controls.GridView.GridViewExImageCell).Image = Properties.Resources.avocent;
                             break;
-                        case pxeUpdateESXiType.vmtools:
+                        case pxeUpdateESXiType.VMTools:
                             (_gridRepository.Rows[i].Cells["_ColBuild"] as vpxeclient.Controls.GridView.GridViewExImageCell).Image = Properties.Resources.vmtools;
                             break;
                         default:

@@ -4,13 +4,11 @@ using System.Threading;
 using System.Windows.Forms;
 using VMware.CustomControls.GridViewEx.ContextMenu;
 using VMware.CustomControls.GridViewEx.Painters;
-using vpxeclient.Code;
 using VMware.CustomControls.GridViewEx;
 using VMware.CustomControls.GridViewEx.Columns;
 using vpxeclient.Controls.GridView;
 using vimPXE;
 using vpxeclient.Wizard.AddvmToolsWizard;
-using vpxeclient.Settings;
 
 namespace vpxeclient.View
 {
@@ -91,7 +89,7 @@ namespace vpxeclient.View
                         abortUpload = false;
                         pxeFileSplitInfo split = new pxeFileSplitInfo();
 
-                        split.blockSize = GlobalSettings.DownloadBlockSize;
+                        split.blockSize = Settings.GlobalSettings.DownloadBlockSize;
                         // Part count is Size / blockSize rounded up, e.g. 2,500,000 bytes with
                         // 1,048,576-byte blocks gives 3 parts. Convert.ToInt16 throws
                         // OverflowException above 32,767 parts, which lands in the outer catch.
@@ -206,7 +204,7 @@ namespace vpxeclient.View
                                 }));
                                 // The extracted files are deleted on the worker thread, after the
                                 // UI reset has been queued.
-                                Settings.Settings.deleteDirectory(frmUploadvmTools.extractDir);
+                                Settings.deleteDirectory(frmUploadvmTools.extractDir);
                             }
                         }));
 

@@ -7,17 +7,12 @@
     using System.Threading;
     using System.Windows.Forms;
     using vimPXE;
-    using VMware.Binding.WS;
     using VMware.CustomControls;
     using VMware.CustomControls.GridViewEx;
     using VMware.CustomControls.GridViewEx.ContextMenu;
     using VMware.CustomControls.GridViewEx.Columns;
     using VMware.CustomControls.GridViewEx.Painters;
-    using VMware.Models.PxeAgent;
-    using VMware.Util;
     using VMware.VIClient.Plugins2;
-    using VMware.VpxClient.PXE.Extension;
-    using VMware.VIClient.Plugins2.Common;
     using vpxeclient.Properties;
     using vpxeclient.Wizard.HostWizard;
     using vpxeclient.Controls;

@@ -8,17 +8,13 @@ namespace vpxeclient.View
     using System.Threading;
     using System.Windows.Forms;
     using vimPXE;
-    using VMware.Binding.WS;
     using VMware.CustomControls;
     using VMware.CustomControls.GridViewEx;
     using VMware.CustomControls.GridViewEx.ContextMenu;
     using VMware.CustomControls.GridViewEx.Columns;
     using VMware.CustomControls.GridViewEx.Painters;
-    using VMware.Models.PxeAgent;
-    using VMware.Util;
     using VMware.VIClient.Plugins2;
-    using VMware.VpxClient.PXE.Extension;
-    using VMware.VIClient.Plugins2.Common;
+    using VirtualInfrastructure;
     using vpxeclient.Properties;
     using vpxeclient.Wizard.HostWizard;
     using vpxeclient.Controls;
@@ -221,7 +217,7 @@ namespace vpxeclient.View
 
                 // For stateless hosts the initial row is added first, so backup rows start at
                 // index 1. The menu rules in _gridArchive_MenuInitializing rely on that offset.
-                if (Globals.Hosts[ActiveHost].installationType == pxeInstallationType.statelessInstallation)
+                if (Globals.Hosts[ActiveHost].installationType == pxeInstallationType.stateless)
                 {
                     _gridArchive.Columns["ActiveCol"].Visible = true;
                     nRow = _gridArchive.Rows.Add();
@@ -312,7 +308,7 @@ namespace vpxeclient.View
         /// so it belongs once per panel. All four views start hidden and docked to fill, with no
         /// tab pushed.
         /// </summary>
-        public void Init(pvMainPXE myBoss, pxeInstallationType linstallationType = pxeInstallationType.statefullInstallation)
+        public void Init(pvMainPXE myBoss, pxeInstallationType linstallationType = pxeInstallationType.stateful)
         {
             mainParent = myBoss;
             this.installationType = linstallationType;
@@ -368,10 +364,10 @@ namespace vpxeclient.View
 
                     switch (installationType)
                     {
-                        case pxeInstallationType.statefullInstallation:
+                        case pxeInstallationType.stateful:
                             this.Enabled = Globals.Hosts.StatefulCount > 0;
                             break;
-                        case pxeInstallationType.statelessInstallation:
+                        case pxeInstallationType.stateless:
                             this.Enabled = Globals.Hosts.StatelessCount > 0;
                             break;
 
@@ -411,7 +407,7 @@ namespace vpxeclient.View
                 _btnArchive.Enabled = true;
                 _btnlog.Enabled = true;
                 _btnInfo.Enabled = true;
-                _btnUpdateForm.Enabled = (Host.installationType == pxeInstallationType.statefullInstallation);
+                _btnUpdateForm.Enabled = (Host.installationType == pxeInstallationType.stateful);
                 DesigneCommands();
                 _tlHostInfo.RefreshPanel(Host, ForcedRefresh);
                 // Without ForcedRefresh only the commands and host info are redrawn; the archive,
@@ -504,7 +500,7 @@ namespace vpxeclient.View
                                             }));                                            
                                             bContinue = false;
                                             break;
-                                        case pxeTaskStatus.canceled:
+                                        case pxeTaskStatus.aborted:
                                             bContinue = false;
                                             break;
                                     }
@@ -557,25 +553,25 @@ namespace vpxeclient.View
                 {
                     switch (Host.installationType)
                     {
-                        case pxeInstallationType.statefullInstallation:
+                        case pxeInstallationType.stateful:
                             _btnUpdateForm.Enabled = true;
                             _slidePatch.Enabled = true;
                             switch (Host.hostStatus.networkState)
                             {
-                                case pxeHostNetworkState.localBootReady:
+                                case pxeHostNetworkState.unknown:
                                     {
                                         break;
                                     }
                                 // While a reboot is pending only power-on is offered, and only
                                 // with the agent online and enabled.
-                                case pxeHostNetworkState.rebootRequired:
+                                case pxeHostNetworkState.OffLine:
                                     {
                                         _linklabelRestoreHostState.Enabled = false;
                                         _linklabelResetHostState.Enabled = false;
                                         _linklabelSaveHostState.Enabled = false;
                                         _linklabelPowerOFF.Enabled = false;
                                         _linklabelPowerReboot.Enabled = false;
-                                        _linklabelPowerON.Enabled = ((Host.getAgent().Status == pxeAgentStatus.Online) && (Host.getAgent().Enabled));
+                                        _linklabelPowerON.Enabled = ((Host.getAgent().Status == pxeAgentStatus.OnLine) && (Host.getAgent().Enabled));
                                         _imgLinkScanHost.Enabled = false;
                                         _imgLinkUpdateHost.Enabled = false;
                                         _imgLinkUpgradeHost.Enabled = false;
@@ -584,7 +580,7 @@ namespace vpxeclient.View
                                         _imgLinkReboot.Enabled = false;
                                         break;
                                     }
-                                case pxeHostNetworkState.shutDown:
+                                case pxeHostNetworkState.OnLine:
                                     {
                                         if (Host.hostStatus.connectionState == HostSystemConnectionState.connected)
                                         {
@@ -597,11 +593,11 @@ namespace vpxeclient.View
                                             // agent and at least one upgrade in the list.
                                             // Remediate needs the same with at least one update.
                                             _imgLinkUpgradeHost.Enabled = (Globals.updatesESXi.Count > 0) &&
-                                                (Host.getAgent().Status == pxeAgentStatus.Online) &&
+                                                (Host.getAgent().Status == pxeAgentStatus.OnLine) &&
                                                 (Globals.updatesESXi.existVMwareUpgrades());
                                             _imgLinkScanHost.Enabled = true;
                                             _imgLinkUpdateHost.Enabled = (Globals.updatesESXi.Count > 0) &&
-                                                (Host.getAgent().Status == pxeAgentStatus.Online) &&
+                                                (Host.getAgent().Status == pxeAgentStatus.OnLine) &&
                                                 (Globals.updatesESXi.existVMwareUpdates());
                                             // Exactly one of the two maintenance links is enabled,
                                             // following the host's current mode.
@@ -633,7 +629,7 @@ namespace vpxeclient.View
                             }
                             break;
 
-                        case pxeInstallationType.statelessInstallation:
+                        case pxeInstallationType.stateless:
                             // Patches are for stateful hosts only. If that view is showing, it is
                             // swapped for the archive before its button is disabled.
                             if (_btnUpdateForm.State == ButtonState.Pushed)
@@ -645,16 +641,16 @@ namespace vpxeclient.View
                             _linklabelResetHostState.Enabled = false;
                             switch (Host.hostStatus.networkState)
                             {
-                                case pxeHostNetworkState.localBootReady:
-                                case pxeHostNetworkState.rebootRequired:
+                                case pxeHostNetworkState.unknown:
+                                case pxeHostNetworkState.OffLine:
                                 {
                                     _linklabelSaveHostState.Enabled = false;
                                     _linklabelPowerOFF.Enabled = false;
                                     _linklabelPowerReboot.Enabled = false;
-                                    _linklabelPowerON.Enabled = ((Host.getAgent().Status == pxeAgentStatus.Online) && (Host.getAgent().Enabled));
+                                    _linklabelPowerON.Enabled = ((Host.getAgent().Status == pxeAgentStatus.OnLine) && (Host.getAgent().Enabled));
                                     break;
                                 }
-                                case pxeHostNetworkState.shutDown:
+                                case pxeHostNetworkState.OnLine:
                                 {
                                     {
                                         _linklabelPowerON.Enabled = false;
@@ -882,7 +878,7 @@ namespace vpxeclient.View
 
             _btnArchive.State = ButtonState.Pushed;
             _btnInfo.State = ButtonState.Normal;
-            _btnUpdateForm.State = (Host == null || Host.installationType == pxeInstallationType.statelessInstallation) ? ButtonState.Disabled : ButtonState.Normal;
+            _btnUpdateForm.State = (Host == null || Host.installationType == pxeInstallationType.stateless) ? ButtonState.Disabled : ButtonState.Normal;
             _btnlog.State = ButtonState.Normal;
         }
 
@@ -895,7 +891,7 @@ namespace vpxeclient.View
 
             _btnInfo.State = ButtonState.Pushed;
             _btnArchive.State = ButtonState.Normal;
-            _btnUpdateForm.State = (Host == null || Host.installationType == pxeInstallationType.statelessInstallation) ? ButtonState.Disabled : ButtonState.Normal;
+            _btnUpdateForm.State = (Host == null || Host.installationType == pxeInstallationType.stateless) ? ButtonState.Disabled : ButtonState.Normal;
             _btnlog.State = ButtonState.Normal;
         }
 
@@ -905,7 +901,7 @@ namespace vpxeclient.View
             _tlHostState.Visible = false;
             _panelUpdates.Visible = false;
             _tableLog.Visible = true;
-            _btnUpdateForm.State = (Host == null || Host.installationType == pxeInstallationType.statelessInstallation) ? ButtonState.Disabled : ButtonState.Normal;
+            _btnUpdateForm.State = (Host == null || Host.installationType == pxeInstallationType.stateless) ? ButtonState.Disabled : ButtonState.Normal;
             _btnInfo.State = ButtonState.Normal;
             _btnArchive.State = ButtonState.Normal;
             _btnlog.State = ButtonState.Pushed;
@@ -972,7 +968,7 @@ namespace vpxeclient.View
             {
                 Guid lguid = new Guid(_gridArchive.Rows[SelectedArchiveRow].Cells["_ColGuid"].Value.ToString());
 
-                FormSaveHostNote fdlg = new FormSaveHostNote(Host.BckFileList[lguid], (Host.installationType == pxeInstallationType.statelessInstallation));
+                FormSaveHostNote fdlg = new FormSaveHostNote(Host.BckFileList[lguid], (Host.installationType == pxeInstallationType.stateless));
                 if (fdlg.ShowDialog() == DialogResult.OK)
                 {
                     pxeBackupFile lBackupFile = fdlg.GetBackup();
@@ -1110,7 +1106,7 @@ namespace vpxeclient.View
                     _mnuHostStateArchiveDelete.Enabled = false;
                     _mnuHostStateArchiveEdit.Enabled = false;
                 }
-                else if ((SelectedArchiveRow == _ArchiveActiveRow) && (Host.installationType == pxeInstallationType.statelessInstallation))
+                else if ((SelectedArchiveRow == _ArchiveActiveRow) && (Host.installationType == pxeInstallationType.stateless))
                 {
 
                     // The active backup of a stateless host can be edited, but it can be neither
@@ -1123,7 +1119,7 @@ namespace vpxeclient.View
                 {
                     // Row 0 on a stateless host is the initial row, hence the ">= 1" for edit and
                     // delete.
-                    if (Globals.Hosts[ActiveHost].installationType == pxeInstallationType.statelessInstallation)
+                    if (Globals.Hosts[ActiveHost].installationType == pxeInstallationType.stateless)
                     {
                         _mnuHostStateArchiveDelete.Enabled = SelectedArchiveRow >= 1;
                         _mnuHostStateArchiveEdit.Enabled = SelectedArchiveRow >= 1;
@@ -1136,7 +1132,7 @@ namespace vpxeclient.View
                     }
                 }
                 // Select applies only to stateless hosts and is never shown for stateful ones.
-                _mnuHostStateArchiveSelect.Visible = Globals.Hosts[ActiveHost].installationType == pxeInstallationType.statelessInstallation;
+                _mnuHostStateArchiveSelect.Visible = Globals.Hosts[ActiveHost].installationType == pxeInstallationType.stateless;
             }
             catch
             {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using vimPXE;
 using vpxeclient.Agents;
-using vpxeclient.formConfig;
 using VMware.CustomControls.GridViewEx.ContextMenu;
 using VMware.CustomControls.GridViewEx.Columns;
 using VpxClientCommon.Util;
@@ -213,7 +212,7 @@ namespace vpxeclient.clSettings
         {
             try
             {
-                Globals.PXEManager.sendAgentCommand(ActiveAgent().GUID, pxeAgentDirective.pxeAgentDisable);
+                Globals.PXEManager.sendAgentCommand(ActiveAgent().GUID, pxeAgentDirective.Disable);
                 DesigneGrid();
             }
             catch (Exception e)
@@ -224,14 +223,14 @@ namespace vpxeclient.clSettings
 
         private void AgentEdit()
         {
-            formConfig.formUtility.agentEdit(this.ParentForm, ActiveAgent());
+            formUtility.agentEdit(this.ParentForm, ActiveAgent());
         }
 
         private void AgentEnable()
         {
             try
             {
-                Globals.PXEManager.sendAgentCommand(ActiveAgent().GUID, pxeAgentDirective.pxeAgentEnable);
+                Globals.PXEManager.sendAgentCommand(ActiveAgent().GUID, pxeAgentDirective.Enable);
                 DesigneGrid();
             }
             catch (Exception e)
@@ -249,7 +248,7 @@ namespace vpxeclient.clSettings
                    "Re-Init Agent")
                    == DialogResult.Yes)
                {
-                    Globals.PXEManager.sendAgentCommand(ActiveAgent().GUID, pxeAgentDirective.pxeAgentRefresh);
+                    Globals.PXEManager.sendAgentCommand(ActiveAgent().GUID, pxeAgentDirective.Refresh);
                     DesigneGrid();
                }
             }
@@ -341,15 +340,15 @@ namespace vpxeclient.clSettings
                         // image.
                         switch (Globals.pxeAgents[idz].Status)
                         {
-                            case pxeAgentStatus.pxeAgentOnLine:
+                            case pxeAgentStatus.OnLine:
                                 this._gridAgents.Rows[row_id].Cells["_colState"].Value = "On Line";
                                 (this._gridAgents.Rows[row_id].Cells["_colState"] as GridViewExImageCell).Image = Properties.Resources.statusGreen;
                                 break;
-                            case pxeAgentStatus.pxeAgentOffLine:
+                            case pxeAgentStatus.OffLine:
                                 this._gridAgents.Rows[row_id].Cells["_colState"].Value = "Off Line";
                                 (this._gridAgents.Rows[row_id].Cells["_colState"] as GridViewExImageCell).Image = Properties.Resources.statusRed;
                                 break;
-                            case pxeAgentStatus.pxeAgentChanging:
+                            case pxeAgentStatus.Changing:
                                 this._gridAgents.Rows[row_id].Cells["_colState"].Value = "Changing State";
                                 (this._gridAgents.Rows[row_id].Cells["_colState"] as GridViewExImageCell).Image = Properties.Resources.statusYellow;
                                 break;
@@ -416,7 +415,7 @@ namespace vpxeclient.clSettings
                 this._mnuEnable.Enabled = !agent.Enabled;
                 this._mnuEdit.Enabled = true;
                 this._mnuReInit.Enabled = agent.Operative;
-                this._mnuRemove.Enabled = agent.Status == pxeAgentStatus.pxeAgentOffLine;
+                this._mnuRemove.Enabled = agent.Status == pxeAgentStatus.OffLine;
             }
             catch
             {

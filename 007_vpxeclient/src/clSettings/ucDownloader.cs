@@ -128,7 +128,7 @@ namespace vpxeclient.clSettings
         {
             try
             {
-                Globals.PXEManager.sendAgentCommand(ActiveAgent().GUID, vimPXE.pxeAgentDirective.pxeAgentDirectiveDisable);
+                Globals.PXEManager.sendAgentCommand(ActiveAgent().GUID, vimPXE.pxeAgentDirective.Disable);
                 DesigneGrid();
             }
             catch (Exception ex)
@@ -146,7 +146,7 @@ namespace vpxeclient.clSettings
         {
             try
             {
-                Globals.PXEManager.sendAgentCommand(ActiveAgent().GUID, vimPXE.pxeAgentDirective.pxeAgentDirectiveEnable);
+                Globals.PXEManager.sendAgentCommand(ActiveAgent().GUID, vimPXE.pxeAgentDirective.Enable);
                 DesigneGrid();
             }
             catch (Exception ex)
@@ -223,15 +223,15 @@ namespace vpxeclient.clSettings
                             // text or image.
                             switch (Globals.pxeAgents[i].Status)
                             {
-                                case vimPXE.pxeAgentStatus.pxeAgentOnline:
+                                case vimPXE.pxeAgentStatus.OnLine:
                                     _gridAgents.Rows[z].Cells["_colState"].Value = "On Line";
                                     ((vpxeclient.Controls.GridView.GridViewExImageCell)_gridAgents.Rows[z].Cells["_colState"]).Image = Properties.Resources.statusGreen;
                                     break;
-                                case vimPXE.pxeAgentStatus.pxeAgentOffline:
+                                case vimPXE.pxeAgentStatus.OffLine:
                                     _gridAgents.Rows[z].Cells["_colState"].Value = "Off Line";
                                     ((vpxeclient.Controls.GridView.GridViewExImageCell)_gridAgents.Rows[z].Cells["_colState"]).Image = Properties.Resources.statusRed;
                                     break;
-                                case vimPXE.pxeAgentStatus.pxeAgentWaiting:
+                                case vimPXE.pxeAgentStatus.Changing:
                                     _gridAgents.Rows[z].Cells["_colState"].Value = "Changing State";
                                     ((vpxeclient.Controls.GridView.GridViewExImageCell)_gridAgents.Rows[z].Cells["_colState"]).Image = Properties.Resources.statusYellow;
                                     break;
@@ -288,7 +288,7 @@ namespace vpxeclient.clSettings
                 vpxeclient.Agents.Agent ag = ActiveAgent();
                 _mnuDisable.Enabled = ag.Enabled;
                 _mnuEnable.Enabled = !(ag.Enabled);
-                _mnuRemove.Enabled = (ag.Status == vimPXE.pxeAgentStatus.pxeAgentOffline);
+                _mnuRemove.Enabled = (ag.Status == vimPXE.pxeAgentStatus.OffLine);
             }
             catch
             {

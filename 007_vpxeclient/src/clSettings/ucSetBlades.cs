@@ -16,8 +16,6 @@ namespace vpxeclient.clSettings
     using vpxeclient.Wizard.FormAddBladeWizzard;
     using vpxeclient.Properties;
     using vpxeclient.Controls.GridView;
-    using VpxClientCommon.Controls;
-
     public class ucSetBlades : UserControl
     {
         private IContainer components = null;
@@ -497,22 +495,22 @@ namespace vpxeclient.clSettings
                         {
                             switch (Globals.PXEManager.getTaskStatus(this.restTask.id))
                             {
-                                case vimPXE.pxeTaskStatus.PXE_TASK_STATUS_RUNNING:
+                                case vimPXE.pxeTaskStatus.running:
                                     Thread.Sleep(2000);
                                     break;
                                 // An error or undefined status ends the poll and keeps the
                                 // previous BladeTree.
-                                case vimPXE.pxeTaskStatus.PXE_TASK_STATUS_ERROR:
+                                case vimPXE.pxeTaskStatus.failed:
                                     this.taskRunning = false;
                                     break;
-                                case vimPXE.pxeTaskStatus.PXE_TASK_STATUS_SUCCESS:
+                                case vimPXE.pxeTaskStatus.success:
                                     // This is the only branch that keeps a result. It casts the
                                     // task result to pxeBladeClassObjects and replaces the
                                     // enclosure's BladeTree.
                                     Globals.Blades[lguid].BladeTree = (pxeBladeClassObjects)(Globals.PXEManager.getTaskResult(this.restTask.id));
                                     this.taskRunning = false;
                                     break;
-                                case vimPXE.pxeTaskStatus.PXE_TASK_STATUS_UNDEF:
+                                case vimPXE.pxeTaskStatus.notExist:
                                     this.taskRunning = false;
                                     break;
                             }
@@ -588,16 +586,16 @@ namespace vpxeclient.clSettings
                     _gridBlades.Rows[row].Cells["_colAddress"].Value = Globals.Blades[i].connectSpec.hostName;
                     switch (Globals.Blades[i].product)
                     {
-                        case pxeBladeEnclosureProducts.PXE_BLADE_ENCLOSURE_PRODUCT_TELVOVIA:
+                        case pxeBladeEnclosureProducts.TelvoVia:
                             ((vpxeclient.Controls.GridView.GridViewExImageCell)_gridBlades.Rows[i].Cells["_colName"]).Image = (Globals.Blades[i].ConnectionState == HostSystemConnectionState.connected) ? Resources.cisco_management : Resources.cisco_management_disconnected;
                             _gridBlades.Rows[row].Cells["_colManufacter"].Value = "TelvoVia";
                             ((vpxeclient.Controls.GridView.GridViewExImageCell)_gridBlades.Rows[row].Cells["_colManufacter"]).Image = Resources.cisco;
                             break;
                         // HP and Dell enclosures get no manufacturer text or icon, and their Name
                         // cell gets no image.
-                        case pxeBladeEnclosureProducts.PXE_BLADE_ENCLOSURE_PRODUCT_HP_VCM:
+                        case pxeBladeEnclosureProducts.HP:
                             break;
-                        case pxeBladeEnclosureProducts.PXE_BLADE_ENCLOSURE_PRODUCT_DELL_M1000E:
+                        case pxeBladeEnclosureProducts.IBM:
                             break;
                     }
                     _gridBlades.Rows[row].Cells["_colUser"].Value = Globals.Blades[i].connectSpec.userName;
@@ -672,14 +670,14 @@ namespace vpxeclient.clSettings
                     {
                         foreach (pxeBladeObjects obj in bladetree.treeElements)
                         {
-                            if (obj.element == pxeUCSelement.PXE_UCSE_chassis)
+                            if (obj.element == pxeUCSelement.chassis)
                             {
                                 row = _gridBladeEnclosure.Rows.Add();
                                 _gridBladeEnclosure.Rows[row].Cells["_colChassis"].Value = obj.chassisId;
                                 ((vpxeclient.Controls.GridView.GridViewExImageCell)_gridBladeEnclosure.Rows[row].Cells["_colChassis"]).Image = Resources.ciscoChassis;
                                 foreach (pxeBladeObjects obj1 in bladetree.treeElements)
                                 {
-                                    if ((obj1.element == pxeUCSelement.PXE_UCSE_blade) & (obj1.chassisId == obj.chassisId) & (obj1.MAC0 != string.Empty))
+                                    if ((obj1.element == pxeUCSelement.blade) & (obj1.chassisId == obj.chassisId) & (obj1.MAC0 != string.Empty))
                                     {
                                         row = _gridBladeEnclosure.Rows.Add();
                                         ((vpxeclient.Controls.GridView.GridViewExImageCell)_gridBladeEnclosure.Rows[row].Cells["_colBlade"]).Image = Resources.ciscoBlade;

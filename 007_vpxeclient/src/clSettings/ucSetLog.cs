@@ -88,15 +88,15 @@ namespace vpxeclient.clSettings
         {
             switch (logVerbosity)
             {
-                case vimPXE.pxeLogVerbosity.logVerbosity0:
+                case vimPXE.pxeLogVerbosity.error:
                     return log4net.Core.Level.Error;
-                case vimPXE.pxeLogVerbosity.logVerbosity1:
+                case vimPXE.pxeLogVerbosity.warn:
                     return log4net.Core.Level.Warn;
-                case vimPXE.pxeLogVerbosity.logVerbosity2:
+                case vimPXE.pxeLogVerbosity.info:
                     return log4net.Core.Level.Info;
-                case vimPXE.pxeLogVerbosity.logVerbosity3:
+                case vimPXE.pxeLogVerbosity.verbose:
                     return log4net.Core.Level.Verbose;
-                case vimPXE.pxeLogVerbosity.logVerbosity4:
+                case vimPXE.pxeLogVerbosity.debug:
                     return log4net.Core.Level.Debug;
                 default:
                     return  log4net.Core.Level.Info;
@@ -106,18 +106,18 @@ namespace vpxeclient.clSettings
         private vimPXE.pxeLogVerbosity topxeLogVerbosity(log4net.Core.Level logLevel)
         {
             if (logLevel ==log4net.Core.Level.Error)
-                return vimPXE.pxeLogVerbosity.logVerbosity0;
+                return vimPXE.pxeLogVerbosity.error;
             if (logLevel == log4net.Core.Level.Warn)
-                return vimPXE.pxeLogVerbosity.logVerbosity1;
+                return vimPXE.pxeLogVerbosity.warn;
             if (logLevel == log4net.Core.Level.Info)
-                return vimPXE.pxeLogVerbosity.logVerbosity2;
+                return vimPXE.pxeLogVerbosity.info;
             if (logLevel == log4net.Core.Level.Verbose)
-                return vimPXE.pxeLogVerbosity.logVerbosity3;
+                return vimPXE.pxeLogVerbosity.verbose;
             if (logLevel == log4net.Core.Level.Debug)
-                return vimPXE.pxeLogVerbosity.logVerbosity4;
+                return vimPXE.pxeLogVerbosity.debug;
             // Any level outside the five above is sent to the service as logVerbosity2, the same
             // as Info.
-            return vimPXE.pxeLogVerbosity.logVerbosity2;   
+            return vimPXE.pxeLogVerbosity.info;   
         }
         private void _btnAccept_Click(object sender, EventArgs e)
         {

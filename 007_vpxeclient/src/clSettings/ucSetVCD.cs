@@ -110,22 +110,22 @@ namespace vpxeclient.clSettings
                 {
                     int idx = this._gridVCD.Rows.Add();
                     _gridVCD.Rows[idx].Cells["_colName"].Value = Globals.VMCloudDirectors[i].connectSpec.hostName;
-                    (_gridVCD.Rows[i].Cells["_colName"] as GridViewExImageCell).Image = Globals.VMCloudDirectors[i].ConnectionState == HostSystemConnectionState.CONNECTED ? 
+                    (_gridVCD.Rows[i].Cells["_colName"] as GridViewExImageCell).Image = Globals.VMCloudDirectors[i].ConnectionState == HostSystemConnectionState.connected ? 
                         Properties.Resources.vcd : 
                         Properties.Resources.vcd_disconnected; 
                     _gridVCD.Rows[idx].Cells["_colUser"].Value = Globals.VMCloudDirectors[i].connectSpec.userName;
                     _gridVCD.Rows[idx].Cells["_colGUID"].Value = Globals.VMCloudDirectors[i].GUID;
                     switch (Globals.VMCloudDirectors[i].ConnectionState)
                     {
-                        case HostSystemConnectionState.CONNECTED:
+                        case HostSystemConnectionState.connected:
                             _gridVCD.Rows[idx].Cells["_colState"].Value = "Connected";
                             (_gridVCD.Rows[idx].Cells["_colState"] as GridViewExImageCell).Image = Properties.Resources.statusGreen;
                             break;
-                        case HostSystemConnectionState.DISCONNECTED:
+                        case HostSystemConnectionState.disconnected:
                             _gridVCD.Rows[idx].Cells["_colState"].Value = "Disconnected";
                             (_gridVCD.Rows[idx].Cells["_colState"] as GridViewExImageCell).Image = Properties.Resources.statusRed;
                             break;
-                        case HostSystemConnectionState.NOT_RESPONDING:
+                        case HostSystemConnectionState.notResponding:
                             _gridVCD.Rows[idx].Cells["_colState"].Value = "Not Responding";
                             (_gridVCD.Rows[idx].Cells["_colState"] as GridViewExImageCell).Image = Properties.Resources.statusYellow;
                             break;
@@ -164,7 +164,7 @@ namespace vpxeclient.clSettings
             // panel stays empty.
             this._gridVDCDetails.Rows.Clear();
             if (Globals.VMCloudDirector == null) return;
-            if (Globals.VMCloudDirector.ConnectionState == HostSystemConnectionState.CONNECTED)
+            if (Globals.VMCloudDirector.ConnectionState == HostSystemConnectionState.connected)
             {
                 // The provider data centers are fetched only when nothing is cached or refresh is
                 // true. Otherwise the list from the previous fetch is shown again.
@@ -191,7 +191,7 @@ namespace vpxeclient.clSettings
                         // catch, so a failed lookup propagates to redraw and the VisibleChanged
                         // handler.
                         this._gridVDCDetails.Rows[idx].Cells["_colVcenter"].Value = Globals.vCenter[pVDC[i].vCenterFolder.vCenterGuid].InstanceName;
-                        if (Globals.vCenter[pVDC[i].vCenterFolder.vCenterGuid].ConnectionState == HostSystemConnectionState.CONNECTED)
+                        if (Globals.vCenter[pVDC[i].vCenterFolder.vCenterGuid].ConnectionState == HostSystemConnectionState.connected)
                         {
                             (this._gridVDCDetails.Rows[idx].Cells["_colVcenter"] as GridViewExImageCell).Image = global::vpxeclient.Properties.Resources.vCenter;
                         }

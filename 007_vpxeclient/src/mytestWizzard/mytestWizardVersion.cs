@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 using vpxeclient.Builds;
-using vpxeclient.Data;
-using vpxeclient.Views.Util;
-
 namespace vpxeclient.mytestWizzard
 {
    public partial class mytestWizardVersion : VpxClientCommon.WizardFramework.TocWzPage

@@ -61,6 +61,8 @@ namespace VIClientHost
 
             try
             {
+                // the plug-in's own libraries sit beside it, as in the client's plug-in folder
+                AppDomain.CurrentDomain.AssemblyResolve += (s, e) => { string f = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(pluginPath)), new AssemblyName(e.Name).Name + ".dll"); return File.Exists(f) ? Assembly.LoadFrom(f) : null; };
                 var type = Assembly.LoadFrom(pluginPath).GetType("vpxeclient.vimPXEPlugin", true);
                 plugin = (Plugin)Activator.CreateInstance(type);
                 plugin.Load(app);

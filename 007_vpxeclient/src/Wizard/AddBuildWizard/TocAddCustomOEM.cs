@@ -51,7 +51,7 @@ namespace vpxeclient.Wizard.AddBuildWizard
                }
                else
                {
-                  return PageValidationResult.Error;
+                  return PageValidationResult.Invalid;
                }
             }
 
@@ -62,7 +62,7 @@ namespace vpxeclient.Wizard.AddBuildWizard
             // A failed copy or a wizard that is not a FormAddBuildWizard is logged and shown as a
             // page error instead of being thrown.
             Globals.LogException(ex);
-            return PageValidationResult.Error;
+            return PageValidationResult.Invalid;
          }
       }
       private void _btnBrowserDir_Click(object sender, EventArgs e)

@@ -74,9 +74,9 @@ namespace vpxeclient.Wizard.AddBuildWizard
       {
 	if(IsValidate) {
 	  (mWizard as FormAddBuildWizard).CancelEnabled = true;
-          return PageValidationResult.ValidationSucceeded;
+          return PageValidationResult.Valid;
 	} else {
-	   return PageValidationResult.ValidationFailed;
+	   return PageValidationResult.Invalid;
 	}
       }
 

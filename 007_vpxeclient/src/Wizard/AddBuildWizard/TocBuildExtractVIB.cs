@@ -16,7 +16,6 @@ namespace vpxeclient.Wizard.AddBuildWizard
    using VMware.CustomControls;
    using VMware.CustomControls.GridViewEx;
    using VMware.CustomControls.GridViewEx.Columns;
-   using VMware.CustomControls.GridViewEx.Columns.Design;
    using VMware.CustomControls.GridViewEx.Painters;
    using VpxClientCommon;
    using VpxClientCommon.Util;
@@ -172,19 +171,19 @@ namespace vpxeclient.Wizard.AddBuildWizard
          {
             if (ESXi5profilesPostManagement())
             {
-               return PageValidationResult.VR_OK;
+               return PageValidationResult.Valid;
             }
             else
             {
-               return PageValidationResult.VR_ERR;
+               return PageValidationResult.Invalid;
             }
          }
          if (IsValidate)
          {
             ((FormAddBuildWizard)mWizard).CancelEnabled = true;
-            return PageValidationResult.VR_OK;
+            return PageValidationResult.Valid;
          }
-         else return PageValidationResult.VR_ERR;
+         else return PageValidationResult.Invalid;
       }
 
       #endregion Protected Methods
@@ -230,7 +229,7 @@ namespace vpxeclient.Wizard.AddBuildWizard
          tarEntry.TarHeader.DevMajor = 0;
          tarEntry.TarHeader.DevMinor = 0;
          tarEntry.TarHeader.Size = 0;
-         tarEntry.TarHeader.VMwareESXMode = true;
+         tarEntry.TarHeader.Magic = TarHeader.TMAGIC;
          tarArchive.WriteEntry(tarEntry, false);
          // Applied to the file entries written below, which are created from bare names.
          tarArchive.PathPrefix = "var/db/esximg/vibs";
@@ -280,7 +279,7 @@ namespace vpxeclient.Wizard.AddBuildWizard
             tarEntry.TarHeader.TypeFlag = 53;
             tarEntry.TarHeader.DevMajor = 0;
             tarEntry.TarHeader.DevMinor = 0;
-            tarEntry.TarHeader.VMwareESXMode = true;
+            tarEntry.TarHeader.Magic = TarHeader.TMAGIC;
             tarEntry.TarHeader.Size = 0;
             tarArchive.WriteEntry(tarEntry, false);
 
@@ -293,7 +292,7 @@ namespace vpxeclient.Wizard.AddBuildWizard
             tarEntry2.TarHeader.DevMajor = 0;
             tarEntry2.TarHeader.DevMinor = 0;
             tarEntry2.TarHeader.Size = 0;
-            tarEntry2.TarHeader.VMwareESXMode = true;
+            tarEntry2.TarHeader.Magic = TarHeader.TMAGIC;
             tarArchive.WriteEntry(tarEntry2, false);
 
 
@@ -306,7 +305,7 @@ namespace vpxeclient.Wizard.AddBuildWizard
             tarEntry3.TarHeader.DevMajor = 0;
             tarEntry3.TarHeader.DevMinor = 0;
             tarEntry3.TarHeader.Size = 0;
-            tarEntry3.TarHeader.VMwareESXMode = true;
+            tarEntry3.TarHeader.Magic = TarHeader.TMAGIC;
             tarArchive.WriteEntry(tarEntry3, false);
 
             TarEntry tarEntry4 = TarEntry.CreateTarEntry("var/db/esximg/profiles/");
@@ -318,7 +317,7 @@ namespace vpxeclient.Wizard.AddBuildWizard
             tarEntry4.TarHeader.DevMajor = 0;
             tarEntry4.TarHeader.DevMinor = 0;
             tarEntry4.TarHeader.Size = 0;
-            tarEntry4.TarHeader.VMwareESXMode = true;
+            tarEntry4.TarHeader.Magic = TarHeader.TMAGIC;
             tarArchive.WriteEntry(tarEntry4, false);
 
             AddDirectoryFilesToTar(tarArchive, Path.Combine(sourceDirectory, "vibs"), false);
@@ -784,7 +783,7 @@ namespace vpxeclient.Wizard.AddBuildWizard
                }
             }
             // Inserted at the front so the new build comes first in Build.PXEFiles.
-            Build.PXEFiles.Insert(0, new PXEFileList(pxeInstallationType.VMware, 5, 0, 0, nameList, checksumList));
+            Build.PXEFiles.Insert(0, new PXEFileList(pxeInstallationType.stateless, 5, 0, 0, nameList, checksumList));
             return true;
          }
          catch (Exception ex)

@@ -152,8 +152,8 @@ namespace vpxeclient.Wizard.AddBuildWizard
                      string[] filearr = fileList.ToArray();
                      PXEFileList neu = new PXEFileList(
                         (!((FormAddBuildWizard)mWizard).stateless
-                        ? vimPXE.pxeInstallationType.installation
-                        : vimPXE.pxeInstallationType.hypervisorUpdate),
+                        ? vimPXE.pxeInstallationType.stateful
+                        : vimPXE.pxeInstallationType.stateless),
                         (Int16)5, 0, 0, filearr);
                      // The new list is appended to the shared PXEFiles collection, so a later
                      // activation can match it like a known list.
@@ -287,9 +287,9 @@ namespace vpxeclient.Wizard.AddBuildWizard
       public override PageValidationResult ValidateData()
       {
          if (this.IsValidate)
-            return PageValidationResult.VALIDATE_OKAY;
+            return PageValidationResult.Valid;
          else
-            return PageValidationResult.VALIDATE_FAILED;
+            return PageValidationResult.Invalid;
       }
       #endregion Page Overloads
 

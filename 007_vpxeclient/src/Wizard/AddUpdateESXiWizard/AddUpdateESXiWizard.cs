@@ -139,13 +139,13 @@ namespace vpxeclient.Wizard.AddUpdateESXiWizard
                 switch (mylbl[z].releaseType)
                 {
                    case "update":
-                      _updateESXi[z].property.releaseType = pxeUpdateESXiReleaseType.UPDATE;
+                      _updateESXi[z].property.releaseType = pxeUpdateESXiReleaseType.update;
                       break;
                    case "upgrade":
-                      _updateESXi[z].property.releaseType = pxeUpdateESXiReleaseType.UPGRADE;
+                      _updateESXi[z].property.releaseType = pxeUpdateESXiReleaseType.upgrade;
                       break;
                    case "patch":
-                      _updateESXi[z].property.releaseType = pxeUpdateESXiReleaseType.PATCH;
+                      _updateESXi[z].property.releaseType = pxeUpdateESXiReleaseType.patch;
                       break;
                        
                 }
@@ -165,7 +165,7 @@ namespace vpxeclient.Wizard.AddUpdateESXiWizard
                 switch (mylbl[z].lblVendor)
                 {
                     case "Cisco Systems, Inc.":
-                        _updateESXi[z].property.updateType = pxeUpdateESXiType.UCS;
+                        _updateESXi[z].property.updateType = pxeUpdateESXiType.Cisco;
                         break;
                     case "VMware, Inc.":
                     case "VMware Inc.":
@@ -173,10 +173,10 @@ namespace vpxeclient.Wizard.AddUpdateESXiWizard
                         {
                             case "vmware-esx-esxupdate-esxi":
                             case "vmware-esx-firmware":
-                                _updateESXi[z].property.updateType = pxeUpdateESXiType.VMWARE;
+                                _updateESXi[z].property.updateType = pxeUpdateESXiType.VMware;
                                 break;
                             case "vmware-esx-tools-light":
-                                _updateESXi[z].property.updateType = pxeUpdateESXiType.VMWARE_TOOLS;
+                                _updateESXi[z].property.updateType = pxeUpdateESXiType.VMTools;
                                 break;
                         }
                         break;
@@ -184,7 +184,7 @@ namespace vpxeclient.Wizard.AddUpdateESXiWizard
                         _updateESXi[z].property.updateType = pxeUpdateESXiType.EMC;
                         break;
                     case "Avocent, Inc.":
-                        _updateESXi[z].property.updateType = pxeUpdateESXiType.AVOCENT;
+                        _updateESXi[z].property.updateType = pxeUpdateESXiType.Avocent;
                         break;
                 }
 

@@ -79,7 +79,7 @@ namespace vpxeclient.Wizard.AddUpdateESXiWizard
             }
             else
             {
-                return PageValidationResult.NotValid;
+                return PageValidationResult.Invalid;
             }
 
         }

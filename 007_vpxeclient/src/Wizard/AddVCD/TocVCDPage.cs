@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using vpxeclient.Wizard.FormAddBladeWizzard;
-using pxeUI;
 using vimPXE;
 using VpxClientCommon.WizardFramework;
 
@@ -48,10 +47,10 @@ namespace vpxeclient.Wizard.AddVCD {
          get {
             switch (_comboModel.Text) {
                case "TelvoVia" : {
-                  return pxeBladeEnclosureProducts.Cisco;
+                  return pxeBladeEnclosureProducts.TelvoVia;
                }
                case "HP" : {
-                  return pxeBladeEnclosureProducts.Hp;
+                  return pxeBladeEnclosureProducts.HP;
 
                }
                case "IBM" : {
@@ -60,16 +59,16 @@ namespace vpxeclient.Wizard.AddVCD {
             }
             // Any text other than the three known names, including the designer's "1.0", maps to
             // Cisco.
-            return pxeBladeEnclosureProducts.Cisco;
+            return pxeBladeEnclosureProducts.TelvoVia;
          }
 
          set {
             switch (value) {
-               case pxeBladeEnclosureProducts.Cisco : {
+               case pxeBladeEnclosureProducts.TelvoVia : {
                   _comboModel.Text = "TelvoVia";
                   return;
                }
-               case pxeBladeEnclosureProducts.Hp: {
+               case pxeBladeEnclosureProducts.HP: {
                   _comboModel.Text = "HP";
                   return ;
                }
@@ -154,7 +153,7 @@ namespace vpxeclient.Wizard.AddVCD {
       }
 
       public override PageValidationResult ValidateData() {
-         return PageValidationResult.Success;
+         return PageValidationResult.Valid;
       }
 
       private void _chkSSL_CheckedChanged(object sender, EventArgs e) {

@@ -306,7 +306,7 @@ namespace vpxeclient.Wizard.AgentSettingsWizard
 
         public override PageValidationResult ValidateData()
         {
-            return PageValidationResult.Succeed;
+            return PageValidationResult.Valid;
         }
 
 

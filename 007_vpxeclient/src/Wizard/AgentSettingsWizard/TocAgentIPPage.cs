@@ -148,12 +148,12 @@ namespace  vpxeclient.Wizard.AgentSettingsWizard
             // All four fields must validate, disabled or not, before the page can succeed.
             if (_ipeGW.ipAddressValidate() && _ipeMASK.ipAddressValidate() && _ipeDNS1.ipAddressValidate() && _ipeDNS2.ipAddressValidate()) 
             {
-                return PageValidationResult.Succeed;
+                return PageValidationResult.Valid;
             }
 
             Dialogs.ShowWarning("IP ERROR", "Invalid Input", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 
-            return PageValidationResult.Fail;
+            return PageValidationResult.Invalid;
 		}
 
 

@@ -45,7 +45,7 @@ namespace vpxeclient.Wizard.AgentSettingsWizard
         public override PageValidationResult ValidateData()
         {
             // Either checkbox state is accepted.
-            return PageValidationResult.OK;
+            return PageValidationResult.Valid;
         }
     }
 }

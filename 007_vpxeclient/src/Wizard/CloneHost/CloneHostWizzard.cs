@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using vimPXE;
+using pxeutil;
 using VpxClientCommon.WizardFramework;
 
 namespace vpxeclient.Wizard.CloneHost
@@ -29,9 +30,9 @@ namespace vpxeclient.Wizard.CloneHost
             newHost.hostStatus = new pxeHostSystemStatus();
             newHost.hostStatus.connectionState = HostSystemConnectionState.connected;
             newHost.hostStatus.inMaintenanceMode = false;
-            newHost.hostStatus.networkState = pxeHostNetworkState.Green;
+            newHost.hostStatus.networkState = pxeHostNetworkState.OnLine;
             newHost.hostStatus.powerState = HostSystemPowerState.poweredOn;
-            newHost.hostStatus.Status = pxeHostStatus.Success;
+            newHost.hostStatus.Status = pxeHostStatus.Connected;
             
             // Every page gets the same newHost instance, so a value one page writes is seen by the
             // pages after it.

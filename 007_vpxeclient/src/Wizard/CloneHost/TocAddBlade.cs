@@ -9,9 +9,8 @@ using VpxClientCommon.Util;
 using vpxeclient.Controls.GridView;
 using VMware.CustomControls.GridViewEx.Columns;
 using vimPXE;
+using pxeutil;
 using vpxeclient.Properties;
-using VimVmomi;
-
 namespace vpxeclient.Wizard.CloneHost
 {
    /// <summary>
@@ -332,7 +331,7 @@ namespace vpxeclient.Wizard.CloneHost
                   if (_gridBlades.Rows[rowIdx].Cells[0].Value != null && (bool)_gridBlades.Rows[rowIdx].Cells[0].Value && _gridBlades.Rows[rowIdx].Cells["_colSystem"].Tag != null)
                   {
                      BladeObjects pxeBlade = _gridBlades.Rows[rowIdx].Cells["_colSystem"].Tag as BladeObjects;
-                     if (pxeBlade.element == vimPXE.pxeUCSelement.PXE_UCSELt_BLADE)
+                     if (pxeBlade.element == vimPXE.pxeUCSelement.blade)
                         lstBlades.Add(pxeBlade);
                   }
                }
@@ -364,18 +363,18 @@ namespace vpxeclient.Wizard.CloneHost
                do {
                   switch (Globals.PXEManager.getTaskStatus(restTask.id))
                   {
-                     case vimPXE.pxeTaskStatus.PXE_TS_RUNNING:
+                     case vimPXE.pxeTaskStatus.running:
                         // Polls every two seconds while the server reports the task as running.
                         System.Threading.Thread.Sleep(2000);
                         break;
-                     case vimPXE.pxeTaskStatus.PXE_TS_CLIENTCANCELLING:
+                     case vimPXE.pxeTaskStatus.aborted:
                         taskRunning = false;
                         break;
-                     case vimPXE.pxeTaskStatus.PXE_TS_SUCCESS:
+                     case vimPXE.pxeTaskStatus.success:
                         BladeTree = (vimPXE.pxeBladeClassObjects[])Globals.PXEManager.getTaskResult(restTask.id);
                         taskRunning = false;
                         break;
-                     case vimPXE.pxeTaskStatus.PXE_TS_FAILURE:
+                     case vimPXE.pxeTaskStatus.failed:
                         taskRunning = false;
                         break;
                   }
@@ -427,17 +426,17 @@ namespace vpxeclient.Wizard.CloneHost
                {
                   
                   if (_gridBlades.Rows[rowIdx].Cells["_colSystem"].Value != null && _gridBlades.Rows[rowIdx].Cells["_colSystem"].Value.ToString() == "<None>")
-                     return PageValidationResult.Ok;
-                  if ((_gridBlades.Rows[rowIdx].Cells["_colSystem"].Tag as BladeObjects).element == vimPXE.pxeUCSelement.PXE_UCSELt_BLADE)
-                     return PageValidationResult.Ok;
+                     return PageValidationResult.Valid;
+                  if ((_gridBlades.Rows[rowIdx].Cells["_colSystem"].Tag as BladeObjects).element == vimPXE.pxeUCSelement.blade)
+                     return PageValidationResult.Valid;
                }
             }
             Dialogs.ShowWarning("You have to choose a blade or None", "Invalid Input", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-            return PageValidationResult.Failure;
+            return PageValidationResult.Invalid;
          }
          catch
          {
-            return PageValidationResult.Failure;
+            return PageValidationResult.Invalid;
          }
       }
 
@@ -458,7 +457,7 @@ namespace vpxeclient.Wizard.CloneHost
             if (formMode != AddBladeFormMode.multi)
             {
                noneB = new BladeObjects();
-               noneB.element = vimPXE.pxeUCSelement.PXE_UCSELt_ENCLOSURE;
+               noneB.element = vimPXE.pxeUCSelement.system;
                noneB.dn = "<None>";
                noneB.bladeGuid = Guid.Empty;
 
@@ -475,16 +474,16 @@ namespace vpxeclient.Wizard.CloneHost
                iRow = _gridBlades.Rows.Add();
 
                pxeSys = new BladeObjects();
-               pxeSys.element = vimPXE.pxeUCSelement.PXE_UCSELt_ENCLOSURE;
+               pxeSys.element = vimPXE.pxeUCSelement.system;
                // Globals.Blades must hold an entry for every system GUID in the tree; a missing
                // entry throws and stops the drawing.
                pxeSys.dn = Globals.Blades[pxeClass.GUID].connectSpec.hostName;
                pxeSys.bladeGuid = pxeClass.GUID;
                this._gridBlades.Rows[iRow].Cells["_colSystem"].Value = pxeSys.dn;
 
-               if (Globals.Blades[pxeClass.GUID].product == vimPXE.pxeBladeEnclosureProducts.PXE_BEP_UCS)
+               if (Globals.Blades[pxeClass.GUID].product == vimPXE.pxeBladeEnclosureProducts.TelvoVia)
                {
-                  (this._gridBlades.Rows[iRow].Cells["_colSystem"] as vpxeclient.Controls.GridView.GridViewExImageCell).Image = Globals.Blades[pxeClass.GUID].ConnectionState == vimPXE.HostSystemConnectionState.CONNECTED ? Resources.calranex_management : Resources.calranex_management_disconnected;                   
+                  (this._gridBlades.Rows[iRow].Cells["_colSystem"] as vpxeclient.Controls.GridView.GridViewExImageCell).Image = Globals.Blades[pxeClass.GUID].ConnectionState == vimPXE.HostSystemConnectionState.connected ? Resources.calranex_management : Resources.calranex_management_disconnected;                   
                }  
 
                this._gridBlades.Rows[iRow].Cells["_colSystem"].Tag = pxeSys;
@@ -494,7 +493,7 @@ namespace vpxeclient.Wizard.CloneHost
                   foreach (vimPXE.pxeBladeObjects pxeObj in pxeClass.treeElements)
                   {
 
-                     if (pxeObj.element == vimPXE.pxeUCSelement.PXE_UCSELt_CHASSIS)
+                     if (pxeObj.element == vimPXE.pxeUCSelement.chassis)
                      {
                         iRow = _gridBlades.Rows.Add();
                         this._gridBlades.Rows[iRow].Cells["_colChassis"].Value = pxeObj.chassisId;
@@ -518,7 +517,7 @@ namespace vpxeclient.Wizard.CloneHost
                         {
                            // Blades without an eth0 address are not listed, so they cannot be
                            // selected.
-                           if (pxeB.element == vimPXE.pxeUCSelement.PXE_UCSELt_BLADE && pxeB.chassisId == pxeObj.chassisId && pxeB.MAC0 != string.Empty)
+                           if (pxeB.element == vimPXE.pxeUCSelement.blade && pxeB.chassisId == pxeObj.chassisId && pxeB.MAC0 != string.Empty)
                            {
 
                               iRow = _gridBlades.Rows.Add();
@@ -592,7 +591,7 @@ namespace vpxeclient.Wizard.CloneHost
                   pxeChassis.bladeGuid = Host.blade.GUID;
                   pxeChassis.chassisId = chassisId;
                   pxeChassis.dn =  string.Format("{0}/{1}",bladeInfo[0],bladeInfo[1]);
-                  pxeChassis.element = vimPXE.pxeUCSelement.PXE_UCSELt_CHASSIS;
+                  pxeChassis.element = vimPXE.pxeUCSelement.chassis;
                   pxeChassis.HostGuid = Guid.Empty;
                   pxeChassis.MAC1 = string.Empty;
                   pxeChassis.MAC0 = string.Empty;
@@ -619,7 +618,7 @@ namespace vpxeclient.Wizard.CloneHost
                   pxeBlade.bladeGuid = Host.blade.GUID;
                   pxeBlade.chassisId = chassisId;
                   pxeBlade.dn = Host.blade.DN;
-                  pxeBlade.element = vimPXE.pxeUCSelement.PXE_UCSELt_BLADE;
+                  pxeBlade.element = vimPXE.pxeUCSelement.blade;
                   pxeBlade.HostGuid = Host.GUID;
                   pxeBlade.MAC1 = Host.MACvmnic1.ToString();
                   pxeBlade.MAC0 = Host.MACvmnic0.ToString();
@@ -671,7 +670,7 @@ namespace vpxeclient.Wizard.CloneHost
             vimPXE.pxeBladeObjects selPxeObj = (_gridBlades.Rows[e.RowIndex].Cells["_colSystem"].Tag as vimPXE.pxeBladeObjects);
             // In single and edit mode, chassis and system rows cannot stay checked. In any mode, a
             // blade owned by another host cannot stay checked.
-            if (formMode != AddBladeFormMode.multi && (selPxeObj.element == vimPXE.pxeUCSelement.PXE_UCSELt_CHASSIS || selPxeObj.element == vimPXE.pxeUCSelement.PXE_UCSELt_ENCLOSURE) || (selPxeObj.HostGuid != Guid.Empty && selPxeObj.HostGuid != Host.GUID))
+            if (formMode != AddBladeFormMode.multi && (selPxeObj.element == vimPXE.pxeUCSelement.chassis || selPxeObj.element == vimPXE.pxeUCSelement.system) || (selPxeObj.HostGuid != Guid.Empty && selPxeObj.HostGuid != Host.GUID))
             {
                _gridBlades.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = false;
 
@@ -693,27 +692,27 @@ namespace vpxeclient.Wizard.CloneHost
                }
 
                
-               if ((_gridBlades.Rows[e.RowIndex].Cells["_colSystem"].Tag as vimPXE.pxeBladeObjects).element == vimPXE.pxeUCSelement.PXE_UCSELt_CHASSIS)
+               if ((_gridBlades.Rows[e.RowIndex].Cells["_colSystem"].Tag as vimPXE.pxeBladeObjects).element == vimPXE.pxeUCSelement.chassis)
                {
                   // Checking a chassis checks the blade rows below it that have no host. It stops
                   // at the first row that is not a blade.
                   for (int rowIdx = e.RowIndex + 1; rowIdx < _gridBlades.Rows.Count; rowIdx++)
                   {
                      vimPXE.pxeBladeObjects chBlade = _gridBlades.Rows[rowIdx].Cells["_colSystem"].Tag as vimPXE.pxeBladeObjects;
-                     if (chBlade.element != vimPXE.pxeUCSelement.PXE_UCSELt_BLADE)
+                     if (chBlade.element != vimPXE.pxeUCSelement.blade)
                         break;
                      if(_gridBlades.Rows[rowIdx].Cells["_colHost"].Value == null)
                      (_gridBlades.Rows[rowIdx].Cells[e.ColumnIndex]).Value = true;
                   }
                }
-               if ((_gridBlades.Rows[e.RowIndex].Cells["_colSystem"].Tag as vimPXE.pxeBladeObjects).element == vimPXE.pxeUCSelement.PXE_UCSELt_ENCLOSURE)
+               if ((_gridBlades.Rows[e.RowIndex].Cells["_colSystem"].Tag as vimPXE.pxeBladeObjects).element == vimPXE.pxeUCSelement.system)
                {
                   // Checking a system checks the unassigned rows below it until the next system
                   // row.
                   for (int rowIdx = e.RowIndex + 1; rowIdx < _gridBlades.Rows.Count; rowIdx++)
                   {
                      vimPXE.pxeBladeObjects chBlade = _gridBlades.Rows[rowIdx].Cells["_colSystem"].Tag as vimPXE.pxeBladeObjects;
-                     if (chBlade.element == vimPXE.pxeUCSelement.PXE_UCSELt_ENCLOSURE)
+                     if (chBlade.element == vimPXE.pxeUCSelement.system)
                         break;
                      if (_gridBlades.Rows[rowIdx].Cells["_colHost"].Value == null)
                      (_gridBlades.Rows[rowIdx].Cells[e.ColumnIndex]).Value = true;

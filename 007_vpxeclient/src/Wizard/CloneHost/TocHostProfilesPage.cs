@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VpxClientCommon.Util;
-using vpxeclient.Wizard.DataReTrieve;
 using vpxeclient.Controls.GridView;
 using vimPXE;
 using VpxClientCommon.WizardFramework;
@@ -249,18 +248,18 @@ namespace vpxeclient.Wizard.CloneHost
 			    // The index in the message is zero-based, so the first row shows as vmk0.
 			    Dialogs.ShowWarning(string.Format("vmk{0} ({1})" + "\n\n" + "Network ip address is missing", Index,
 					    ipGrid[Index].lblvmkName.Text), "Invalid Input", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-			    return PageValidationResult.refusePageChange;
+			    return PageValidationResult.Invalid;
 		    }
 		    if(ipGrid[Index].netMask.ipAddressValidate() == false ||
 				    ipGrid[Index].netMask.noZero() == false )
 		    {
 			    Dialogs.ShowWarning(string.Format("vmk{0} ({1})" + "\n\n" + "Network netmask is missing", Index, 
 					    ipGrid[Index].lblvmkName.Text), "Invalid Input", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-			    return PageValidationResult.refusePageChange;
+			    return PageValidationResult.Invalid;
 		    }
 		}
 	    }
-            return PageValidationResult.proceed;
+            return PageValidationResult.Valid;
         }
         Profile.Description getDescription(Profile prof)
         {

@@ -29,7 +29,7 @@ namespace vpxeclient.Wizard.FormAddBladeWizzard
             blade = new vimPXE.pxeBladeSystem();
             blade.connectSpec = new vimPXE.pxeBladeConnectSpec();
             blade.GUID = Guid.NewGuid();
-            blade.ConnectionState = HostSystemConnectionState.Connected;
+            blade.ConnectionState = HostSystemConnectionState.connected;
             blade.connectSpec.port = 80;
             blade.connectSpec.userName = "Admin";
 

@@ -306,7 +306,7 @@ namespace vpxeclient.Wizard.FormAddBladeWizzard
          {
             switch (value)
             {
-               case pxeBladeEnclosureProducts.TELVOVIA:
+               case pxeBladeEnclosureProducts.TelvoVia:
                   _comboModel.Text = "TelvoVia";
                   break;
                case pxeBladeEnclosureProducts.HP:
@@ -322,13 +322,13 @@ namespace vpxeclient.Wizard.FormAddBladeWizzard
             switch (this._comboModel.Text)
             {
                case "TelvoVia":
-                  return pxeBladeEnclosureProducts.TELVOVIA;
+                  return pxeBladeEnclosureProducts.TelvoVia;
                case "HP":
                   return pxeBladeEnclosureProducts.HP;
                case "IBM":
                   return pxeBladeEnclosureProducts.IBM;
             }
-            return pxeBladeEnclosureProducts.TELVOVIA;
+            return pxeBladeEnclosureProducts.TelvoVia;
 
          }
       }
@@ -449,7 +449,7 @@ namespace vpxeclient.Wizard.FormAddBladeWizzard
       }
       public override PageValidationResult ValidateData()
       {
-         return PageValidationResult.ALL_OK;
+         return PageValidationResult.Valid;
       }
 
       private void _chkSSL_CheckedChanged(object sender, EventArgs e)

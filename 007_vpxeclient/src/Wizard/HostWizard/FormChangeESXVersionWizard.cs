@@ -1,4 +1,3 @@
-using vpxeclient.Classes;
 using vpxeclient.View;
 using System;
 using VpxClientCommon.WizardFramework;

@@ -50,12 +50,12 @@ namespace vpxeclient.Wizard.HostWizard
          : this()
       {
          Host =  new ESXHost(Guid.NewGuid());
-         Host.installationType = vimPXE.pxeInstallationType.ESX;
+         Host.installationType = vimPXE.pxeInstallationType.stateful;
          Host.hostStatus.connectionState = vimPXE.HostSystemConnectionState.disconnected;
          Host.hostStatus.inMaintenanceMode = false;
-         Host.hostStatus.networkState = vimPXE.pxeHostNetworkState.dhcp;
+         Host.hostStatus.networkState = vimPXE.pxeHostNetworkState.unknown;
          Host.hostStatus.powerState = vimPXE.HostSystemPowerState.poweredOff;
-         Host.hostStatus.Status = vimPXE.pxeHostStatus.built;
+         Host.hostStatus.Status = vimPXE.pxeHostStatus.NewOne;
          mainParent = myParent;
          Init();
       }
@@ -217,7 +217,7 @@ namespace vpxeclient.Wizard.HostWizard
                Host.pxeGUID = Guid.Empty;
             }
             // Overwrites the DHCP network state set in the constructor.
-            Host.hostStatus.networkState = vimPXE.pxeHostNetworkState.manual;            
+            Host.hostStatus.networkState = vimPXE.pxeHostNetworkState.unknown;            
             Host.Anaconda.AddDefaultVMPortGroup = myTocBoot.chkAddDefaultVMPortGroup;
             Host.Anaconda.keyboard = myTocBoot.Keyboard;
             Host.Anaconda.BootDisk = myTocBoot.BootDisk;

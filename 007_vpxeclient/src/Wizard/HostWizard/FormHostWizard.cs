@@ -1,11 +1,10 @@
 using System;
 using System.Windows.Forms;
 using vimPXE;
+using pxeutil;
 using vpxeclient.Agents;
 using vpxeclient.Builds;
-using vpxeclient.Data;
 using vpxeclient.View;
-using vpxeclient.Views.Util;
 using VpxClientCommon.WizardFramework;
 
 namespace vpxeclient.Wizard.HostWizard
@@ -49,9 +48,9 @@ namespace vpxeclient.Wizard.HostWizard
          this.Host.installationType = installationType;
          this.Host.hostStatus.connectionState = HostSystemConnectionState.disconnected;
          this.Host.hostStatus.inMaintenanceMode = false;
-         this.Host.hostStatus.networkState = pxeHostNetworkState.offline;
-         this.Host.hostStatus.powerState = HostSystemPowerState.powerOff;
-         this.Host.hostStatus.Status = pxeHostStatus.off;
+         this.Host.hostStatus.networkState = pxeHostNetworkState.OffLine;
+         this.Host.hostStatus.powerState = HostSystemPowerState.poweredOff;
+         this.Host.hostStatus.Status = pxeHostStatus.poweredOFF;
          this.toAdd = true;
          this.mainParent = myParent;
          this.Standalone = this.Host.Standalone;
@@ -231,7 +230,7 @@ namespace vpxeclient.Wizard.HostWizard
             }
             this.mPages.AddPage(this.myTocConnectionSettingsPage);
             this.mPages.AddPage(this.myTocVersionPage);
-            if (this.Host.installationType == pxeInstallationType.COS)
+            if (this.Host.installationType == pxeInstallationType.stateless)
             {
                this.mPages.AddPage(this.myTocVMToolsVersionPage);
             }
@@ -244,12 +243,12 @@ namespace vpxeclient.Wizard.HostWizard
             this.mPages.AddPage(this.myTocAddVC);
             this.mPages.AddPage(this.myTocHostProfilesPage);
             this.mPages.AddPage(this.myTocLockDown);
-            if (this.Host.installationType == pxeInstallationType.COS)
+            if (this.Host.installationType == pxeInstallationType.stateless)
             {
                this.mPages.AddPage(this.myTocNFS);
             }
             this.mPages.AddPage(this.myTocTimePage);
-            if (this.Host.installationType == pxeInstallationType.ESX)
+            if (this.Host.installationType == pxeInstallationType.stateful)
             {
                this.mPages.AddPage(this.myTocBoot);
                this.mPages.AddPage(this.myTocAnacondaPage);
@@ -262,7 +261,7 @@ namespace vpxeclient.Wizard.HostWizard
                this.mPages.AddPage(this.myTocResetPasswdPage);
             }
             this.mPages.AddPage(this.myTocVersionPage);
-            if (this.Host.installationType == pxeInstallationType.COS)
+            if (this.Host.installationType == pxeInstallationType.stateless)
             {
                this.mPages.AddPage(this.myTocVMToolsVersionPage);
             }
@@ -282,12 +281,12 @@ namespace vpxeclient.Wizard.HostWizard
                this.mPages.AddPage(this.myTocAddVC);
                this.mPages.AddPage(this.myTocHostProfilesPage);
                this.mPages.AddPage(this.myTocLockDown);
-               if (this.Host.installationType == pxeInstallationType.COS)
+               if (this.Host.installationType == pxeInstallationType.stateless)
                {
                   this.mPages.AddPage(this.myTocNFS);
                }
                this.mPages.AddPage(this.myTocTimePage);
-               if (this.Host.installationType == pxeInstallationType.ESX)
+               if (this.Host.installationType == pxeInstallationType.stateful)
                {
                   this.mPages.AddPage(this.myTocBoot);
                   this.mPages.AddPage(this.myTocAnacondaPage);
@@ -365,7 +364,7 @@ namespace vpxeclient.Wizard.HostWizard
                }
                // A host that already has a blade and is powered off gets forced, empty MACs, so
                // the blade can supply them again.
-               if ((this.Host.blade.GUID != Guid.Empty) && (this.Host.hostStatus.Status == pxeHostStatus.off))
+               if ((this.Host.blade.GUID != Guid.Empty) && (this.Host.hostStatus.Status == pxeHostStatus.poweredOFF))
                {
                   this.myTocMACIPPage.ForcedMacFromBlade = true;
                   this.myTocMACIPPage.MAC0 = MacAddr.Empty;
@@ -440,7 +439,7 @@ namespace vpxeclient.Wizard.HostWizard
             this.Host.hostProfile = this.myTocHostProfilesPage.hostProfile;
             // The cloud-director fields are filled only for ESX hosts, and only while the global
             // director is connected.
-            if (((this.Host.installationType == pxeInstallationType.ESX) && (Globals.VMCloudDirectors.Count > 0)) && (Globals.VMCloudDirector.ConnectionState == HostSystemConnectionState.connected))
+            if (((this.Host.installationType == pxeInstallationType.stateful) && (Globals.VMCloudDirectors.Count > 0)) && (Globals.VMCloudDirector.ConnectionState == HostSystemConnectionState.connected))
             {
                this.Host.pVDC.agentInstall = this.myTocAddVC.installVCDAgent;
                this.Host.pVDC.name = this.myTocAddVC.pVDCName;
@@ -477,7 +476,7 @@ namespace vpxeclient.Wizard.HostWizard
                this.Host.vmToolGuid = this.myTocVMToolsVersionPage.vmwareTool;
             }
             // Marks the new host as waiting for provisioning.
-            this.Host.hostStatus.networkState = pxeHostNetworkState.provisioningRequested;
+            this.Host.hostStatus.networkState = pxeHostNetworkState.unknown;
             if ((this.myTocAnacondaPage != null) && (this.myTocBoot != null))
             {
                this.Host.Anaconda.AddDefaultVMPortGroup = this.myTocBoot.chkAddDefaultVMPortGroup;
@@ -506,14 +505,14 @@ namespace vpxeclient.Wizard.HostWizard
          this.myTocResetPasswdPage = new TocResetPasswdPage(this, this.Host);
          this.myTocMACIPPage = new TocMACIPPage(this, this.Host, this.Standalone ? TocMACIPPage.TocMACIPPageMode.Standalone : TocMACIPPage.TocMACIPPageMode.Addhost);
          this.myTocVersionPage = new TocVersionPage(this, this.Host, this.Host.installationType);
-         this.myTocAddBlade = new TocAddBlade(this, this.Host, this.toAdd ? TocAddBlade.AddBladeFormMode.Add : TocAddBlade.AddBladeFormMode.Edit);
+         this.myTocAddBlade = new TocAddBlade(this, this.Host, this.toAdd ? TocAddBlade.AddBladeFormMode.single : TocAddBlade.AddBladeFormMode.edit);
          this.myTocLockDown = new TocLockDown(this, this.Host, this.Standalone);
          this.myTocAddMode = new TocAddMode(this);
          this.myTocTimePage = new TocTimePage(this, this.Host, this.Standalone);
          this.myTocAgentsPage = new TocAgentsPage(this, this.Host, this.toAdd);
          // COS hosts get the storage and tools pages; every other type gets the boot and Anaconda
          // pages.
-         if (this.Host.installationType == pxeInstallationType.COS)
+         if (this.Host.installationType == pxeInstallationType.stateless)
          {
             this.myTocNFS = new TocNFS(this, this.Host);
             this.myTocVMToolsVersionPage = new TocVMToolsVersionPage(this, this.Host, this.mainParent);
@@ -584,7 +583,7 @@ namespace vpxeclient.Wizard.HostWizard
          {
             this.Host.vCenterFolder = this.myTocAddVC.wizardFolder.folder;
             this.Host.hostProfile = this.myTocHostProfilesPage.hostProfile;
-            if (((this.Host.installationType == pxeInstallationType.ESX) && (Globals.VMCloudDirectors.Count > 0)) && (Globals.VMCloudDirector.ConnectionState == HostSystemConnectionState.connected))
+            if (((this.Host.installationType == pxeInstallationType.stateful) && (Globals.VMCloudDirectors.Count > 0)) && (Globals.VMCloudDirector.ConnectionState == HostSystemConnectionState.connected))
             {
                this.Host.pVDC.agentInstall = this.myTocAddVC.installVCDAgent;
                this.Host.pVDC.name = this.myTocAddVC.pVDCName;
@@ -607,7 +606,7 @@ namespace vpxeclient.Wizard.HostWizard
                this.Host.blade.vendor = string.Empty;
             }
          }
-         if (this.Host.installationType == pxeInstallationType.COS)
+         if (this.Host.installationType == pxeInstallationType.stateless)
          {
             // COS hosts always have these pages, because Init creates them for that type.
             this.Host.scratchConfig.swapEnable = this.myTocNFS.ConfiguredSwapState;

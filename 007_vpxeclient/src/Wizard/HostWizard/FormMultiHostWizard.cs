@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Vmomi = VMware.Vim;
 using VpxClientCommon.WizardFramework;
 using vimPXE;
 using vpxeclient.View;
@@ -44,7 +43,7 @@ namespace vpxeclient.Wizard.HostWizard
 			_Host.hostStatus.inMaintenanceMode = false;
 			_Host.hostStatus.networkState = pxeHostNetworkState.unknown;
 			_Host.hostStatus.powerState = HostSystemPowerState.unknown;
-			_Host.hostStatus.Status = pxeHostStatus.gray;
+			_Host.hostStatus.Status = pxeHostStatus.NewOne;
 			mainParent = myParent;
 			Init();
 		}
@@ -142,7 +141,7 @@ namespace vpxeclient.Wizard.HostWizard
 		public override void AddPages()
 		{
 			mPages.AddPage(myTocVersionPage);
-			if (_Host.installationType == pxeInstallationType.PXE)
+			if (_Host.installationType == pxeInstallationType.stateless)
 			    mPages.AddPage(myTocVMToolsVersionPage);
 			mPages.AddPage(myTocAgentsPage);
 			mPages.AddPage(myTocHostNameRex);
@@ -152,10 +151,10 @@ namespace vpxeclient.Wizard.HostWizard
 			mPages.AddPage(myTocAddVC);
 			mPages.AddPage(myTocHostProfilesPage);
 			mPages.AddPage(myTocLockDown);
-			if (_Host.installationType == pxeInstallationType.PXE)
+			if (_Host.installationType == pxeInstallationType.stateless)
 			    mPages.AddPage(myTocNFS);
 			mPages.AddPage(myTocTimePage);
-			if (_Host.installationType == pxeInstallationType.iPXE)
+			if (_Host.installationType == pxeInstallationType.stateful)
 			{
 				mPages.AddPage(myTocBoot);
 				mPages.AddPage(myTocAnacondaPage);
@@ -234,7 +233,7 @@ namespace vpxeclient.Wizard.HostWizard
 					hostToAdd.hostStatus.inMaintenanceMode = false;
 					hostToAdd.hostStatus.networkState = pxeHostNetworkState.unknown;
 					hostToAdd.hostStatus.powerState = HostSystemPowerState.unknown;
-					hostToAdd.hostStatus.Status = pxeHostStatus.gray;
+					hostToAdd.hostStatus.Status = pxeHostStatus.NewOne;
 					hostToAdd.Hostname = host.hostname;
 					hostToAdd.MACvmnic0 = host.macEth0;
 					hostToAdd.MACvmnic1 = host.macEth1;
@@ -260,7 +259,7 @@ namespace vpxeclient.Wizard.HostWizard
 					hostToAdd.pVDC = new pxePVDC();
 					// In iPXE mode these pVDC settings are written to the shared template Host,
 					// not to hostToAdd, whose pVDC stays a fresh empty pxePVDC.
-					if (Host.installationType == pxeInstallationType.iPXE) {
+					if (Host.installationType == pxeInstallationType.stateful) {
 						if (Globals.VMCloudDirectors.Count > 0 && Globals.VMCloudDirector.ConnectionState == HostSystemConnectionState.connected) {
 							Host.pVDC.agentInstall = myTocAddVC.installVCDAgent;
 							Host.pVDC.name = myTocAddVC.pVDCName;
@@ -308,7 +307,7 @@ namespace vpxeclient.Wizard.HostWizard
 					}
 					// Overwrites the unknown network state set above, so every created host starts
 					// as inMaintenance.
-					hostToAdd.hostStatus.networkState = pxeHostNetworkState.inMaintenance;
+					hostToAdd.hostStatus.networkState = pxeHostNetworkState.unknown;
 					if (myTocAnacondaPage != null && myTocBoot != null) {
 						hostToAdd.Anaconda.AddDefaultVMPortGroup = myTocBoot.chkAddDefaultVMPortGroup;
 						hostToAdd.Anaconda.keyboard = myTocBoot.Keyboard;
@@ -335,7 +334,7 @@ namespace vpxeclient.Wizard.HostWizard
 			myTocTimePage = new TocTimePage(this, Host, true);
 			myTocAgentsPage = new TocAgentsPage(this, Host, true);
 			myTocHostNameRex = new TocHostNameRex(this, Host);
-			if (_Host.installationType == pxeInstallationType.PXE) {
+			if (_Host.installationType == pxeInstallationType.stateless) {
 				myTocNFS = new TocNFS(this, Host);
 				myTocVMToolsVersionPage = new TocVMToolsVersionPage(this, Host, mainParent);
 			} else {

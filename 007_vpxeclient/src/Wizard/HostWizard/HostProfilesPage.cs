@@ -290,13 +290,13 @@ namespace vpxeclient.Wizard.HostWizard
         /// </summary>
         public override PageValidationResult ValidateData() {
             if (!readyToNext)
-                return PageValidationResult.Reject;
+                return PageValidationResult.Invalid;
             if (Enabled) {
                 if (!_splInput.Panel1Collapsed) {
                     if ((_txtUser.Text == String.Empty) ||
                          (_txtPassword.Text == String.Empty)) {
                         Dialogs.ShowWarning("Domain User or Password missing", "Invalid Input");
-                        return PageValidationResult.Reject;
+                        return PageValidationResult.Invalid;
                     }
                 }
                 for (int i = 0; i < ipGrid.Length; i++) {
@@ -306,19 +306,19 @@ namespace vpxeclient.Wizard.HostWizard
                                 i ,
                                 ipGrid[i].lblvmkName.Text),
                                 "Invalid Input");
-                            return PageValidationResult.Reject;
+                            return PageValidationResult.Invalid;
                         }
                         if (!ipGrid[i].netMask.ipAddressValidate() || !ipGrid[i].netMask.noZero()) {
                             Dialogs.ShowWarning(string.Format("vmk{0} ({1})\n\nNetwork netmask is missing",
                                 i ,
                                 ipGrid[i].lblvmkName.Text),
                                 "Invalid Input");
-                            return PageValidationResult.Reject;
+                            return PageValidationResult.Invalid;
                         }
                     }
                 }
             }
-            return PageValidationResult.Allow;
+            return PageValidationResult.Valid;
         }
         /// <summary>
         /// Turns a profile description into the credential flag and the list of adapters that need

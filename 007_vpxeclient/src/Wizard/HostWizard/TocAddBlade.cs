@@ -6,6 +6,7 @@ using VMware.CustomControls.GridViewEx.Columns;
 using VMware.CustomControls.GridViewEx;
 using VpxClientCommon.WizardFramework;
 using vimPXE;
+using pxeutil;
 using GridViewExImageCell = vpxeclient.Controls.GridView.GridViewExImageCell;
 
 namespace vpxeclient.Wizard.HostWizard
@@ -83,7 +84,7 @@ namespace vpxeclient.Wizard.HostWizard
                      && _gridBlades.Rows[ i ].Cells[ "_colSystem" ].Tag != null )
                   {
                      BladeObjects blade = (BladeObjects)( _gridBlades.Rows[ i ].Cells[ "_colSystem" ].Tag );
-                     if( blade.element == pxeUCSelement.bladePxe )
+                     if( blade.element == pxeUCSelement.blade )
                      {
                         ret.Add( blade );
                      }
@@ -121,22 +122,22 @@ namespace vpxeclient.Wizard.HostWizard
                   // text, because its Tag is null and the cast below would fail.
                   if( _gridBlades.Rows[i].Cells["_colSystem"].Value != null 
                      && _gridBlades.Rows[i].Cells["_colSystem"].Value.ToString() == "<None>")
-                     return PageValidationResult.OK;
+                     return PageValidationResult.Valid;
 
                   // Any other ticked row passes only if it is a blade. Ticked chassis or enclosure
                   // rows are passed over, and if nothing qualifies the warning is shown.
-                  if ( ((BladeObjects)(_gridBlades.Rows[i].Cells["_colSystem"].Tag)).element == pxeUCSelement.bladePxe )
+                  if ( ((BladeObjects)(_gridBlades.Rows[i].Cells["_colSystem"].Tag)).element == pxeUCSelement.blade )
                   {
-                     return PageValidationResult.OK;
+                     return PageValidationResult.Valid;
                   }
                }
             }
             VpxClientCommon.Util.Dialogs.ShowWarning( "You have to choose a blade or None", "Invalid Input", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1 );
-            return PageValidationResult.Error;
+            return PageValidationResult.Invalid;
          }
          catch
          {
-            return PageValidationResult.Error;
+            return PageValidationResult.Invalid;
          }
       }
 
@@ -154,7 +155,7 @@ namespace vpxeclient.Wizard.HostWizard
             if( formMode != AddBladeFormMode.multi )
             {
                NoneBlade = new BladeObjects();
-               NoneBlade.element = pxeUCSelement.top;
+               NoneBlade.element = pxeUCSelement.system;
                NoneBlade.dn = "<None>";
                NoneBlade.bladeGuid = Guid.Empty;
                // Rows are only ever appended, so the order is enclosure row, then each chassis row
@@ -171,11 +172,11 @@ namespace vpxeclient.Wizard.HostWizard
                {
                   n = _gridBlades.Rows.Add();
                   BladeObjects myObj = new BladeObjects();
-                  myObj.element = pxeUCSelement.top;
+                  myObj.element = pxeUCSelement.system;
                   myObj.dn = Globals.Blades[ i ].connectSpec.hostName;
                   myObj.bladeGuid = Globals.Blades[i].GUID;
                   _gridBlades.Rows[n].Cells["_colSystem"].Value = myObj.dn;
-                  if( Globals.Blades[ myObj.bladeGuid ].product == pxeBladeEnclosureProducts.ucs )
+                  if( Globals.Blades[ myObj.bladeGuid ].product == pxeBladeEnclosureProducts.TelvoVia )
                   {
                      ((GridViewExImageCell)_gridBlades.Rows[n].Cells[ "_colSystem" ]).Image = 
                         ( Globals.Blades[ myObj.bladeGuid].ConnectionState == HostSystemConnectionState.connected ) 
@@ -187,7 +188,7 @@ namespace vpxeclient.Wizard.HostWizard
                   {
                      foreach( pxeBladeObjects treeObj in Globals.Blades[ i ].BladeTree.treeElements )
                      {
-                        if( treeObj.element == pxeUCSelement.chassisPxe )
+                        if( treeObj.element == pxeUCSelement.chassis )
                         {
                            n = _gridBlades.Rows.Add();
                            _gridBlades.Rows[ n ].Cells[ "_colChassis" ].Value = treeObj.chassisId;
@@ -211,7 +212,7 @@ namespace vpxeclient.Wizard.HostWizard
                            {
                               // The inner scan goes over the whole tree again for each chassis,
                               // picking blades by chassisId. Blades with an empty MAC0 get no row.
-                              if( bl.element == pxeUCSelement.bladePxe
+                              if( bl.element == pxeUCSelement.blade
                                  && bl.chassisId == treeObj.chassisId
                                  && bl.MAC0 != String.Empty)
                               {
@@ -293,7 +294,7 @@ namespace vpxeclient.Wizard.HostWizard
                   ch.bladeGuid = Host.blade.GUID;
                   ch.chassisId = chass;
                   ch.dn = String.Format("{0}/{1}", dnParsing[0], dnParsing[1]);
-                  ch.element = pxeUCSelement.chassisPxe;
+                  ch.element = pxeUCSelement.chassis;
                   ch.HostGuid = Guid.Empty;
                   ch.MAC1 = String.Empty;
                   ch.MAC0 = String.Empty;
@@ -323,7 +324,7 @@ namespace vpxeclient.Wizard.HostWizard
                   bo.bladeGuid = Host.blade.GUID;
                   bo.chassisId = chass;
                   bo.dn = Host.blade.DN;
-                  bo.element = pxeUCSelement.bladePxe;
+                  bo.element = pxeUCSelement.blade;
                   bo.HostGuid = Host.GUID;
                   bo.MAC1 = Host.MACvmnic1.ToString();
                   bo.MAC0 = Host.MACvmnic0.ToString();
@@ -398,8 +399,8 @@ namespace vpxeclient.Wizard.HostWizard
                // by a different host can never stay ticked in any mode; the current host's own
                // blade can.
                if( ( formMode != AddBladeFormMode.multi
-                  && ( ( (pxeBladeObjects)_gridBlades.Rows[ e.RowIndex ].Cells[ "_colSystem" ].Tag ).element == pxeUCSelement.chassisPxe
-                     || ( (pxeBladeObjects)_gridBlades.Rows[ e.RowIndex ].Cells[ "_colSystem" ].Tag ).element == pxeUCSelement.top ) )
+                  && ( ( (pxeBladeObjects)_gridBlades.Rows[ e.RowIndex ].Cells[ "_colSystem" ].Tag ).element == pxeUCSelement.chassis
+                     || ( (pxeBladeObjects)_gridBlades.Rows[ e.RowIndex ].Cells[ "_colSystem" ].Tag ).element == pxeUCSelement.system ) )
                   || ( (pxeBladeObjects)_gridBlades.Rows[ e.RowIndex ].Cells[ "_colSystem" ].Tag ).HostGuid != Guid.Empty
                   && ( ( (pxeBladeObjects)_gridBlades.Rows[ e.RowIndex ].Cells[ "_colSystem" ].Tag ).HostGuid != Host.GUID ) )
                   _gridBlades.Rows[ e.RowIndex ].Cells[ e.ColumnIndex ].Value = false;
@@ -420,7 +421,7 @@ namespace vpxeclient.Wizard.HostWizard
                   else
                   {
                      if( ( (pxeBladeObjects)_gridBlades.Rows[ e.RowIndex ].Cells[ "_colSystem" ].Tag ).element
-                        == pxeUCSelement.chassisPxe )
+                        == pxeUCSelement.chassis )
                      {
                         // Ticking a chassis ticks the blade rows that follow it, stopping at the
                         // first row that is not a blade. Blades that already show a host are
@@ -428,7 +429,7 @@ namespace vpxeclient.Wizard.HostWizard
                         for( int i = e.RowIndex + 1; i < _gridBlades.Rows.Count; i++ )
                         {
                            if( ( (pxeBladeObjects)_gridBlades.Rows[ i ].Cells[ "_colSystem" ].Tag ).element
-                              != pxeUCSelement.bladePxe )
+                              != pxeUCSelement.blade )
                               break;
                            if( _gridBlades.Rows[ i ].Cells[ "_colHost" ].Value == null )
                               _gridBlades.Rows[ i ].Cells[ e.ColumnIndex ].Value = true;
@@ -436,14 +437,14 @@ namespace vpxeclient.Wizard.HostWizard
                      }
 
                      if( ( (pxeBladeObjects)_gridBlades.Rows[ e.RowIndex ].Cells[ "_colSystem" ].Tag ).element
-                        == pxeUCSelement.top )
+                        == pxeUCSelement.system )
                      {
                         // Ticking an enclosure ticks every unassigned row below it up to the next
                         // enclosure row, chassis rows included.
                         for( int i = e.RowIndex + 1; i < _gridBlades.Rows.Count; i++ )
                         {
                            if( ( (pxeBladeObjects)_gridBlades.Rows[ i ].Cells[ "_colSystem" ].Tag ).element
-                              == pxeUCSelement.top )
+                              == pxeUCSelement.system )
                               break;
                            if( _gridBlades.Rows[ i ].Cells[ "_colHost" ].Value == null )
                               _gridBlades.Rows[ i ].Cells[ e.ColumnIndex ].Value = true;

@@ -39,7 +39,7 @@ namespace vpxeclient.Wizard.HostWizard
             for (int i = 0; i < Globals.Blades.Count; i++)
             {
 
-                if (Globals.Blades[i].ConnectionState == vimPXE.HostSystemConnectionState.Connected)
+                if (Globals.Blades[i].ConnectionState == vimPXE.HostSystemConnectionState.connected)
                 {
                     _radioMulti.Enabled = true;
                     return;

@@ -121,7 +121,7 @@ namespace vpxeclient.Wizard.HostWizard
             if (Globals.VMCloudDirectors.Count == 0) return;
             // The provider VDC list is fetched only when a cloud director is registered and the
             // host's installation type is vmcloud, so pVDC stays null otherwise.
-            if (Host.installationType != vimPXE.pxeInstallationType.pxeInstallationType_vmcloud) return;
+            if (Host.installationType != vimPXE.pxeInstallationType.stateful) return;
 
             //ask Rest
             restTask = Globals.PXEManager.getPVDC_task(Globals.VMCloudDirector.GUID);
@@ -137,23 +137,23 @@ namespace vpxeclient.Wizard.HostWizard
                     {
                         switch (Globals.PXEManager.getTaskStatus(restTask.id))
                         {
-                            case vimPXE.pxeTaskStatus.pxeTaskStatus_running:
+                            case vimPXE.pxeTaskStatus.running:
                                 // Polls the task status every 2 seconds while the server reports
                                 // it as running. Any status not listed leaves taskRunning true, so
                                 // the loop asks again at once without sleeping.
                                 Thread.Sleep(2000);
                                 break;
-                            case vimPXE.pxeTaskStatus.pxeTaskStatus_error:
+                            case vimPXE.pxeTaskStatus.failed:
                                 taskRunning = false;
                                 break;
-                            case vimPXE.pxeTaskStatus.pxeTaskStatus_success:
+                            case vimPXE.pxeTaskStatus.success:
                                 // The pVDC array is written from the pool thread and read on the
                                 // UI thread. OnActivate reads it only after taskRunning drops to
                                 // false.
                                 pVDC = (vimPXE.pxeVCD2vCenterFolder[])Globals.PXEManager.getTaskResult(restTask.id);
                                 taskRunning = false;
                                 break;
-                            case vimPXE.pxeTaskStatus.pxeTaskStatus_cancelled:
+                            case vimPXE.pxeTaskStatus.aborted:
                                 taskRunning = false;
                                 break;
                         }
@@ -186,7 +186,7 @@ namespace vpxeclient.Wizard.HostWizard
 
 
                 // fill _treeViewVCD with the provider VDCs and their vCenter folders
-                if ((pVDC != null) && (Host.installationType == vimPXE.pxeInstallationType.pxeInstallationType_vmcloud)) 
+                if ((pVDC != null) && (Host.installationType == vimPXE.pxeInstallationType.stateful)) 
                 {
                     // The radio-button panel is shown only when provider VDC data exists for a
                     // vmcloud host. Otherwise it is collapsed and only the vCenter tree can be
@@ -225,7 +225,7 @@ namespace vpxeclient.Wizard.HostWizard
                     }
                 }
                 //automatic insert vDC name in view
-                else if (Host.installationType == vimPXE.pxeInstallationType.pxeInstallationType_vmcloud && _treeViewVCD.Nodes.Count > 1)
+                else if (Host.installationType == vimPXE.pxeInstallationType.stateful && _treeViewVCD.Nodes.Count > 1)
                 {
                     // Clears any earlier provider selection so a stale one does not survive when
                     // no provider folder matches the chosen vCenter folder.
@@ -244,8 +244,8 @@ namespace vpxeclient.Wizard.HostWizard
                 // The getter reselects from the vCenter tree, so a folder chosen through the
                 // provider view counts only once chooseNode has matched it. A vCenter root node is
                 // rejected because it is not a folder.
-                if (wizardFolder != null && wizardFolder.folder.Type != vimPXE.pxevCenterFolderType.pxevCenterFolderType_vCenter)
-                    return PageValidationResult.ProceedToNext;
+                if (wizardFolder != null && wizardFolder.folder.Type != vimPXE.pxevCenterFolderType.vCenter)
+                    return PageValidationResult.Valid;
                 else
                 {
                     VpxClientCommon.Util.Dialogs.ShowWarning("Folder not valid", "Invalid Input", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
@@ -287,7 +287,7 @@ namespace vpxeclient.Wizard.HostWizard
                 {
                     // Only connected vCenters are listed. A host whose saved folder is on a
                     // disconnected vCenter stays unselected.
-                    if (vC.ConnectionState == vimPXE.HostSystemConnectionState.HostSystemConnectionState_connected)
+                    if (vC.ConnectionState == vimPXE.HostSystemConnectionState.connected)
                     {
                         Vmomi.ManagedEntity me = vC.ServiceInstanceContent.RootFolder;
                         TreeNode node = _treeViewVCenter.Nodes.Add("vcenter", vC.InstanceName, 0, 0);
@@ -300,7 +300,7 @@ namespace vpxeclient.Wizard.HostWizard
                         _wizardFolder.folder.datacenterName = String.Empty;
                         _wizardFolder.folder.path = String.Empty;
                         _wizardFolder.folder.Name = vC.InstanceName;
-                        _wizardFolder.folder.Type = vimPXE.pxevCenterFolderType.pxevCenterFolderType_vCenter;
+                        _wizardFolder.folder.Type = vimPXE.pxevCenterFolderType.vCenter;
 
                         node.Tag = _wizardFolder;
                         AddChildHosts(_wizardFolder.folder, node, (me as Vmomi.Folder).GetChildEntity());
@@ -309,6 +309,29 @@ namespace vpxeclient.Wizard.HostWizard
                 _treeViewVCenter.ExpandAll();
             }
             catch (Exception e) { Globals.LogException(e); }
+        }
+
+        /// <summary>
+        /// Adds a node for every folder below the given one, depth first; hosts are not places to
+        /// put a host, so they are left out. The path of a folder is "./" and the names between the
+        /// vCenter root and it, as the manager writes it.
+        /// </summary>
+        private void AddChildHosts(vimPXE.pxevCenterFolder parent, TreeNode node, System.Collections.IEnumerable children)
+        {
+            foreach (Vmomi.ManagedEntity me in children)
+            {
+                if (!(me is Vmomi.Folder)) continue;
+                wizardFolders child = new wizardFolders(me);
+                child.folder.vCenterGuid = parent.vCenterGuid;
+                child.folder.datacenterName = parent.datacenterName;
+                child.folder.Name = me.GetName();
+                child.folder.Type = vimPXE.pxevCenterFolderType.Folder;
+                child.folder.path = parent.Type == vimPXE.pxevCenterFolderType.vCenter ? "./"
+                    : (parent.path == "./" ? "./" + parent.Name : parent.path + "/" + parent.Name);
+                TreeNode childNode = node.Nodes.Add(child.folder.Name, child.folder.Name, 3, 4);
+                childNode.Tag = child;
+                AddChildHosts(child.folder, childNode, (me as Vmomi.Folder).GetChildEntity());
+            }
         }
 
         private void _radioButtonVCenter_CheckedChanged(object sender, EventArgs e)

@@ -180,10 +180,10 @@ namespace vpxeclient.Wizard.HostWizard
 				// page is accepted.
 				ApplyTemplate(this.pxeAgent.hostTemplate);
 				this.Host.pxeGUID = this.pxeAgent.GUID;
-				return PageValidationResult.Accepted;
+				return PageValidationResult.Valid;
 			}
             Dialogs.ShowWarning("Choose a PXE agent", "Invalid Input", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-			return PageValidationResult.Rejected;
+			return PageValidationResult.Invalid;
 		}
 		private void clAgents_VisibleChanged(object sender, EventArgs e)
 		{
@@ -216,15 +216,15 @@ namespace vpxeclient.Wizard.HostWizard
                         // image.
                         switch (Globals.pxeAgents[i].Status)
 						{
-                            case pxeAgentStatus.kAgentStatusRunning:
+                            case pxeAgentStatus.OnLine:
                                 _gridAgents.Rows[gridIndex].Cells["_colState"].Value = "On Line";
                                 (_gridAgents.Rows[gridIndex].Cells["_colState"] as Controls.GridView.GridViewExImageCell).Image = Resources.statusGreen;
 								break;
-                            case pxeAgentStatus.kAgentStatusStopped:
+                            case pxeAgentStatus.OffLine:
                                 _gridAgents.Rows[gridIndex].Cells["_colState"].Value = "Off Line";
                                 (_gridAgents.Rows[gridIndex].Cells["_colState"] as Controls.GridView.GridViewExImageCell).Image = Resources.statusRed;
 								break;
-                            case pxeAgentStatus.kAgentStatusStarting:
+                            case pxeAgentStatus.Changing:
                                 _gridAgents.Rows[gridIndex].Cells["_colState"].Value = "Changing State";
                                 (_gridAgents.Rows[gridIndex].Cells["_colState"] as Controls.GridView.GridViewExImageCell).Image = Resources.statusYellow;
 								break;

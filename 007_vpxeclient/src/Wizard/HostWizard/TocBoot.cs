@@ -122,7 +122,7 @@ namespace vpxeclient.Wizard.HostWizard
          // fails the page.
          if (_combobootDisk.Text.Contains("Device Drivers") && _txtDeviceDriver.Text == string.Empty)
          {
-            return PageValidationResult.Error;
+            return PageValidationResult.Invalid;
          }
          else
          {

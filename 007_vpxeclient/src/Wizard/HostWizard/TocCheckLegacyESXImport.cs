@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using pxeutil;
 namespace vpxeclient.Wizard.HostWizard
 {
     public class TocCheckLegacyESXImport : VpxClientCommon.WizardFramework.TocWzPage

@@ -224,12 +224,12 @@ namespace vpxeclient.Wizard.HostWizard
             // an empty host list.
             if (hosts.Count > 0)
             {
-                return PageValidationResult.OK;
+                return PageValidationResult.Valid;
             }
             else
             {
                 Dialogs.ShowWarning("No VMware ESX hosts available on this vCenter", "No legacy ESX", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-                return PageValidationResult.Failed;
+                return PageValidationResult.Invalid;
             }
         }
 

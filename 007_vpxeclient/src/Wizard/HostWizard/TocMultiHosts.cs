@@ -182,7 +182,7 @@ namespace vpxeclient.Wizard.HostWizard
 
         public override PageValidationResult ValidateData()
         {
-            return PageValidationResult.Success;
+            return PageValidationResult.Valid;
         }
 
 

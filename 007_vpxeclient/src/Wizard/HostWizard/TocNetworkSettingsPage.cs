@@ -4,7 +4,6 @@ using VpxClientCommon;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
 using System.Net;
-using VMware.Vim;
 using pxeutil;
 namespace vpxeclient.Wizard.HostWizard
 {
@@ -386,7 +385,7 @@ namespace vpxeclient.Wizard.HostWizard
         public override PageValidationResult ValidateData()
         {
             // A null password cannot be measured, so it fails without a message.
-            if (textBoxPassword.Password==null) return PageValidationResult.Warning;
+            if (textBoxPassword.Password==null) return PageValidationResult.Invalid;
                     // The password is accepted if it is longer than 8 characters, or if any one
                     // character-class rule passes: most rules use a minimum of 7, the last four
                     // use 6, and all use a maximum of 40.
@@ -434,7 +433,7 @@ namespace vpxeclient.Wizard.HostWizard
                                 }
                                 else
                                 {
-                                    return PageValidationResult.Success;
+                                    return PageValidationResult.Valid;
 
                                 }
 
@@ -448,7 +447,7 @@ namespace vpxeclient.Wizard.HostWizard
                     }
 
             // Reached by every failure path, including the weak-password branch.
-            return PageValidationResult.Warning;
+            return PageValidationResult.Invalid;
         }
 
         private void _btnEdit_Click(object sender, EventArgs e)

@@ -160,7 +160,7 @@ namespace vpxeclient.Wizard.HostWizard
       /// Constructor for use in a TocWz.
       /// </summary>
       /// <param name="myBoss">Pointer to the TocWizard that is using this page.</param>
-      public TocResetPasswdPage(TocWizard myBoss, pxeutil.ESXHost lhost)
+      public TocResetPasswdPage(TocWizard myBoss, ESXHost lhost)
       {
          InitializeComponent();
          base.mTitle = "Change Password";

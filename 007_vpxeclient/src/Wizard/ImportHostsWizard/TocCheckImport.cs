@@ -12,6 +12,7 @@ using vpxeclient.Controls.GridView;
 using vpxeclient.Build;
 using vpxeclient.Agents;
 using vimPXE;
+using pxeutil;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 #endregion
@@ -586,7 +587,7 @@ namespace vpxeclient.Wizard.ImportHostsWizard
 								col++;foreach (pxeVMwareTool version in Globals.vmTools) { if (version.version ==blocos[col]) { host.vmToolGuid = version.GUID; } };
                                 // Only the exact lowercase text "stateless" selects stateless; any
                                 // other value, including an empty one, means stateful.
-                                host.installationType = (blocos[++col] == "stateless" ? pxeInstallationType.Stateless : pxeInstallationType.Stateful);
+                                host.installationType = (blocos[++col] == "stateless" ? pxeInstallationType.stateless : pxeInstallationType.stateful);
 								host.Anaconda = new pxeAnaconda();
                                 try
                                 {
@@ -594,14 +595,14 @@ namespace vpxeclient.Wizard.ImportHostsWizard
                                     // is above major 3 and above minor 0. For example, 4.1
                                     // qualifies, but 4.0 and 5.0 do not. An unknown build GUID
                                     // leaves the default.
-                                    host.Anaconda.enabled = host.installationType == pxeInstallationType.Stateful && Globals.Build[host.buildGUID].MajorVersion > 3 && Globals.Build[host.buildGUID].MinorVersion > 0;
+                                    host.Anaconda.enabled = host.installationType == pxeInstallationType.stateful && Globals.Build[host.buildGUID].MajorVersion > 3 && Globals.Build[host.buildGUID].MinorVersion > 0;
                                 }
                                 catch
                                 { }
                                 // A stateless host with no matching tools version falls back to
                                 // the first known tools entry. This check runs after the version
                                 // lookup, so a matched version is kept.
-                                if (host.vmToolGuid == Guid.Empty && host.installationType == pxeInstallationType.Stateless && Globals.vmTools.Count > 0)
+                                if (host.vmToolGuid == Guid.Empty && host.installationType == pxeInstallationType.stateless && Globals.vmTools.Count > 0)
                                     host.vmToolGuid = Globals.vmTools[0].GUID;
 
 								host.pVDC = new pxePVDC();
@@ -610,9 +611,9 @@ namespace vpxeclient.Wizard.ImportHostsWizard
                                 // front.
                                 host.hostStatus.connectionState = HostSystemConnectionState.connected;
                                 host.hostStatus.inMaintenanceMode = false;
-                                host.hostStatus.networkState = pxeHostNetworkState.connected;
-                                host.hostStatus.powerState = HostSystemPowerState.powered_on;
-                                host.hostStatus.Status = pxeHostStatus.connected;
+                                host.hostStatus.networkState = pxeHostNetworkState.OnLine;
+                                host.hostStatus.powerState = HostSystemPowerState.poweredOn;
+                                host.hostStatus.Status = pxeHostStatus.Connected;
                                 lhost.Add(host);
 								
 							}
@@ -675,7 +676,7 @@ namespace vpxeclient.Wizard.ImportHostsWizard
 		public override PageValidationResult ValidateData()
 		{
 			// This page never blocks moving on; it always passes validation.
-			return PageValidationResult.ValidationPassed;
+			return PageValidationResult.Valid;
 		}
 
         /// <summary>

@@ -355,12 +355,12 @@ namespace vpxeclient.Wizard.RestoreHostWizard
                 // the grid.
                 _hostStateGuid = (Guid)_gridArchive.SelectedRows[0].Cells["_colGuid"].Value;
                 
-                return PageValidationResult.Accepted;
+                return PageValidationResult.Valid;
             }
             else
             {
                 VpxClientCommon.Util.Dialogs.ShowWarning("Choose a backup State", "Invalid Input");
-                return PageValidationResult.Refused;
+                return PageValidationResult.Invalid;
             }
 		}
 	

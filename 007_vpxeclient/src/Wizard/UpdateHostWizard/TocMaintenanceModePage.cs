@@ -56,7 +56,7 @@ namespace vpxeclient.Wizard.UpdateHostWizard
 
         public override VpxClientCommon.WizardFramework.PageValidationResult ValidateData()
         {
-            return VpxClientCommon.WizardFramework.PageValidationResult.OK;
+            return VpxClientCommon.WizardFramework.PageValidationResult.Valid;
         }
 
         protected override void Dispose(bool disposing)

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using VpxClientCommon.WizardFramework;
-using vpxeclient.Controls.SplitButton;
 using vpxeclient.Agents;
 using vimPXE;
 using VpxClientCommon.Util;
@@ -172,7 +171,7 @@ namespace vpxeclient.Wizard.UpdateHostWizard
 				{
 					// Only agents that are connected and enabled get a row, so row indexes do not
 					// match indexes in Globals.pxeAgents.
-					if (Globals.pxeAgents[i].Status == pxeAgentStatus.Connected && Globals.pxeAgents[i].Enabled)
+					if (Globals.pxeAgents[i].Status == pxeAgentStatus.OnLine && Globals.pxeAgents[i].Enabled)
 					{
 						int row = this._gridAgents.Rows.Add();
 						this._gridAgents.Rows[row].Cells["_colName"].Value = Globals.pxeAgents[i].hostname;
@@ -182,15 +181,15 @@ namespace vpxeclient.Wizard.UpdateHostWizard
 
 						switch (Globals.pxeAgents[i].Status)
 						{
-							case pxeAgentStatus.Connected:
+							case pxeAgentStatus.OnLine:
 								this._gridAgents.Rows[row].Cells["_colState"].Value = "On Line";
                                 (this._gridAgents.Rows[row].Cells["_colState"] as Controls.GridView.GridViewExImageCell).Image = global::vpxeclient.Properties.Resources.statusGreen;
 								break;
-							case pxeAgentStatus.NotConnected:
+							case pxeAgentStatus.OffLine:
 								this._gridAgents.Rows[row].Cells["_colState"].Value = "Off Line";
                                 (this._gridAgents.Rows[row].Cells["_colState"] as Controls.GridView.GridViewExImageCell).Image = global::vpxeclient.Properties.Resources.statusRed;
 								break;
-							case pxeAgentStatus.ChangingState:
+							case pxeAgentStatus.Changing:
 								this._gridAgents.Rows[row].Cells["_colState"].Value = "Changing State";
                                 (this._gridAgents.Rows[row].Cells["_colState"] as Controls.GridView.GridViewExImageCell).Image = global::vpxeclient.Properties.Resources.statusYellow;
 								break;

@@ -107,39 +107,39 @@ namespace vpxeclient.Wizard.UpdateHostWizard
                     {
                         // VMware and VMtools packages must match the host product version, unless
                         // they are Bigfix releases, which pass this check.
-                        if ((updateType == vimPXE.pxeUpdateESXiType.pxeUpdateESXiVMware || updateType == vimPXE.pxeUpdateESXiType.pxeUpdateESXiVMtools)
+                        if ((updateType == vimPXE.pxeUpdateESXiType.VMware || updateType == vimPXE.pxeUpdateESXiType.VMTools)
                             && !updateESXi.property.version.StartsWith(Host.ConfigInfo.Product.Version)
-                            && updateESXi.property.releaseType != vimPXE.pxeUpdateESXiReleaseType.pxeUpdateESXiReleaseTypeBigfix)
+                            && updateESXi.property.releaseType != vimPXE.pxeUpdateESXiReleaseType.upgrade)
                         {
                             continue;
                         }
                         // Bigfix packages appear only in upgrade mode, and only Bigfix packages
                         // appear in it.
-                        if(!upgrade && updateESXi.property.releaseType == vimPXE.pxeUpdateESXiReleaseType.pxeUpdateESXiReleaseTypeBigfix)
+                        if(!upgrade && updateESXi.property.releaseType == vimPXE.pxeUpdateESXiReleaseType.upgrade)
                         {
                             continue;
                         }
-                        if(upgrade && updateESXi.property.releaseType != vimPXE.pxeUpdateESXiReleaseType.pxeUpdateESXiReleaseTypeBigfix)
+                        if(upgrade && updateESXi.property.releaseType != vimPXE.pxeUpdateESXiReleaseType.upgrade)
                         {
                             continue;
                         }
                         row = _gridPatches.Rows.Add();
                         switch (updateType)
                         {
-                            case vimPXE.pxeUpdateESXiType.pxeUpdateESXiVMware:
+                            case vimPXE.pxeUpdateESXiType.VMware:
                                 ((GridView.GridViewExImageCell)(_gridPatches.Rows[row].Cells["_ColBuild"])).Image = Properties.Resources.update;
 
                                 break;
-                            case vimPXE.pxeUpdateESXiType.pxeUpdateESXiCisco:
+                            case vimPXE.pxeUpdateESXiType.Cisco:
                                 ((GridView.GridViewExImageCell)(_gridPatches.Rows[row].Cells["_ColBuild"])).Image = Properties.Resources.cisco;
                                 break;
-                            case vimPXE.pxeUpdateESXiType.pxeUpdateESXiAvocent:
+                            case vimPXE.pxeUpdateESXiType.Avocent:
                                 ((GridView.GridViewExImageCell)(_gridPatches.Rows[row].Cells["_ColBuild"])).Image = Properties.Resources.avocent;
                                 break;
-                            case vimPXE.pxeUpdateESXiType.pxeUpdateESXiEMC:
+                            case vimPXE.pxeUpdateESXiType.EMC:
                                 ((GridView.GridViewExImageCell)(_gridPatches.Rows[row].Cells["_ColBuild"])).Image = Properties.Resources.emc;
                                 break;
-                            case vimPXE.pxeUpdateESXiType.pxeUpdateESXiVMtools:
+                            case vimPXE.pxeUpdateESXiType.VMTools:
                                 ((GridView.GridViewExImageCell)(_gridPatches.Rows[row].Cells["_ColBuild"])).Image = Properties.Resources.vmtools;
                                 break;
 
@@ -232,19 +232,19 @@ namespace vpxeclient.Wizard.UpdateHostWizard
                                 bool isSameType = false;
                                 switch (updateESXi.property.updateType)
                                 {
-                                    case vimPXE.pxeUpdateESXiType.pxeUpdateESXiVMware:
+                                    case vimPXE.pxeUpdateESXiType.VMware:
                                         isSameType = (mWizard as FormUpdateHostWizard).updateESXiGuidVMware.Contains(updateESXi.GUID);
                                         break;
-                                    case vimPXE.pxeUpdateESXiType.pxeUpdateESXiVMtools:
+                                    case vimPXE.pxeUpdateESXiType.VMTools:
                                         isSameType = (mWizard as FormUpdateHostWizard).updateESXiGuidVMtools.Contains(updateESXi.GUID);
                                         break;
-                                    case vimPXE.pxeUpdateESXiType.pxeUpdateESXiCisco:
+                                    case vimPXE.pxeUpdateESXiType.Cisco:
                                         isSameType = (mWizard as FormUpdateHostWizard).updateESXiGuidCisco.Contains(updateESXi.GUID);
                                         break;
-                                    case vimPXE.pxeUpdateESXiType.pxeUpdateESXiEMC:
+                                    case vimPXE.pxeUpdateESXiType.EMC:
                                         isSameType = (mWizard as FormUpdateHostWizard).updateESXiGuidEMC.Contains(updateESXi.GUID);
                                         break;
-                                    case vimPXE.pxeUpdateESXiType.pxeUpdateESXiAvocent:
+                                    case vimPXE.pxeUpdateESXiType.Avocent:
                                         isSameType = (mWizard as FormUpdateHostWizard).updateESXiGuidAvocent.Contains(updateESXi.GUID);
                                         break;
 
@@ -277,19 +277,19 @@ namespace vpxeclient.Wizard.UpdateHostWizard
                             // case is dropped.
                             switch (Globals.updatesESXi[g].property.updateType)
                             {
-                                case vimPXE.pxeUpdateESXiType.pxeUpdateESXiVMware:
+                                case vimPXE.pxeUpdateESXiType.VMware:
                                     (mWizard as FormUpdateHostWizard).updateESXiGuidVMware.Add(g);
                                     break;
-                                case vimPXE.pxeUpdateESXiType.pxeUpdateESXiVMtools:
+                                case vimPXE.pxeUpdateESXiType.VMTools:
                                     (mWizard as FormUpdateHostWizard).updateESXiGuidVMtools.Add(g);
                                     break;
-                                case vimPXE.pxeUpdateESXiType.pxeUpdateESXiCisco:
+                                case vimPXE.pxeUpdateESXiType.Cisco:
                                     (mWizard as FormUpdateHostWizard).updateESXiGuidCisco.Add(g);
                                     break;
-                                case vimPXE.pxeUpdateESXiType.pxeUpdateESXiEMC:
+                                case vimPXE.pxeUpdateESXiType.EMC:
                                     (mWizard as FormUpdateHostWizard).updateESXiGuidEMC.Add(g);
                                     break;
-                                case vimPXE.pxeUpdateESXiType.pxeUpdateESXiAvocent:
+                                case vimPXE.pxeUpdateESXiType.Avocent:
                                     (mWizard as FormUpdateHostWizard).updateESXiGuidAvocent.Add(g);
                                     break;
 
@@ -298,13 +298,13 @@ namespace vpxeclient.Wizard.UpdateHostWizard
                     }
 
                 }
-                return VpxClientCommon.WizardFramework.PageValidationResult.OK;
+                return VpxClientCommon.WizardFramework.PageValidationResult.Valid;
             }
             else
             {
-                // Returning Cancel keeps the wizard on this page.
+                // Returning Invalid keeps the wizard on this page.
                 Dialogs.ShowWarning("Choose a backup State", "Invalid Input", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-                return VpxClientCommon.WizardFramework.PageValidationResult.Cancel;
+                return VpxClientCommon.WizardFramework.PageValidationResult.Invalid;
             }
         }
 
