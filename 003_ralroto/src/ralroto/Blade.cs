@@ -377,7 +377,7 @@ namespace ralroto
                 pxeUpdateType.updated,
                 this.GUID, ToPxeBlade()));
             // Re-login
-            if (e.ret.outStatus == outStatus.success)
+            if (e.ret.outStatus == outStatus.success && Enabled)
             {
                 _login();
             }
@@ -411,9 +411,9 @@ namespace ralroto
                 // every 120 one-second sleeps, roughly 2 minutes.
                 Int32 connectionWatchDog = 120;
 
-                // Stops retrying once connected or when the application is ending; a failed login
-                // still waits the full cycle.
-                while (!enclosure.connected && !Globals.application_Ending)
+                // Stops retrying once connected, disabled or when the application is ending; a failed
+                // login still waits the full cycle.
+                while (!enclosure.connected && Enabled && !Globals.application_Ending)
                 {
                     try
                     {

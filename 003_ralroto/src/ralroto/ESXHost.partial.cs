@@ -920,6 +920,7 @@ namespace ralroto
                 pVDC = lhost.pVDC;
                 ntpConfig = lhost.ntpConfig;
                 syslogConfig = lhost.syslogConfig;
+                Note = lhost.Note;
                 // This replaces the whole status object, including the newOne value copied at the
                 // top. The password branch below then overrides the status.
                 hostStatus = lhost.hostStatus;

@@ -1143,6 +1143,7 @@ namespace ralroto
                     esxHost.hostStatus.newOne = Convert.ToBoolean(dataReader["NEWONE"]);
                     esxHost.scratchConfig.swapEnable = Convert.ToBoolean(dataReader["SWAPSTATE"]);
                     esxHost.syslogConfig = dataReader["SYSLOG"].ToString();
+                    esxHost.Note = dataReader["NOTE"].ToString();
                     esxHost.hostStatus.message = dataReader["MESSAGES"].ToString();
                     esxHost.ntpConfig.server0 = dataReader["NTP1"].ToString();
                     esxHost.ntpConfig.server1 = dataReader["NTP2"].ToString();
@@ -1880,9 +1881,7 @@ namespace ralroto
                 command.CommandText = commandText;
                 IDbDataParameter metadataParameter = command.CreateParameter();
                 metadataParameter.ParameterName = "@METADATA";
-                // The stored value is the result of lUpdateESXi.ToString(). The ?? fallback
-                // applies only if that result is null.
-                metadataParameter.Value = (object)lUpdateESXi.ToString() ?? (object)string.Empty;
+                metadataParameter.Value = (object)pxeUpdateESXiProperty.SerializeObject(lUpdateESXi.property);
                 command.Parameters.Add(metadataParameter);
                 Globals.log.Debug((object)"Updating ESXiUpdate query :created IDbCommand Object");
                 int num = command.ExecuteNonQuery();

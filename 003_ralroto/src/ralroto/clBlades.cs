@@ -123,6 +123,7 @@ namespace ralroto
             try
             {
                 Globals.DBSQL.bladeRemove(this[index].GUID);
+                this[index].Enabled = false;
                 List.RemoveAt(index);
             }
             catch (Exception e)

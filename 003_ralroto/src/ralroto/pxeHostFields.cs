@@ -356,9 +356,10 @@ namespace ralroto
                 _GUID = Guid.Empty;
                 _numSplit = 0;
                 _size = 0;
-                if (_fileMode && MyFileStream1 != null)
+                if (_fileMode)
                 {
-                    MyFileStream1.Close();
+                    // getmd5 has already closed the stream after the last part
+                    if (MyFileStream1 != null) MyFileStream1.Close();
                     // Only a failed upload removes its file; download source files are always
                     // kept.
                     if (!success)

@@ -112,7 +112,7 @@ namespace ralroto
                 if (Globals.buffer.exist(ltask.client))
                 {
                     Globals.log.InfoFormat("Overwrite VMware Tools download build:{0} size{1} MD5{2}", file.version, file.Size, file.MD5);
-                    Globals.buffer.Remove(ltask.client);
+                    Globals.buffer.Remove(ltask.client, false);
                 }
                 Globals.log.InfoFormat("Retrieve VMware Tools build:{0} size{1} MD5{2}", file.version, file.Size, file.MD5);
                 Globals.buffer.Add(new pxeUploadFileSplitted(ltask.client, file.GUID, lSplitInfo, Settings.pathVMwareTools, FileSplitMode.download));
@@ -145,7 +145,7 @@ namespace ralroto
                 byte[] vector = Globals.buffer[ltask.client].getBuffer(lSplitInfo.split);
                 // The buffer is freed once the last chunk is read, so chunk n-1 must be requested
                 // last; any later request fails with "No Download is running".
-                if (lSplitInfo.split == Globals.buffer[ltask.client].numSplit - 1) Globals.buffer.Remove(ltask.client);
+                if (lSplitInfo.split == Globals.buffer[ltask.client].numSplit - 1) Globals.buffer.Remove(ltask.client, true);
                 ltask.ret = vector;
             }
             catch (Exception ex)

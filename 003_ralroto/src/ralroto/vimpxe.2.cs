@@ -514,8 +514,7 @@ namespace ralroto
         #endregion
         #region Set Settings Definition
         /// <summary>
-        /// Nothing is saved, logged or pushed when the password is unchanged, and ltask.ret is then
-        /// never assigned by this method.
+        /// Nothing is saved, logged or pushed when the password is unchanged.
         /// </summary>
         private void _setAnacondaPassword(string password, ref pxeTask ltask)
         {
@@ -535,8 +534,8 @@ namespace ralroto
                         // settings that include the new password.
                         Globals.Agents[i].AddUpdate(new pxeUpdate(Globals.getUpdateID(), pxeUpdateObject.agent, pxeUpdateType.refresh, Globals.Agents[i].GUID));
                     }
-                    ltask.ret = true;
                 }
+                ltask.ret = true;
             }
             catch (System.Exception ex)
             {
@@ -766,8 +765,6 @@ namespace ralroto
                 delegate
                 {
                     _ApiClientsAdd(lguid, ref ltask);
-                    // The list is saved only in the _task form; the synchronous ApiClientsAdd
-                    // changes memory alone.
                     Globals.DBSQL.UpdateApiClients();
                 });
             return ltask;
@@ -779,6 +776,7 @@ namespace ralroto
                 // No check is made for a client with the same GUID, so repeated adds keep
                 // duplicates.
                 Globals.ApiClients.clients.Add(lpxeVCD);
+                Globals.DBSQL.UpdateApiClients();
                 ltask.ret = lpxeVCD;
             }
             catch (System.Exception ex)
@@ -914,7 +912,7 @@ namespace ralroto
         public bool buildAdd(pxeHostBuild lBuild)
         {
             pxeTask ltask = new pxeTask(getSession(allowedSessionType.client));
-            _buildAdd(lBuild, ref ltask);
+            _buildAdd(lBuild, ref ltask, Session);
             return (bool)ltask.ret;
         }
         /// <summary>
@@ -926,10 +924,12 @@ namespace ralroto
         public pxeTask buildAdd_task(pxeHostBuild lBuild)
         {
             pxeTask ltask = Globals.taskManager.AddTask(getSession(allowedSessionType.client));
+            // the session is taken on the request thread; the worker has no request
+            System.Web.SessionState.HttpSessionState session = Session;
             System.Threading.ThreadPool.QueueUserWorkItem(
                 delegate
                 {
-                    _buildAdd(lBuild, ref ltask);
+                    _buildAdd(lBuild, ref ltask, session);
                 });
             return ltask;
         }
@@ -980,7 +980,7 @@ namespace ralroto
             // Upload of one part of a split file. lSplitInfo describes where lbuffer belongs
             // within the whole file.
             pxeTask ltask = new pxeTask(getSession(allowedSessionType.client));
-            _buildFileAddSplit(lbuffer, file, lSplitInfo, ref ltask);
+            _buildFileAddSplit(lbuffer, file, lSplitInfo, ref ltask, Session);
             return (bool)ltask.ret;
         }
         /// <summary>
@@ -990,10 +990,11 @@ namespace ralroto
         public pxeTask buildFileAddSplit_task(byte[] lbuffer, pxeFileListType file, pxeFileSplitInfo lSplitInfo)
         {
             pxeTask ltask = Globals.taskManager.AddTask(getSession(allowedSessionType.client));
+            System.Web.SessionState.HttpSessionState session = Session;
             System.Threading.ThreadPool.QueueUserWorkItem(
                 delegate
                 {
-                    _buildFileAddSplit(lbuffer, file, lSplitInfo, ref ltask);
+                    _buildFileAddSplit(lbuffer, file, lSplitInfo, ref ltask, session);
                 });
             return ltask;
         }

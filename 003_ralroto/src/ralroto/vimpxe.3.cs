@@ -96,6 +96,7 @@ namespace ralroto
                         
                         Globals.log.ErrorFormat("Host {0} GUID {1} already exist", Hosts[i].Hostname, Hosts[i].GUID);
                         lret.duplicate++;
+                        continue;
                     }
                     
                     // Each host has its own try block, so one bad entry raises failed by one and

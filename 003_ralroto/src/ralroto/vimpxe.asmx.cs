@@ -116,6 +116,7 @@ namespace ralroto
                 // The in-memory director is changed before the database write; if VCDUpdate
                 // throws, memory and database differ and the task reports false.
                 Globals.VMCloudDirector[lpxeVCD.GUID].connectSpec = lpxeVCD.connectSpec;
+                Globals.VMCloudDirector[lpxeVCD.GUID].Note = lpxeVCD.Note;
                 Globals.VMCloudDirector[lpxeVCD.GUID].Enabled = lpxeVCD.Enabled;
                 Globals.DBSQL.VCDUpdate(lpxeVCD);
                 // Clients are notified with the state read back after the change, not with the
@@ -627,10 +628,10 @@ namespace ralroto
                  // numSplit - 1) is served, so any later part request throws "No Download is
                  // running"; parts are numbered from zero, so a 4-part file ends after split 3 and
                  // the log shows it as "Part4\4".
-                 if (lSplitInfo.split == Globals.buffer[ltask.client].numSplit - 1) Globals.buffer.Remove(ltask.client);
+                 if (lSplitInfo.split == Globals.buffer[ltask.client].numSplit - 1) Globals.buffer.Remove(ltask.client, true);
                  ltask.ret = buffer; 
              }
-             catch (Exception x) { ltask.taskInError(x); ltask.ret = false; }
+             catch (Exception x) { ltask.taskInError(x); ltask.ret = null; }
              finally { if (ltask.status == pxeTaskStatus.running) ltask.status = pxeTaskStatus.success; }
          }
          #endregion

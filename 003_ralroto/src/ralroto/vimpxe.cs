@@ -350,10 +350,6 @@ namespace ralroto
         /// <param name="ltask"></param>
         private void _abortUpload(ref pxeTask ltask)
         {
-            if (!Globals.buffer.exist(ltask.client))
-            {
-                throw new Exception("Upload not allowed");
-            }
             try
             {
                 if (!Globals.buffer.exist(ltask.client))

@@ -209,7 +209,7 @@ namespace ralroto
         /// later through the split upload, and the build only joins the global list once every file
         /// is present.
         /// </summary>
-        private void _buildAdd(pxeHostBuild lBuild, ref pxeTask ltask)
+        private void _buildAdd(pxeHostBuild lBuild, ref pxeTask ltask, System.Web.SessionState.HttpSessionState session)
         {
             try
             {
@@ -226,10 +226,10 @@ namespace ralroto
                 {
                     // An unfinished build left in this session has its already stored files
                     // deleted by file GUID, so they do not linger in the build folder.
-                    if (Session["build"] != null)
+                    if (session["build"] != null)
                     {
                         Globals.log.Warn("A previous build was uploading ... remove");
-                        clBuild buildArchive = (clBuild)Session["build"];
+                        clBuild buildArchive = (clBuild)session["build"];
                         for (int i = 0; i < buildArchive.FileList.Length; i++)
                         {
                             if (File.Exists(Path.Combine(Settings.pathBuildFile, buildArchive.FileList[i].GUID.ToString())))
@@ -237,7 +237,7 @@ namespace ralroto
                                 File.Delete(Path.Combine(Settings.pathBuildFile, buildArchive.FileList[i].GUID.ToString()));
                             }
                         }
-                        Session.Remove("build");
+                        session.Remove("build");
                     }
                 }
                 catch (Exception exc)
@@ -247,10 +247,10 @@ namespace ralroto
 
                 // The session slot is empty unless the cleanup above threw before clearing it, and
                 // in that case ret is false and the old definition stays in place.
-                if (Session["build"] == null)
+                if (session["build"] == null)
                 {
-                    Session["build"] = new clBuild();
-                    ((clBuild)Session["build"]).FromWebHostBuild(lBuild);
+                    session["build"] = new clBuild();
+                    ((clBuild)session["build"]).FromWebHostBuild(lBuild);
                     ltask.ret = true;
                 }
                 else
@@ -278,6 +278,7 @@ namespace ralroto
                 // The chained assignment stores the assigned value false in ret, not the previous
                 // enabled state.
                 ltask.ret = Globals.Build[lguid].enabled = false;
+                Globals.DBSQL.UpdateBuild(Globals.Build[lguid]);
             }
             catch (Exception ex)
             {
@@ -324,7 +325,7 @@ namespace ralroto
         /// Stores one upload chunk. Chunk indices are zero based, so with totalNumberSplit 4 the
         /// chunks are 0 to 3 and the log shows them as "Part 1/4" to "Part 4/4".
         /// </summary>
-        private void _buildFileAddSplit(byte[] lbuffer, pxeFileListType file, pxeFileSplitInfo lSplitInfo, ref pxeTask ltask)
+        private void _buildFileAddSplit(byte[] lbuffer, pxeFileListType file, pxeFileSplitInfo lSplitInfo, ref pxeTask ltask, System.Web.SessionState.HttpSessionState session)
         {
             try
             {
@@ -355,22 +356,22 @@ namespace ralroto
                             // The build counts as complete only if no file in its list is still
                             // marked missing after this file is recorded.
                             bool lfileOver = true;
-                            if ((clBuild)Session["build"] != null)
+                            if ((clBuild)session["build"] != null)
                             {
-                                for (int i = 0; i < ((clBuild)Session["build"]).FileList.Length; i++)
+                                for (int i = 0; i < ((clBuild)session["build"]).FileList.Length; i++)
                                 {
                                     // Entries are matched by file name, and the uploaded size,
                                     // hash, build id and GUID replace the values from the
                                     // definition.
-                                    if (((clBuild)Session["build"]).FileList[i].Name == file.Name)
+                                    if (((clBuild)session["build"]).FileList[i].Name == file.Name)
                                     {
-                                        ((clBuild)Session["build"]).FileList[i].Size = file.Size;
-                                        ((clBuild)Session["build"]).FileList[i].State = pxefileListState.present;
-                                        ((clBuild)Session["build"]).FileList[i].MD5 = file.MD5;
-                                        ((clBuild)Session["build"]).FileList[i].buildGuid = file.buildGuid;
-                                        ((clBuild)Session["build"]).FileList[i].GUID = file.GUID;
+                                        ((clBuild)session["build"]).FileList[i].Size = file.Size;
+                                        ((clBuild)session["build"]).FileList[i].State = pxefileListState.present;
+                                        ((clBuild)session["build"]).FileList[i].MD5 = file.MD5;
+                                        ((clBuild)session["build"]).FileList[i].buildGuid = file.buildGuid;
+                                        ((clBuild)session["build"]).FileList[i].GUID = file.GUID;
                                     }
-                                    if (((clBuild)Session["build"]).FileList[i].State == pxefileListState.missing)
+                                    if (((clBuild)session["build"]).FileList[i].State == pxefileListState.missing)
                                     {
                                         lfileOver = false;
                                     }
@@ -379,9 +380,9 @@ namespace ralroto
                                 // all listeners, and only then is the session slot cleared.
                                 if (lfileOver)
                                 {
-                                    Globals.Build.Add((clBuild)Session["build"]);
-                                    Globals.updateAll(pxeUpdateObject.build, pxeUpdateType.add, ((clBuild)Session["build"]).GUID);
-                                    Session.Remove("build");
+                                    Globals.Build.Add((clBuild)session["build"]);
+                                    Globals.updateAll(pxeUpdateObject.build, pxeUpdateType.add, ((clBuild)session["build"]).GUID);
+                                    session.Remove("build");
                                     Globals.log.Info("Upload build over");
                                 }
                             }
@@ -482,14 +483,11 @@ namespace ralroto
             }
         }
 
-        /// <summary>
-        /// The log line reads the build name through the indexer before the existence check runs.
-        /// </summary>
         private void _existBuild(Guid lguid, ref pxeTask ltask)
         {
             try
             {
-                Globals.log.InfoFormat("Check  Build {0} existence from client {1}", Globals.Build[lguid].name, getRequesterIpAddress(ltask));
+                Globals.log.InfoFormat("Check  Build {0} existence from client {1}", lguid, getRequesterIpAddress(ltask));
                 ltask.ret = Globals.Build.exist(lguid);
             }
             catch (Exception ex)

@@ -137,6 +137,7 @@ namespace ralroto.VCD
                 {
                 if (Globals.DBSQL.VCDRemove(this[index].GUID) != -1)
                     {
+                        this[index].Enabled = false;
                         List.RemoveAt(index);
                     }
                 }

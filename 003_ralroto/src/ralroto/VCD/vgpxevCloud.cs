@@ -28,7 +28,7 @@ namespace ralroto.VCD
 
 
         private const string ver = "1.0";
-        static VMwareCloudDirector.vCloud vcdClient;
+        VMwareCloudDirector.vCloud vcdClient;
 
         Uri uri;
 
@@ -60,8 +60,6 @@ namespace ralroto.VCD
                connectSpec.port));
             ConnectionState = VimApi.HostSystemConnectionState.disconnected;
 
-            // The client field is static, so every instance built this way replaces the client
-            // used by all others, and its handlers stay subscribed on the previous client.
             vcdClient = new VMwareCloudDirector.vCloud(uri, connectSpec.userName, "System", connectSpec.password);
 
             vcdClient.eventHandlerLogout += myEventHandlerLogout;
@@ -82,10 +80,7 @@ namespace ralroto.VCD
                 base.connectSpec = value;
                 if (vcdClient != null)
                 {
-                    // The rebuilt uri is kept only in this object and is not passed to the client;
-                    // only user name and password reach it. The host name is read back through the
-                    // getter, which already holds the new value.
-                    uri = new Uri(String.Format("http{0}://{1}:{2}/api/v1.0/",
+                    vcdClient.uri = uri = new Uri(String.Format("http{0}://{1}:{2}/api/v1.0/",
                value.SSL ? "s" : String.Empty,
                connectSpec.hostName,
                value.port));
