@@ -33,9 +33,13 @@ namespace vgpxews
                 }
             }
             string prefix = string.Format("http://{0}:{1}/ralroto/", ip == "0.0.0.0" ? "*" : ip, port);
-            Program host = (Program)ApplicationHost.CreateApplicationHost(typeof(Program), "/ralroto", appDir);
             Console.WriteLine("vgpxews serving {0} at {1}", appDir, prefix);
-            host.Listen(prefix);
+            // ASP.NET ends the application's domain when its files change: serve on from a new one
+            while (true)
+            {
+                try { ((Program)ApplicationHost.CreateApplicationHost(typeof(Program), "/ralroto", appDir)).Listen(prefix); }
+                catch (AppDomainUnloadedException) { }
+            }
         }
 
         public override object InitializeLifetimeService() { return null; }
@@ -49,7 +53,9 @@ namespace vgpxews
             AppDomain.CurrentDomain.DomainUnload += (s, e) => listener.Close();
             while (listener.IsListening)
             {
-                HttpListenerContext ctx = listener.GetContext();
+                HttpListenerContext ctx;
+                try { ctx = listener.GetContext(); }
+                catch (HttpListenerException) { return; }
                 System.Threading.ThreadPool.QueueUserWorkItem(o => HttpRuntime.ProcessRequest(new ListenerWorkerRequest(ctx)));
             }
         }

@@ -27,10 +27,14 @@ namespace tests.ucsvcd
 
         public string Inventory(string name) { return Path.Combine(dir, name + ".xml"); }
 
+        /// <summary>changes an inventory copy before its stand-in starts</summary>
+        protected virtual void Prepare(string name, string file) { }
+
         private Process Start(string name, string exe, out int port)
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory.Replace("/tests/bin/", "/stubs/" + name + "/bin/");
             File.Copy(Path.Combine(bin, "inventory.xml"), Inventory(name));
+            Prepare(name, Inventory(name));
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             port = ((IPEndPoint)l.LocalEndpoint).Port;

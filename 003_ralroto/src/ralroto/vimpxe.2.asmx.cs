@@ -375,6 +375,7 @@ namespace ralroto
             try
             {
                 Globals.Blades[lblade].Enabled = lenable;
+                Globals.DBSQL.bladeUpdate(Globals.Blades[lblade]);
                 Globals.Clients.AddUpdate(new pxeUpdate(Globals.getUpdateID(), pxeUpdateObject.blades, pxeUpdateType.updated, lblade, Globals.Blades[lblade].ToPxeBlade()));
                 ltask.ret = true;
             }

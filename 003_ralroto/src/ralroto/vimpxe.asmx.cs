@@ -396,11 +396,10 @@ namespace ralroto
           {
               try
               {
-                  // The reset result comes straight from the host; on error ret is null, which the
-                  // bool wrapper cannot cast.
+                  // The reset result comes straight from the host; on error ret is false.
                   ltask.ret = Globals.Hosts[lguid].ResetFirmwareToFactoryDefaults();
               }
-              catch (Exception x) { ltask.taskInError(x); ltask.ret = null; }
+              catch (Exception x) { ltask.taskInError(x); ltask.ret = false; }
               finally { if (ltask.status == pxeTaskStatus.running) ltask.status = pxeTaskStatus.success; }
           }
          private void _restoreFirmwareConfiguration(pxeBackupFile lbck, pxeHostConnectSpec connectSpec, bool force,ref pxeTask ltask)
@@ -408,11 +407,10 @@ namespace ralroto
               try
               {
                   // The restore goes through the host's vCenter, not the host itself; an unknown
-                  // HostGUID throws and the task returns null, which the synchronous bool wrapper
-                  // cannot cast.
+                  // HostGUID throws and the task returns false.
                   ltask.ret = Globals.Hosts[lbck.HostGUID].getVCenter().RestoreFirmwareConfiguration(lbck, connectSpec, force);
               }
-              catch (Exception x) { ltask.taskInError(x); ltask.ret = null; }
+              catch (Exception x) { ltask.taskInError(x); ltask.ret = false; }
               finally { if (ltask.status == pxeTaskStatus.running) ltask.status = pxeTaskStatus.success; }
           }
         #endregion

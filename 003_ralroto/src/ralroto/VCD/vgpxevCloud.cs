@@ -158,6 +158,7 @@ namespace ralroto.VCD
         /// </summary>
         public pxeVCD2vCenterFolder[] getPVDC()
         {
+            lock (pvdc) // the login handler and the clients' calls fill the cache at the same time
             if (ConnectionState == VimApi.HostSystemConnectionState.connected)
             {
                 Dictionary<string, VMwareCloudDirector.ReferencesType> provideVDCsList = vcdClient.getProvideVDCReferences();
