@@ -20,8 +20,8 @@ namespace ralroto
             // the vCenter that the configurator wrote into [vCenter] is the manager's own
             if (Settings.AdamSettings.hostName != string.Empty && !Globals.vCenter.exist(Settings.AdamSettings.hostName))
             {
+                // no GUID yet: the first connection gives it the vCenter's instance UUID, by which the client knows it
                 VCenter vc = new VCenter(Settings.AdamSettings.hostName);
-                vc.GUID = Guid.NewGuid();
                 vc.InstanceName = Settings.AdamSettings.hostName;
                 vc.Enabled = true;
                 vc.Note = string.Empty;
