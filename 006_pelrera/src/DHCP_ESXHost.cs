@@ -924,13 +924,13 @@ namespace pelrera
             try
             {
                 this.Status = pxeHostStatus.WakeOnLan;
-                if (this.MACvmnic0 != null)
+                if (this.MACvmnic0 != null && this.MACvmnic0.IsValid())
                 {
                     WOLClass WakeMachine = new WOLClass(this.MACvmnic0);
                     WakeMachine.Send();
                     WakeMachine.Dispose();
                 }
-                if (this.MACvmnic1 != null)
+                if (this.MACvmnic1 != null && this.MACvmnic1.IsValid())
                 {
                     WOLClass WakeMachine = new WOLClass(this.MACvmnic1);
                     WakeMachine.Send();

@@ -329,6 +329,9 @@ namespace pelrera
             {
               Console.Write("Set PXE Manager URL:");
               s1 = Console.ReadLine();
+              // No more input to ask from: give up rather than ask forever.
+              if (s1 == null)
+                Environment.Exit(1);
             }
 
             Console.WriteLine();

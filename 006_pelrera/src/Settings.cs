@@ -731,13 +731,10 @@ namespace pelrera
       try {
         Settings.Init(mlogname);
         Settings.Agent.GUID = Guid.NewGuid();
-        // The GUID goes to a separate file named after mlogname in the configuration folder, not
-        // to vmpxe.xml; the file is written anew.
-        XmlConfigSource gsource = new XmlConfigSource();
-        sit = null;
-        sit = gsource.Configs.Add("Agent");
+        // The GUID goes to the Agent section of vmpxe.xml, where LoadSettings reads it.
+        sit = Settings.source.Configs["Agent"];
         sit.Set("PXEServerGUID", Settings.Agent.GUID.ToString());
-        gsource.Save(string.Format("{1}{0}{2}.xml", Path.DirectorySeparatorChar, Settings.cfgDir, mlogname));
+        Settings.source.Save();
         return Settings.Agent.GUID;
       } catch (Exception ex) {
         throw ex;

@@ -25,6 +25,7 @@ namespace pelrera
         /// </summary>
         public void loadBuildFiles()
         {
+            bool loadingTaken = false;
             try
             {
                 // Repeat calls do nothing once loading is done. A build with an empty GUID is
@@ -52,15 +53,17 @@ namespace pelrera
                     return;
                 }
                 // If is splitted wait for the load of build files
-                while (Globals.loading)
+                // The flag is tested and taken in one step, so two threads never load at once.
+                while (true)
                 {
+                    lock (typeof(clBuild))
+                        if (!Globals.loading) { Globals.loading = loadingTaken = true; break; }
                     System.Threading.Thread.Sleep(1000);
                     // Stops waiting when the manager connection is lost. The build stays not
                     // downloaded, so a later call can try again.
                     if (!Globals.connected)
                         return;
                 }
-                Globals.loading = true;
                 Globals.log.InfoFormat("Build :{0}  Name:{1} starting check ", GUID.ToString(), name);
                 foreach (pxeFileListType file in this.FileList)
                 {
@@ -155,7 +158,9 @@ namespace pelrera
             }
             finally
             {
-                Globals.loading=false;
+                // Only the call that took the flag clears it; an early return leaves another
+                // call's download marked as running.
+                if (loadingTaken) Globals.loading=false;
             }
         }
         /// <summary>

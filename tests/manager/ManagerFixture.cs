@@ -55,6 +55,9 @@ namespace tests.manager
             vpxecmd.Settings.vcenter = vCenterName;
             vpxecmd.Settings.vcuser = vCenterUser;
             vpxecmd.Settings.vcpassword = "secret";
+            // vgpxews serves plain HTTP: the URL the manager registers in vCenter for the plug-in must say so
+            string cfg = Path.Combine(CfgDir, "vmpxe.xml");
+            File.WriteAllText(cfg, File.ReadAllText(cfg).Replace("<Section Name=\"PXEManager\">", "<Section Name=\"PXEManager\">\n    <Key Name=\"PXEManagerSSL\" Value=\"False\" />"));
             Url = string.Format("http://127.0.0.1:{0}/ralroto/ralroto.asmx", port);
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Root, "003_ralroto/bin/vgpxews.exe") + "\"");
             psi.UseShellExecute = false;
@@ -102,8 +105,12 @@ namespace tests.manager
             throw new Exception("logon refused");
         }
 
+        /// <summary>raised when the manager stops, for tests that started programs of their own against it</summary>
+        public event Action Stopping;
+
         public void Dispose()
         {
+            if (Stopping != null) Stopping();
             try { host.Kill(); } catch (Exception) { }
             if (Directory.Exists(StoreDir)) Directory.Delete(StoreDir, true);
         }
