@@ -43,7 +43,7 @@ namespace vpxeclient
 
         public string AddressString
         {
-            get { return string.Join(".", Array.ConvertAll(_octets, t => t.Text)); }
+            get { return Blank ? "0.0.0.0" : string.Join(".", Array.ConvertAll(_octets, t => t.Text)); }
             set
             {
                 string[] parts = (value ?? string.Empty).Split('.');
@@ -65,6 +65,14 @@ namespace vpxeclient
             set { AddressString = value == null ? null : value.ToString(); }
         }
 
+        /// <summary>
+        /// An empty box reads as 0.0.0.0, a well-formed address; noZero tells it from a real one.
+        /// </summary>
+        private bool Blank
+        {
+            get { return Array.TrueForAll(_octets, t => t.Text.Trim() == string.Empty); }
+        }
+
         public bool ipAddressValidate()
         {
             return ipAddressValidate(true);
@@ -77,7 +85,7 @@ namespace vpxeclient
             foreach (TextBox t in _octets)
             {
                 byte b;
-                bool valid = byte.TryParse(t.Text, out b);
+                bool valid = byte.TryParse(Blank ? "0" : t.Text, out b);
                 bits = (bits << 8) | b;
                 if (paint) t.BackColor = valid ? BackColor : ErrorColor;
                 ok &= valid;

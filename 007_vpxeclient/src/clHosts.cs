@@ -307,6 +307,8 @@ namespace vpxeclient
                 pxeHostFields [] lWebHosts = Globals.PXEManager.getHosts();
                 if (lWebHosts == null) return false;
                 this.load(lWebHosts);
+                // links the hosts vCenter knows to their HostSystem
+                Globals.vCenter.getHostData();
                 return true;
             }
             catch (Exception e)

@@ -237,8 +237,9 @@ namespace vpxeclient
                     ResetHostWizzard.Run(parent);
                     if (ResetHostWizzard.DialogResult == DialogResult.OK)
                     {
-                        // This overload returns at once; success or failure is reported later from
-                        // the worker thread.
+                        // The manager joins with the password the wizard asked for. This overload
+                        // returns at once; success or failure is reported later from the worker thread.
+                        lhost.setPassword(ResetHostWizzard.Password);
                         formUtility.waitTask(parent, Globals.PXEManager.vCenterAddHost_task(lhost.GUID),
                                                String.Format("Host {0} join success", lhost.hostName),
                                                String.Format("Host {0} join failed", lhost.hostName));

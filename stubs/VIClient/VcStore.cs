@@ -103,6 +103,8 @@ namespace Vmomi
         }
 
         public static IEnumerable<string> HostIds(string server) { return Server(server).entity.Where(e => e.type == "HostSystem").Select(e => e.id).ToList(); }
+        public static V.VimEntity Item(string server, string id) { return Server(server).entity.First(e => id == null ? e.parent == null : e.id == id); }
+        public static List<V.VimEntity> Children(string server, string id) { return Server(server).entity.Where(e => e.parent == id).ToList(); }
 
         private static string HostFile(string server, string id) { var e = Entity(Server(server), id); return e.host ?? e.name; }
 

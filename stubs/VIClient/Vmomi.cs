@@ -52,7 +52,7 @@ namespace VmomiSupport
                 switch (p[1])
                 {
                     case "ServiceInstance": return new Vmomi.ServiceInstance(session);
-                    case "Folder": return new Vmomi.Folder(session);
+                    case "Folder": return new Vmomi.Folder(session, p[2]);
                     case "HostSystem": return new Vmomi.HostSystem(session, p[2]);
                 }
                 throw new KeyNotFoundException(key);
@@ -186,18 +186,48 @@ namespace Vmomi
 
     public class HostSystemArray : List<HostSystem> { }
 
+    /// <summary>children of a folder; read as a HostSystemArray it holds every host below the folder</summary>
+    public class ManagedEntityArray : List<ManagedEntity>
+    {
+        public static implicit operator HostSystemArray(ManagedEntityArray a)
+        {
+            var h = new HostSystemArray();
+            foreach (var e in a)
+                if (e is HostSystem) h.Add((HostSystem)e);
+                else h.AddRange((HostSystemArray)Folder.Children(e.s, e.Id));
+            return h;
+        }
+    }
+
     public class Folder : ManagedEntity
     {
-        internal Folder(Session s) : base(s, "group-d1") { }
-        public override string GetName() { return "Datacenters"; }
-        public HostSystemArray GetChildEntity()
+        internal Folder(Session s, string id = null) : base(s, id ?? VcStore.Item(s.Server, null).id) { }
+        public override string GetName() { return VcStore.Item(s.Server, Id).name; }
+        public ManagedEntityArray GetChildEntity() { s.Check(); return Children(s, Id); }
+        internal static ManagedEntityArray Children(Session s, string id)
         {
-            s.Check();
-            var a = new HostSystemArray();
-            a.AddRange(VcStore.HostIds(s.Server).Select(id => new HostSystem(s, id)));
+            var a = new ManagedEntityArray();
+            foreach (var e in VcStore.Children(s.Server, id))
+                a.Add(e.type == "HostSystem" ? new HostSystem(s, e.id) : e.type == "Folder" ? new Folder(s, e.id) : e.type == "Datacenter" ? new Datacenter(s, e.id)
+                    : e.type == "ClusterComputeResource" ? new ClusterComputeResource(s, e.id) : (ManagedEntity)new ComputeResource(s, e.id));
             return a;
         }
     }
+
+    public class Datacenter : ManagedEntity
+    {
+        internal Datacenter(Session s, string id) : base(s, id) { }
+        public override string GetName() { return VcStore.Item(s.Server, Id).name; }
+        public Folder GetHostFolder() { return new Folder(s, VcStore.Children(s.Server, Id).First(e => e.type == "Folder" && e.name == "host").id); }
+    }
+
+    public class ComputeResource : ManagedEntity
+    {
+        internal ComputeResource(Session s, string id) : base(s, id) { }
+        public override string GetName() { return VcStore.Item(s.Server, Id).name; }
+    }
+
+    public class ClusterComputeResource : ComputeResource { internal ClusterComputeResource(Session s, string id) : base(s, id) { } }
 
     public class HostRuntimeInfo { public HostSystem.PowerState PowerState; public bool InMaintenanceMode; public string ConnectionState; }
 

@@ -20,14 +20,14 @@ namespace ralroto
             // the vCenter that the configurator wrote into [vCenter] is the manager's own
             if (Settings.AdamSettings.hostName != string.Empty && !Globals.vCenter.exist(Settings.AdamSettings.hostName))
             {
-                // no GUID yet: the first connection gives it the vCenter's instance UUID, by which the client knows it
+                // no GUID yet: the first connection gives it the vCenter's instance UUID, by which the client knows it, and stores it
                 VCenter vc = new VCenter(Settings.AdamSettings.hostName);
                 vc.InstanceName = Settings.AdamSettings.hostName;
                 vc.Enabled = true;
                 vc.Note = string.Empty;
                 vc.connectSpec.userName = Settings.AdamSettings.userName;
                 vc.connectSpec.password = Settings.AdamSettings.password;
-                Globals.vCenter.Add(vc);
+                ((System.Collections.IList)Globals.vCenter).Add(vc);
             }
             Globals.Hosts.loadHosts();
             Globals.Build.load();

@@ -267,6 +267,7 @@ namespace ralroto {
                         Globals.log.InfoFormat("Connected to vCenter {0}", this.connectSpec.Uri.OriginalString);
                         if (this.GUID == Guid.Empty) {
                             this.GUID = new Guid(this.vim_svc_content.about.instanceUuid);
+                            Globals.DBSQL.vCenterAdd(this);
                         }
                         this.ConnectionState = HostSystemConnectionState.connected;
                         Globals.Clients.AddUpdate(new pxeUpdate(Globals.getUpdateID(), pxeUpdateObject.vCenter, pxeUpdateType.updated, this.GUID,this.topxevCenter()));

@@ -115,6 +115,8 @@ namespace vpxeclient.Builds
             catch (Exception ex)
             {
                 Globals.LogException(ex);
+                // frees the manager's upload slot, else every later upload is refused
+                try { Globals.PXEManager.abortUpload(); } catch (Exception) { }
                 return false;
             }
         }

@@ -43,7 +43,26 @@ namespace vpxeclient
     }
 
     /// <summary>
-    /// The note dialog both forms above share.
+    /// Edits the note of a build of the repository.
+    /// </summary>
+    public class FormChangeBuildNote : FormNote
+    {
+        private pxeHostBuild build;
+
+        public FormChangeBuildNote(pxeHostBuild lbuild)
+            : base(String.Format("Build {0}", lbuild.name), lbuild.note)
+        {
+            build = lbuild;
+        }
+
+        protected override void Save(string note)
+        {
+            build.note = note;
+        }
+    }
+
+    /// <summary>
+    /// The note dialog the forms above share.
     /// </summary>
     public abstract class FormNote : Form
     {

@@ -8,3 +8,4 @@ using System.Runtime.InteropServices;
 [assembly: AssemblyVersion("1.0.0.0")]
 [assembly: AssemblyFileVersion("1.0.0.0")]
 [assembly: PluginPath("vpxeclient")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("tests")]

@@ -296,6 +296,7 @@ namespace vpxeclient.View
                             Globals.updatesESXi.Remove(GUID);
                             Globals.PXEManager.updateESXiRemove(GUID);
                         }
+                        RefreshRepositoryGrid();
                     }
                 }
             }
@@ -338,6 +339,7 @@ namespace vpxeclient.View
                         if (noteForm.ShowDialog() == DialogResult.OK)
                         {
                             Globals.PXEManager.UpdateESXiUpdate(update);
+                            RefreshRepositoryGrid();
                         }
                     }
                 }

@@ -265,7 +265,9 @@ namespace vpxeclient.View
 
                     if (VpxClientCommon.Util.Dialogs.ShowYesNoQs(string.Format("Are you sure delete VMTools Build {0} ? ", Globals.vmTools[g].version), "Remove VMtools") == DialogResult.Yes)
                     {
-                        Globals.vmTools.Remove(new Guid(_gridRepository.Rows[SelectedRow].Cells["_ColGUID"].Value.ToString()));
+                        if (Globals.PXEManager.vmToolsRemove(g))
+                            Globals.vmTools.Remove(g);
+                        RefreshRepositoryGrid();
                     }
                 }
             }
@@ -319,6 +321,7 @@ namespace vpxeclient.View
                         if (frmChangeNote.ShowDialog() == DialogResult.OK)
                         {
                             Globals.PXEManager.vmToolsUpdate(build);
+                            RefreshRepositoryGrid();
                         }
                     }
 

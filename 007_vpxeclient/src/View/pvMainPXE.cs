@@ -237,7 +237,8 @@ namespace vpxeclient.View
                 clBuild build = wizard.Build;
                 if (wizard.DialogResult != DialogResult.OK || build == null)
                     return;
-                string dir = wizard.vmwDirectory;
+                // the check page reads a stateless build's files from the bank folder
+                string dir = stateless ? System.IO.Path.Combine(wizard.vmwDirectory, "bank") : wizard.vmwDirectory;
                 Globals.Build.Add(build);
                 redraw();
                 Globals.uploadRunning = true;
@@ -256,6 +257,24 @@ namespace vpxeclient.View
                     });
                 });
             }
+        }
+
+        /// <summary>
+        /// Edits the selected build's note, or turns it on or off, and sends it to the manager.
+        /// </summary>
+        private void changeBuild(ListView lv, bool toggle)
+        {
+            if (lv.SelectedItems.Count == 0)
+                return;
+            clBuild b = Globals.Build[(Guid)lv.SelectedItems[0].Tag];
+            if (toggle)
+                b.enabled = !b.enabled;
+            else
+                using (FormChangeBuildNote f = new FormChangeBuildNote(b))
+                    if (f.ShowDialog(ParentForm) != DialogResult.OK)
+                        return;
+            Globals.Build.Update(Globals.Build.IndexOf(b.GUID));
+            redraw();
         }
 
         private void removeBuild(ListView lv)
@@ -427,6 +446,24 @@ namespace vpxeclient.View
             redraw();
         }
 
+        /// <summary>
+        /// Sets the password the wizard asks for; a redeploy also boots the host from the network
+        /// again, dropping its saved states if the wizard says so.
+        /// </summary>
+        private void resetPassword(ESXHost host, bool redeploy)
+        {
+            using (FormResetHostWizzard wizard = new FormResetHostWizzard(host))
+            {
+                if (wizard.Run(ParentForm) != DialogResult.OK)
+                    return;
+                if (redeploy)
+                    host.reDeploy(new clReDeploy(wizard.Password, wizard.RemoveAllState));
+                else
+                    host.setPassword(wizard.Password);
+            }
+            redraw();
+        }
+
         private enum TocWizardKind { Host, Agent, Version, MAC }
 
         /// <summary>
@@ -465,6 +502,11 @@ namespace vpxeclient.View
                 menu.Items.Add("Restore State", null, (s, e) => run(h => formUtility.stateRestore(main.ParentForm, h)));
                 menu.Items.Add("Reset to Factory", null, (s, e) => run(h => formUtility.ResetToFactory(main.ParentForm, h)));
                 menu.Items.Add("Join vCenter", null, (s, e) => run(h => formUtility.join2vCenter(main.ParentForm, h)));
+                menu.Items.Add("Reset Password", null, (s, e) => run(h => main.resetPassword(h, false)));
+                menu.Items.Add("Redeploy", null, (s, e) => run(h => main.resetPassword(h, true)));
+                menu.Items.Add("Reconnect", null, (s, e) => run(h => { if (!h.Reconnect()) Dialogs.ShowError(String.Format("Host {0} not reconnected", h.hostName)); }));
+                menu.Items.Add("Boot from Network", null, (s, e) => run(h => h.setBootMode(pxeBootMode.Normal)));
+                menu.Items.Add("Boot from Disk", null, (s, e) => run(h => h.setBootMode(pxeBootMode.None)));
                 if (type == pxeInstallationType.stateful)
                 {
                     menu.Items.Add("Scan Patches", null, (s, e) => run(h => _details.scanHost(h)));
@@ -591,9 +633,11 @@ namespace vpxeclient.View
             this._lvApiClients = newList("Name", "IP Address", "GUID", "Enabled");
             this.SuspendLayout();
             this._tabRepository.TabPages.Add(newPage("Stateless Builds", this._lvBuildsStateless, newBar(
-                newButton("Add Build", (s, e) => addBuild(true)), newButton("Remove", (s, e) => removeBuild(_lvBuildsStateless)))));
+                newButton("Add Build", (s, e) => addBuild(true)), newButton("Edit Note", (s, e) => changeBuild(_lvBuildsStateless, false)),
+                newButton("Enable/Disable", (s, e) => changeBuild(_lvBuildsStateless, true)), newButton("Remove", (s, e) => removeBuild(_lvBuildsStateless)))));
             this._tabRepository.TabPages.Add(newPage("Stateful Builds", this._lvBuildsStateful, newBar(
-                newButton("Add Build", (s, e) => addBuild(false)), newButton("Remove", (s, e) => removeBuild(_lvBuildsStateful)))));
+                newButton("Add Build", (s, e) => addBuild(false)), newButton("Edit Note", (s, e) => changeBuild(_lvBuildsStateful, false)),
+                newButton("Enable/Disable", (s, e) => changeBuild(_lvBuildsStateful, true)), newButton("Remove", (s, e) => removeBuild(_lvBuildsStateful)))));
             this._tabRepository.TabPages.Add(newPage("VMware Tools", this._cltvmTools));
             this._tabRepository.TabPages.Add(newPage("ESXi Updates", this._cltUpdatesESXi));
             this._tabAgents.TabPages.Add(newPage("PXE Agents", this._ucAgents));

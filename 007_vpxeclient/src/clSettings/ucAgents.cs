@@ -30,6 +30,9 @@ namespace vpxeclient.clSettings
 
             this._gridAgents.ContextMenuManager.MenuInitializing += 
                 new MenuInitializingEventHandler(this._gridAgents_MenuInitializing);
+            // after each command the list is read again from the manager and redrawn
+            foreach (MenuCommand c in System.Linq.Enumerable.Concat(this._gridAgents.ContextMenuManager.SelectionCommands, this._gridAgents.ContextMenuManager.DefaultCommands))
+                c.Executed += (s, e) => { Globals.pxeAgents.load(); redraw(); };
         }
 
         /// <summary>

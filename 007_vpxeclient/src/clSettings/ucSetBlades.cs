@@ -425,6 +425,9 @@ namespace vpxeclient.clSettings
         {
             this.InitializeComponent();
             this._gridBlades.ContextMenuManager.MenuInitializing += new MenuInitializingEventHandler(this._gridBlades_MenuInitializing);
+            // after each command the list is read again from the manager and redrawn
+            foreach (MenuCommand c in System.Linq.Enumerable.Concat(this._gridBlades.ContextMenuManager.SelectionCommands, this._gridBlades.ContextMenuManager.DefaultCommands))
+                c.Executed += (s, e) => { Globals.Blades.load(); redraw(); };
             // Set after InitializeComponent, so this overrides the designer's splitter distance.
             this._splBlade.SplitterDistance = 100;
         }

@@ -18,6 +18,9 @@ namespace vpxeclient.clSettings
             // The context menu manager belongs to the grid created in InitializeComponent, so this
             // subscription must come after it.
             this._gridVCD.ContextMenuManager.MenuInitializing += this._gridVCD_MenuInitializing;
+            // after each command the list is read again from the manager and redrawn
+            foreach (VMware.CustomControls.GridViewEx.ContextMenu.MenuCommand c in System.Linq.Enumerable.Concat(this._gridVCD.ContextMenuManager.SelectionCommands, this._gridVCD.ContextMenuManager.DefaultCommands))
+                c.Executed += (s, e) => { Globals.VMCloudDirectors.load(); redraw(true); };
         }
 
         /// <summary>

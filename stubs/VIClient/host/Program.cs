@@ -56,7 +56,7 @@ namespace VIClientHost
                 UserSession = new UserSession { SessionCookie = session.Key }
             });
             app.Unloading += servers => { plugin?.Unload(); status.Text = "Plug-in unloaded"; };
-            foreach (var h in VpxClient.Common.Globals.Vmomi.ServiceContent.RootFolder.GetChildEntity())
+            foreach (var h in (Vmomi.HostSystemArray)VpxClient.Common.Globals.Vmomi.ServiceContent.RootFolder.GetChildEntity())
                 hostsNode.Nodes.Add(new TreeNode(h.GetName()) { Tag = VirtualInfrastructure.ManagedObjectReferenceImpl.ToManagedObjectReference(h) });
 
             try

@@ -79,6 +79,7 @@ namespace vpxeclient.Wizard.AddUpdateESXiWizard
             }
             else
             {
+                VpxClientCommon.Util.Dialogs.ShowWarning("Select an existing file", "Invalid Input");
                 return PageValidationResult.Invalid;
             }
 

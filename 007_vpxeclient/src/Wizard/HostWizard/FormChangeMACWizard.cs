@@ -184,7 +184,7 @@ namespace vpxeclient.Wizard.HostWizard
 		{
 			// MacOnly mode limits the page to the two NIC addresses, which updateHost copies.
 			myTocMACIPPage = new TocMACIPPage(this, Host, TocMACIPPage.TocMACIPPageMode.MacOnly);
-            this.Text = String.Format("Edit Host {0} - ({1}) PXE Agent", Host.fullyQualifiedDomainName, Host.installationType);
+            this.Text = String.Format("Edit Host {0} - ({1}) MAC", Host.fullyQualifiedDomainName, Host.installationType);
 		}
 
 		private void updateHost()

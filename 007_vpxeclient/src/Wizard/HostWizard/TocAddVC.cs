@@ -312,25 +312,30 @@ namespace vpxeclient.Wizard.HostWizard
         }
 
         /// <summary>
-        /// Adds a node for every folder below the given one, depth first; hosts are not places to
-        /// put a host, so they are left out. The path of a folder is "./" and the names between the
-        /// vCenter root and it, as the manager writes it.
+        /// Adds a node for every folder, datacenter and cluster below the given one, depth first;
+        /// hosts are not places to put a host, so they are left out. A datacenter's own host
+        /// folder is not shown: its folders and clusters hang below the datacenter. The path of a
+        /// node is "./" and the names between the vCenter root and it.
         /// </summary>
         private void AddChildHosts(vimPXE.pxevCenterFolder parent, TreeNode node, System.Collections.IEnumerable children)
         {
             foreach (Vmomi.ManagedEntity me in children)
             {
-                if (!(me is Vmomi.Folder)) continue;
+                if (!(me is Vmomi.Folder || me is Vmomi.Datacenter || me is Vmomi.ClusterComputeResource)) continue;
                 wizardFolders child = new wizardFolders(me);
                 child.folder.vCenterGuid = parent.vCenterGuid;
-                child.folder.datacenterName = parent.datacenterName;
+                child.folder.datacenterName = me is Vmomi.Datacenter ? me.GetName() : parent.datacenterName;
                 child.folder.Name = me.GetName();
-                child.folder.Type = vimPXE.pxevCenterFolderType.Folder;
+                child.folder.Type = me is Vmomi.Datacenter ? vimPXE.pxevCenterFolderType.Datacenter
+                    : me is Vmomi.Folder ? vimPXE.pxevCenterFolderType.Folder : vimPXE.pxevCenterFolderType.ClusterComputeResource;
                 child.folder.path = parent.Type == vimPXE.pxevCenterFolderType.vCenter ? "./"
                     : (parent.path == "./" ? "./" + parent.Name : parent.path + "/" + parent.Name);
                 TreeNode childNode = node.Nodes.Add(child.folder.Name, child.folder.Name, 3, 4);
                 childNode.Tag = child;
-                AddChildHosts(child.folder, childNode, (me as Vmomi.Folder).GetChildEntity());
+                if (me is Vmomi.Datacenter)
+                    AddChildHosts(child.folder, childNode, (me as Vmomi.Datacenter).GetHostFolder().GetChildEntity());
+                else if (me is Vmomi.Folder)
+                    AddChildHosts(child.folder, childNode, (me as Vmomi.Folder).GetChildEntity());
             }
         }
 

@@ -266,9 +266,7 @@ namespace vpxeclient.Wizard.HostWizard
 		{
 			try
 			{
-                // With no selection SelectedRow is -1, which passes this check; the row lookup
-                // below then throws, and the exception is caught and logged.
-                if (this.SelectedRow > _gridAgents.Rows.Count)
+                if (this.SelectedRow < 0 || this.SelectedRow >= _gridAgents.Rows.Count)
 				{
 					return;
 				}
