@@ -496,6 +496,7 @@ namespace vpxeclient
                                 break;
                             }
                             case pxeTaskStatus.aborted:
+                            case pxeTaskStatus.failed:
                             {
                                 taskRunning = false;
                                 parent.Invoke((SetNoArgsDelegate)(() =>
@@ -517,11 +518,7 @@ namespace vpxeclient
                                 taskRunning = false;
                                 break;
                             }
-                            case pxeTaskStatus.failed:
-                            {
-                                taskRunning = false;
-                                break;
-                            }
+
                         }
                     } while (taskRunning);
                 }

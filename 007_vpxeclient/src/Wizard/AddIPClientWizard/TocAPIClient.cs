@@ -211,7 +211,12 @@ namespace vpxeclient.Wizard.AddIPClientWizard
 
 		public override PageValidationResult ValidateData( )
 		{
-			// This page always passes validation, so name and address are not checked here.
+			// the client is known by its name and the address it calls from
+			if (_txtName.Text.Trim() == string.Empty || !_ipAddress.ipAddressValidate() || _ipAddress.AddressString == "0.0.0.0")
+			{
+				VpxClientCommon.Util.Dialogs.ShowWarning("Give the client's name and address", "Invalid Input");
+				return PageValidationResult.Invalid;
+			}
 			return PageValidationResult.Valid;
 		}
 
