@@ -35,7 +35,7 @@ namespace VimApi
         // Runs a call on this server's store; write=true saves it afterwards. Faults come out as SoapException.
         T Call<T>(bool write, bool session, Func<VimStoreData, T> f)
         {
-            lock (VimStore.Gate)
+            return VimStore.Locked(() =>
             {
                 VimStoreData d = VimStore.Load(Name);
                 if (d == null && !write) throw new WebException("Unable to connect to the remote server " + Url, WebExceptionStatus.ConnectFailure);
@@ -51,7 +51,7 @@ namespace VimApi
                     return r;
                 }
                 catch (VimFault e) { throw new SoapException(e.Fault.GetType().Name + ": " + e.Message, SoapException.ServerFaultCode); }
-            }
+            });
         }
         void Do(Action<VimStoreData> f) { Call(true, true, d => { f(d); return 0; }); }
 

@@ -121,23 +121,42 @@ namespace VimApi
         {
             string p = PathOf(name), tmp = p + "." + Guid.NewGuid().ToString("N") + ".tmp";
             using (FileStream f = new FileStream(tmp, FileMode.Create)) ser.Serialize(f, d);
+            // replaced in one step: a reader in another process never finds the file missing
+            if (File.Exists(p)) File.Replace(tmp, p, null);
+            else File.Move(tmp, p);
+        }
+
+        static int depth;
+        static FileStream held;
+
+        /// <summary>Runs f under the store lock, also held against the other processes sharing the store (a lock on a file in Dir).</summary>
+        internal static T Locked<T>(Func<T> f)
+        {
             lock (Gate)
             {
-                if (File.Exists(p)) File.Delete(p);
-                File.Move(tmp, p);
+                if (depth == 0)
+                {
+                    held = new FileStream(Path.Combine(Dir, ".lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                    for (int i = 0; ; i++)
+                        try { held.Lock(0, 1); break; }
+                        catch (IOException) when (i < 6000) { Thread.Sleep(5); }
+                }
+                depth++;
+                try { return f(); }
+                finally { if (--depth == 0) { held.Dispose(); held = null; } }
             }
         }
 
         /// <summary>Loads the named server under the store lock, creating a fresh vCenter when none exists.</summary>
         public static T Update<T>(string name, Func<VimStoreData, T> change)
         {
-            lock (Gate)
+            return Locked(() =>
             {
                 VimStoreData d = Load(name) ?? NewVCenter();
                 T r = change(d);
                 Save(name, d);
                 return r;
-            }
+            });
         }
 
         static VimStoreData NewVCenter()

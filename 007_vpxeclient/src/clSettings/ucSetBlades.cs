@@ -581,8 +581,6 @@ namespace vpxeclient.clSettings
             try
             {
                 int lselected_row = this.SelectedRow;
-                // Mono's grid fails to add rows after Clear while a stale current cell remains
-                _gridBlades.CurrentCell = null;
                 _gridBlades.Rows.Clear();
                 for (int i = 0; i < Globals.Blades.Count; i++)
                 {

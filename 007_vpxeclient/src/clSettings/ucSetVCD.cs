@@ -108,8 +108,6 @@ namespace vpxeclient.clSettings
                 // Read the selected index before Rows.Clear resets the selection, so the same
                 // position can be reselected after the rebuild.
                 int index = this.SelectedRow;
-                // Mono's grid fails to add rows after Clear while a stale current cell remains
-                this._gridVCD.CurrentCell = null;
                 this._gridVCD.Rows.Clear();
                 for (int i = 0; i < Globals.VMCloudDirectors.Count; i++)
                 {
