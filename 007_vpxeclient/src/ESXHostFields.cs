@@ -226,11 +226,10 @@ namespace vpxeclient
             blade = lhost.blade;
 
             // Update the host back to a valid state if we didn't post an image restart.
-            if ((_hostStatus.Status == pxeHostStatus.JobInProgress) ||
-                ((_hostStatus.Status == pxeHostStatus.NewOne) && (_hostStatus.newOne)))
+            if (_hostStatus.Status == pxeHostStatus.JobInProgress)
             {
-               // Shutting down always becomes connected, but image restarting does so only when
-               // newOne is set. Any other status is kept as the service reported it.
+               // A new host (never booted, or out of vCenter) keeps the NewOne status the service
+               // reports. Any other status is kept as the service reported it.
                _hostStatus.Status = pxeHostStatus.Connected;
             }
 

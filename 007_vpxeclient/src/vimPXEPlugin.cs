@@ -88,6 +88,7 @@ namespace vpxeclient
                         Globals.log.InfoFormat("vCenter:{0} URL:{1} Missing - Starting to register", i.ServiceInstance, i.ServiceUrl);
                         v = new VCenter();
                         v.HostName = new Uri(i.ServiceUrl).Host;
+                        v.connectSpec = new pxevCenterConnectSpec { URI = i.ServiceUrl };
                         v.GUID = new Guid(i.ServiceInstance.ServerUuid);
                         v.ServiceInstance = i.ServiceInstance;
                         v.Service = VmomiSupport.ServiceManager.GetService(new Uri(i.ServiceUrl), i.UserSession.SessionCookie);

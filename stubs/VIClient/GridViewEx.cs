@@ -73,6 +73,30 @@ namespace VMware.CustomControls.GridViewEx
 
         public GridViewEx() { SelectionMode = DataGridViewSelectionMode.FullRowSelect; }
 
+        // SelectionChanged is held while Rows.Clear runs and while the grid is disposed, and raised
+        // once after the clear: a handler that selects a row must not see rows being removed.
+        private int clearing;
+        private bool selectionChanged;
+        protected override DataGridViewRowCollection CreateRowsInstance() { return new RowCollection(this); }
+        protected override void OnSelectionChanged(EventArgs e)
+        {
+            if (clearing > 0 || Disposing) { selectionChanged = true; return; }
+            base.OnSelectionChanged(e);
+        }
+
+        private class RowCollection : DataGridViewRowCollection
+        {
+            private readonly GridViewEx grid;
+            public RowCollection(GridViewEx grid) : base(grid) { this.grid = grid; }
+            public override void Clear()
+            {
+                grid.clearing++;
+                try { base.Clear(); }
+                finally { grid.clearing--; }
+                if (grid.clearing == 0 && grid.selectionChanged && !grid.Disposing) { grid.selectionChanged = false; grid.OnSelectionChanged(EventArgs.Empty); }
+            }
+        }
+
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);

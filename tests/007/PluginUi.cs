@@ -45,6 +45,8 @@ namespace tests.vpxeclient007
         public static PluginUi Get(ManagerFixture m)
         {
             if (ui == null) { ui = new PluginUi(); ui.Start(m); }
+            // another client host of the test run unloaded the plug-in's statics: load it again
+            else if (Globals.PXEManager == null) ui.Reload();
             return ui;
         }
 
@@ -114,11 +116,7 @@ namespace tests.vpxeclient007
                     timer.Tick += (s, e) => Drive();
                     Main.Load += (s, e) =>
                     {
-                        Plugin = new vimPXEPlugin();
-                        Plugin.Load(App);
-                        Plugin.myPropViewPXE.Dock = DockStyle.Fill;
-                        Main.Controls.Add(Plugin.myPropViewPXE);
-                        Plugin.myPropViewPXE.OnActivate();
+                        LoadPlugin();
                         timer.Start();
                     };
                     Application.Run(Main);
@@ -132,6 +130,21 @@ namespace tests.vpxeclient007
             if (failed != null) throw failed;
             Until(() => Globals.Hosts.Count == 3 && Globals.Hosts[Hosts[0]].HostSystem != null, 30, "hosts loaded");
             ui.Shot("loaded");
+        }
+
+        void LoadPlugin()
+        {
+            Plugin = new vimPXEPlugin();
+            Plugin.Load(App);
+            Plugin.myPropViewPXE.Dock = DockStyle.Fill;
+            Main.Controls.Add(Plugin.myPropViewPXE);
+            Plugin.myPropViewPXE.OnActivate();
+        }
+
+        void Reload()
+        {
+            Main.Invoke((MethodInvoker)delegate { Main.Controls.Clear(); LoadPlugin(); });
+            Until(() => Plugin.operative && Plugin.myPropViewPXE.ISInitialized && Globals.Hosts.Count >= 3, 90, "plug-in connected again");
         }
 
         // a v5 build of three small files, uploaded as the client's wizard does

@@ -331,9 +331,11 @@ namespace tests.agent
         {
             string f = Path.Combine(repo, "builds/" + buildGuid + "/a.b00");
             DateTime t = File.GetLastWriteTimeUtc(f);
-            int starts = Regex.Matches(Log, "DHCP Start\\b").Count;
+            int starts = Regex.Matches(Log, "DHCP Start\\b").Count, online = Regex.Matches(Log, "Agent status changed to OnLine").Count;
             Assert.True(p.sendAgentCommand(agentGuid, pxeAgentDirective.Refresh));
             Until(() => Regex.Matches(Log, "DHCP Start\\b").Count > starts, 60, "services restarted");
+            // the manager queues no updates for the agent until it is back online
+            Until(() => Regex.Matches(Log, "Agent status changed to OnLine").Count > online, 60, "agent back online");
             Assert.Equal(t, File.GetLastWriteTimeUtc(f));
         }
     }

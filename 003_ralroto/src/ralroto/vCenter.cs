@@ -952,7 +952,7 @@ namespace ralroto {
                     ec.description.label = "VMware vCenter PXE Manager Extension";
                     ec.description.summary = "VMware vCenter PXE Manager Extension";
                     ec.type = "win32";
-                    ec.version = string.Format("{0}.{1}", this.vim_svc_content.about.apiVersion, Settings.serverVersion.version.Build);
+                    ec.version = string.Format("{0}.{1}.{2}", Settings.serverVersion.version.Major, Settings.serverVersion.version.Minor, Settings.serverVersion.version.Build);
                     ec.url = downloadUrl.ToLower();
 
                     KeyValue kv2 = new KeyValue();

@@ -205,6 +205,7 @@ namespace vpxeclient.View
                                                 #endregion
 
                                                 Globals.updatesESXi.Add(update);
+                                                this.BeginInvoke(new SetNoArgsDelegate(delegate() { RefreshRepositoryGrid(); }));
                                             }
                                         }
                                         catch (Exception exc)

@@ -157,8 +157,9 @@ namespace vpxeclient.clSettings
         {
             try
             {
-                if (!Globals.pxeAgents[(int)this._gridAgents.Rows[SelectedRow].Cells["_colName"].Tag].DownloaderAgent)
-                    return Globals.pxeAgents[(int)this._gridAgents.Rows[SelectedRow].Cells["_colName"].Tag];
+                // SelectedRow is already the agent's index in Globals.pxeAgents (the row's Tag)
+                if (!Globals.pxeAgents[SelectedRow].DownloaderAgent)
+                    return Globals.pxeAgents[SelectedRow];
 
                 if (this._gridAgents.Rows.Count > 0)
                     return Globals.pxeAgents[(int)this._gridAgents.Rows[0].Cells["_colName"].Tag];

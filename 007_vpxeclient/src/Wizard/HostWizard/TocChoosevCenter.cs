@@ -110,8 +110,7 @@ namespace vpxeclient.Wizard.HostWizard
                     return;
                 }
                 
-                // DesigneGrid writes the guid under "_colGUID" while this reads "_colGuid". A null
-                // value here leaves Selected unchanged.
+                // A null value here leaves Selected unchanged.
                 if (_gridVCenter.Rows[SelectedRow].Cells["_colGuid"].Value == null)
                 {
                     return;
@@ -151,7 +150,7 @@ namespace vpxeclient.Wizard.HostWizard
                     int index = _gridVCenter.Rows.Add();
                     _gridVCenter.Rows[index].Cells["_colName"].Value = Globals.vCenter[i].InstanceName;
                     _gridVCenter.Rows[index].Cells["_colIP"].Value = Globals.vCenter[i].connectSpec.URI.ToString();
-                    _gridVCenter.Rows[index].Cells["_colGUID"].Value = Globals.vCenter[i].GUID;
+                    _gridVCenter.Rows[index].Cells["_colGuid"].Value = Globals.vCenter[i].GUID;
 
                     // States other than the three listed leave the cell empty with no image.
                     switch (Globals.vCenter[i].ConnectionState)

@@ -34,6 +34,15 @@ namespace vpxeclient.Wizard
             _txtHostname.Text = Host.hostName;
         }
 
+        /// <summary>
+        /// A host chosen on an earlier page (the legacy ESX import) brings its name.
+        /// </summary>
+        public override void OnActivate()
+        {
+            if (Hostname == string.Empty)
+                _txtHostname.Text = Host.hostName;
+        }
+
         public string Hostname
         {
             get { return _txtHostname.Text.Trim(); }

@@ -489,7 +489,7 @@ namespace vpxeclient.Wizard.ImportHostsWizard
                                 try
                                 {
                                     host.buildGUID = Globals.Build[0].GUID;
-                                    foreach (vpxeclient.Build.Build build in Globals.Build)
+                                    foreach (vpxeclient.Builds.clBuild build in Globals.Build)
                                     {
                                         // There is no break here, so when several builds share a
                                         // name, the last match wins. If nothing matches, the build

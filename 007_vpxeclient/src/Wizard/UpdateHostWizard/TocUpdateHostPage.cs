@@ -303,7 +303,7 @@ namespace vpxeclient.Wizard.UpdateHostWizard
             else
             {
                 // Returning Invalid keeps the wizard on this page.
-                Dialogs.ShowWarning("Choose a backup State", "Invalid Input", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                Dialogs.ShowWarning("Choose a package", "Invalid Input", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                 return VpxClientCommon.WizardFramework.PageValidationResult.Invalid;
             }
         }
