@@ -414,7 +414,6 @@ namespace vpxeclient.Wizard.ImportHostsWizard
 					// A new list is created on each read, so hosts from an earlier pass are
 					// discarded.
 					lhost = new List<pxeHostFields>();
-					int total=0;
 					int lin = 0;
                     int col = 0;
 					try 
@@ -607,13 +606,13 @@ namespace vpxeclient.Wizard.ImportHostsWizard
 
 								host.pVDC = new pxePVDC();
 								host.hostStatus = new pxeHostSystemStatus();
-                                // Imported hosts are given a connected, powered-on status up
-                                // front.
-                                host.hostStatus.connectionState = HostSystemConnectionState.connected;
+                                // Imported hosts have not booted yet: new, as the multi-host
+                                // wizard adds them.
+                                host.hostStatus.connectionState = HostSystemConnectionState.notResponding;
                                 host.hostStatus.inMaintenanceMode = false;
-                                host.hostStatus.networkState = pxeHostNetworkState.OnLine;
-                                host.hostStatus.powerState = HostSystemPowerState.poweredOn;
-                                host.hostStatus.Status = pxeHostStatus.Connected;
+                                host.hostStatus.networkState = pxeHostNetworkState.unknown;
+                                host.hostStatus.powerState = HostSystemPowerState.unknown;
+                                host.hostStatus.Status = pxeHostStatus.NewOne;
                                 lhost.Add(host);
 								
 							}
@@ -633,7 +632,7 @@ namespace vpxeclient.Wizard.ImportHostsWizard
 					}
 					this._lblTotalDuplicateHosts.Text = Duplicate.ToString();
 					this._lblTotalHosts.Text = (lin-1).ToString();
-					this._lblTotalImportedHosts.Text = total.ToString();
+					this._lblTotalImportedHosts.Text = lhost.Count.ToString();
 					int i = 0;
 					// One grid row is created per parsed host, and row i is filled from lhost[i].
 					this._gridHosts.Rows.Add(lhost.Count);
