@@ -21,7 +21,7 @@ namespace tests.hosts
             Assert.Empty(q.updates.updates);
             byte[] zip = { 9, 8, 7 };
             pxeUpdateESXi u = new pxeUpdateESXi { GUID = Guid.NewGuid(), poolGuid = Guid.NewGuid(), MetadataBin = new byte[] { 1 } };
-            u.property = new pxeUpdateESXiProperty { GUID = u.GUID, poolGuid = u.poolGuid, id = "ESXi500-201112401-BG", version = "5.0.0", MD5 = Hosts.Md5(zip), Size = zip.Length, releaseType = pxeUpdateESXiReleaseType.patch, description = "fix", vendor = "vendor", releaseDate = DateTime.Today };
+            u.property = new pxeUpdateESXiProperty { GUID = u.GUID, poolGuid = u.poolGuid, id = "ESXi500-201203401-BG", version = "5.0.0", MD5 = Hosts.Md5(zip), Size = zip.Length, releaseType = pxeUpdateESXiReleaseType.patch, description = "fix", vendor = "vendor", releaseDate = DateTime.Today };
             pxeFileSplitInfo sp = new pxeFileSplitInfo { split = 0, totalNumberSplit = 1, blockSize = zip.Length };
             Assert.True(s.c.UpdateESXiAdd(u, sp));
             Assert.True(s.c.UpdateESXiSplit(zip, u, sp));
