@@ -47,6 +47,7 @@ namespace tests.vpxeclient007
             if (ui == null) { ui = new PluginUi(); ui.Start(m); }
             // another client host of the test run unloaded the plug-in's statics: load it again
             else if (Globals.PXEManager == null) ui.Reload();
+            Until(() => Globals.ConnectionStatus == connectStatus.Connected && ui.Plugin.myPropViewPXE.ISInitialized && Field<Control>(ui.Plugin.myPropViewPXE, "_tabMain").Enabled, 90, "plug-in connected");
             return ui;
         }
 
@@ -116,7 +117,7 @@ namespace tests.vpxeclient007
                     timer.Tick += (s, e) => Drive();
                     Main.Load += (s, e) =>
                     {
-                        LoadPlugin();
+                        OnMain(LoadPlugin);
                         timer.Start();
                     };
                     Application.Run(Main);
@@ -132,6 +133,25 @@ namespace tests.vpxeclient007
             ui.Shot("loaded");
         }
 
+        /// <summary>runs a on the window's thread with MainContext as its context (Mono installs its own on each new control unless told not to)</summary>
+        void OnMain(Action a)
+        {
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(new MainContext(Main));
+            try { a(); }
+            finally { WindowsFormsSynchronizationContext.AutoInstall = true; }
+        }
+
+        /// <summary>posts to the window's thread: Mono's WinForms context posts to the process's first UI thread, which may be another test's</summary>
+        sealed class MainContext : SynchronizationContext
+        {
+            readonly Control c;
+            public MainContext(Control c) { this.c = c; }
+            public override void Post(SendOrPostCallback d, object state) { c.BeginInvoke(d, state); }
+            public override void Send(SendOrPostCallback d, object state) { c.Invoke(d, state); }
+            public override SynchronizationContext CreateCopy() { return this; }
+        }
+
         void LoadPlugin()
         {
             Plugin = new vimPXEPlugin();
@@ -143,7 +163,7 @@ namespace tests.vpxeclient007
 
         void Reload()
         {
-            Main.Invoke((MethodInvoker)delegate { Main.Controls.Clear(); LoadPlugin(); });
+            Main.Invoke((MethodInvoker)delegate { Main.Controls.Clear(); OnMain(LoadPlugin); });
             Until(() => Plugin.operative && Plugin.myPropViewPXE.ISInitialized && Globals.Hosts.Count >= 3, 90, "plug-in connected again");
         }
 
@@ -188,7 +208,7 @@ namespace tests.vpxeclient007
             handlerError = null;
             foreach (Func<Form, bool> f in forms) handlers.Enqueue(f);
             Exception failed = null;
-            IAsyncResult r = Main.BeginInvoke((MethodInvoker)delegate { try { job(); } catch (Exception ex) { failed = ex; } });
+            IAsyncResult r = Main.BeginInvoke((MethodInvoker)delegate { try { OnMain(job); } catch (Exception ex) { failed = ex; } });
             Assert.True(r.AsyncWaitHandle.WaitOne(120000), "job did not end");
             Main.EndInvoke(r);
             if (failed != null) throw failed;
