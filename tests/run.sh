@@ -5,7 +5,8 @@ set -e
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 dotnet build pxe.sln
-for g in tests.pxeutil_ tests.vpxecmd_ tests.ucsvcd tests.manager. tests.repository tests.blades tests.hosts tests.agent \
-         PageChecksTests PluginLoadTests RepositoryJobTests SettingsJobTests AgentJobTests HostWizardTests HostActionTests PatchImportConvertTests; do
+# The filter matches without case, so each name ends with its dot.
+for g in tests.pxeutil_. tests.vpxecmd_. tests.ucsvcd. tests.manager. tests.repository. tests.blades. tests.hosts. tests.agent. \
+         PageChecksTests. PluginLoadTests. RepositoryJobTests. SettingsJobTests. AgentJobTests. HostWizardTests. HostActionTests. PatchImportConvertTests.; do
     xvfb-run -a dotnet test tests/tests.csproj --no-build --filter "FullyQualifiedName~$g"
 done
