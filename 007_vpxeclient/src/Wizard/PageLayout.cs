@@ -1,5 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
+using VpxClientCommon.Util;
+using VpxClientCommon.WizardFramework;
 
 namespace vpxeclient.Wizard
 {
@@ -25,6 +27,18 @@ namespace vpxeclient.Wizard
         public static GroupBox Group(Control parent, string text, int y, int h)
         {
             return Add(parent, new GroupBox { Height = h }, 8, y, 500, text);
+        }
+
+        /// <summary>Valid without an error; else the error is shown and logged, and the page stays.</summary>
+        public static PageValidationResult Result(string error)
+        {
+            if (error == null)
+            {
+                return PageValidationResult.Valid;
+            }
+            Dialogs.ShowWarning(error, "Invalid Input", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+            Globals.log.Warn(error + " - Invalid Input");
+            return PageValidationResult.Invalid;
         }
 
         /// <summary>Starts a page: font, name and size as the designer-made pages have them.</summary>

@@ -104,13 +104,7 @@ namespace vpxeclient.Wizard.AgentDownloadSettings
             {
                 error = "A proxy user needs a proxy";
             }
-            if (error == null)
-            {
-                return PageValidationResult.Valid;
-            }
-            Dialogs.ShowWarning(error, "Invalid Input", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-            Globals.log.Warn(error + " - Invalid Input");
-            return PageValidationResult.Invalid;
+            return PageLayout.Result(error);
         }
 
         private static bool IsProxy(string proxy)

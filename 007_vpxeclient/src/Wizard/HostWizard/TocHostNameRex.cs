@@ -94,13 +94,7 @@ namespace vpxeclient.Wizard.HostWizard
             {
                 error = "Subnet mask is missing or wrong";
             }
-            if (error == null)
-            {
-                return PageValidationResult.Valid;
-            }
-            Dialogs.ShowWarning(error, "Invalid Input", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-            Globals.log.Warn(error + " - Invalid Input");
-            return PageValidationResult.Invalid;
+            return PageLayout.Result(error);
         }
 
         private void _pattern_Changed(object sender, EventArgs e)

@@ -138,13 +138,7 @@ namespace vpxeclient.Wizard.HostWizard
         public override PageValidationResult ValidateData()
         {
             string error = Check();
-            if (error == null)
-            {
-                return PageValidationResult.Valid;
-            }
-            Dialogs.ShowWarning(error, "Invalid Input", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-            Globals.log.Warn(error + " - Invalid Input");
-            return PageValidationResult.Invalid;
+            return PageLayout.Result(error);
         }
 
         /// <summary>

@@ -87,13 +87,7 @@ namespace vpxeclient.Wizard.HostWizard
             {
                 error = "Syslog server is wrong";
             }
-            if (error == null)
-            {
-                return PageValidationResult.Valid;
-            }
-            Dialogs.ShowWarning(error, "Invalid Input", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
-            Globals.log.Warn(error + " - Invalid Input");
-            return PageValidationResult.Invalid;
+            return PageLayout.Result(error);
         }
 
         private void LoadHost()
