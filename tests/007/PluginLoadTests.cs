@@ -54,8 +54,8 @@ namespace tests.vpxeclient007
                 Assert.Equal(new Uri(m.Url), Settings.PXEManager);
                 Assert.True(Until(() => Globals.ConnectionStatus == connectStatus.Connected && Globals.userSession.userName == "pxeadmin"));
                 Control view = f.Controls.OfType<Control>().SelectMany(Descendants).First(c => c is vpxeclient.View.pvMainPXE);
-                Assert.True(Until(() => ((vpxeclient.View.pvMainPXE)view).ISInitialized));
-                Assert.Contains(view.Controls.OfType<Label>(), l => l.Text.StartsWith("Connected to " + m.Url));
+                Assert.True(Until(() => ((vpxeclient.View.pvMainPXE)view).ISInitialized
+                    && view.Controls.OfType<Label>().Any(l => l.Text.StartsWith("Connected to " + m.Url))));
                 using (FormAbout about = new FormAbout())
                 {
                     string text = ((Label)typeof(FormAbout).GetField("_lblPlugin", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(about)).Text;
