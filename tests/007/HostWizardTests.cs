@@ -8,6 +8,7 @@ using vpxeclient.View;
 using vpxeclient.Wizard.HostWizard;
 using VpxClientCommon.WizardFramework;
 using Xunit;
+using static tests.vpxeclient007.PageChecksTests;
 
 namespace tests.vpxeclient007
 {
@@ -23,14 +24,6 @@ namespace tests.vpxeclient007
         readonly tests.ucsvcd.StandIns s;
         readonly ManagerFixture m;
         public HostWizardTests(ManagerFixture m, tests.ucsvcd.StandIns s) { ui = PluginUi.Get(m); this.s = s; this.m = m; }
-
-        static void Set(Control page, string field, string value)
-        {
-            Control c = PluginUi.Field<Control>(page, field);
-            if (c is IPAddressEdit) ((IPAddressEdit)c).AddressString = value;
-            else if (c is VMware.CustomControls.PasswordControl) ((VMware.CustomControls.PasswordControl)c).Password = value;
-            else c.Text = value;
-        }
 
         /// <summary>fills the shown page of the wizard and presses Next; done once Finish was pressed</summary>
         static Func<Form, bool> Wizard(Action<TocWzPage> fill)

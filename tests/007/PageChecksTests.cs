@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using VpxClientCommon.WizardFramework;
@@ -19,15 +18,18 @@ namespace tests.vpxeclient007
     [Collection("007 WinForms")]
     public class PageChecksTests
     {
-        private static void Set(Control page, string field, string value)
+        /// <summary>fills a field of a page as a user types it</summary>
+        internal static void Set(Control page, string field, string value)
         {
-            Control c = (Control)page.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+            Control c = PluginUi.Field<Control>(page, field);
             if (c is IPAddressEdit) ((IPAddressEdit)c).AddressString = value;
+            else if (c is VMware.CustomControls.PasswordControl) ((VMware.CustomControls.PasswordControl)c).Password = value;
             else if (c is CheckBox) ((CheckBox)c).Checked = value == "true";
             else c.Text = value;
         }
 
-        private static PageValidationResult Validate(TocWzPage page)
+        /// <summary>runs the call while each warning or error box it shows is closed as a user would</summary>
+        internal static T ClosingBoxes<T>(Func<T> call)
         {
             using (var closer = new System.Windows.Forms.Timer { Interval = 100 })
             {
@@ -37,8 +39,13 @@ namespace tests.vpxeclient007
                         if (f.Modal && !(f is TocWizard)) { f.Close(); break; }
                 };
                 closer.Start();
-                return page.ValidateData();
+                return call();
             }
+        }
+
+        internal static PageValidationResult Validate(TocWzPage page)
+        {
+            return ClosingBoxes(page.ValidateData);
         }
 
         private static ESXHost StaticHost()
@@ -97,13 +104,13 @@ namespace tests.vpxeclient007
         public void ConnectionPage_NeedsAHostNameAndAStrongPassword()
         {
             var page = new TocConnectionSettingsPage(null, new ESXHost(Guid.NewGuid()));
-            ((VMware.CustomControls.PasswordControl)typeof(TocConnectionSettingsPage).GetField("_txtPassword", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Password = "Secret-12";
+            Set(page, "_txtPassword", "Secret-12");
             Assert.Equal(PageValidationResult.Invalid, Validate(page));
             Set(page, "_txtHostname", "esx 01.lab.local");
             Assert.Equal(PageValidationResult.Invalid, Validate(page));
             Set(page, "_txtHostname", "esx01.lab.local");
             Assert.Equal(PageValidationResult.Valid, Validate(page));
-            ((VMware.CustomControls.PasswordControl)typeof(TocConnectionSettingsPage).GetField("_txtPassword", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page)).Password = "abcdefg";
+            Set(page, "_txtPassword", "abcdefg");
             Assert.Equal(PageValidationResult.Invalid, Validate(page));
         }
 

@@ -68,14 +68,11 @@ namespace tests.vpxeclient007
             string dir = Inputs.Dir();
             File.WriteAllText(Path.Combine(dir, "notiso.iso"), "not an iso");
             using (FormAddBuildWizard w = new FormAddBuildWizard(false))
-            using (Timer closer = new Timer { Interval = 100 })
             {
-                // the extraction's error box is closed as a user would
-                closer.Tick += (s, e) => { foreach (Form x in Application.OpenForms) if (x.Modal && !(x is TocWizard)) { x.Close(); break; } };
-                closer.Start();
                 w.Show();
                 ((TocAddBuildISOTools)w.Controls.OfType<Control>().SelectMany(PluginLoadTests.Descendants).First(c => c is TocAddBuildISOTools)).ISOFilePath = Path.Combine(dir, "notiso.iso");
-                Assert.False(Finish(w));
+                // the extraction's error box is closed as a user would
+                Assert.False(PageChecksTests.ClosingBoxes(() => Finish(w)));
                 Assert.Null(w.Build.FileList);
             }
             Directory.Delete(dir, true);

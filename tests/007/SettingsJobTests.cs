@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using tests.manager;
 using vpxeclient;
@@ -8,6 +7,7 @@ using vpxeclient.Wizard.AddIPClientWizard;
 using vpxeclient.Wizard.FormAddBladeWizzard;
 using VpxClientCommon.WizardFramework;
 using Xunit;
+using static tests.vpxeclient007.PageChecksTests;
 
 namespace tests.vpxeclient007
 {
@@ -27,24 +27,6 @@ namespace tests.vpxeclient007
             return (T)w.Controls.OfType<Control>().SelectMany(PluginLoadTests.Descendants).First(c => c is T);
         }
 
-        private static void Set(Control page, string field, string value)
-        {
-            Control c = (Control)page.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
-            PropertyInfo p = c.GetType().GetProperty("AddressString") ?? c.GetType().GetProperty("Password");
-            if (p != null) p.SetValue(c, value, null); else c.Text = value;
-        }
-
-        /// <summary>the page's check; its warning box is closed as a user would</summary>
-        private static PageValidationResult Check(TocWzPage page)
-        {
-            using (Timer closer = new Timer { Interval = 100 })
-            {
-                closer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal && !(f is TocWizard)) { f.Close(); break; } };
-                closer.Start();
-                return page.ValidateData();
-            }
-        }
-
         [Fact]
         public void ApiClientAndBladeAreAddedAndEmptyFieldsRefused()
         {
@@ -55,7 +37,7 @@ namespace tests.vpxeclient007
                 {
                     TocAPIClient page = Page<TocAPIClient>(w);
                     Set(page, "_ipAddress", "10.0.0.50");
-                    Assert.Equal(PageValidationResult.Invalid, Check(page));
+                    Assert.Equal(PageValidationResult.Invalid, Validate(page));
                     Set(page, "_txtName", "cmdb");
                     Assert.True(RepositoryJobTests.Finish(w));
                     Assert.NotNull(Globals.PXEManager.ApiClientsAdd(w.apiClient));
@@ -68,10 +50,10 @@ namespace tests.vpxeclient007
                     Set(page, "_txtUsername", "admin");
                     Set(page, "textBoxPassword", "secret");
                     Set(page, "_txtPort", "8801");
-                    Assert.Equal(PageValidationResult.Invalid, Check(page));
+                    Assert.Equal(PageValidationResult.Invalid, Validate(page));
                     Set(page, "_txtHostname", "127.0.0.1");
                     Set(page, "_txtPort", "80x");
-                    Assert.Equal(PageValidationResult.Invalid, Check(page));
+                    Assert.Equal(PageValidationResult.Invalid, Validate(page));
                     Set(page, "_txtPort", "8801");
                     Assert.True(RepositoryJobTests.Finish(w));
                     Globals.PXEManager.bladeAdd(w.blade, w.Password);
