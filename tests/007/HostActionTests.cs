@@ -48,27 +48,9 @@ namespace tests.vpxeclient007
             }, forms);
         }
 
-        /// <summary>the host tab (the details panel under the stateful host list) of the host, with a link handler called as its click</summary>
-        void Tab(int host, string link, params Func<Form, bool>[] forms) { Tab(host, null, link, forms); }
+        void Tab(int host, string link, params Func<Form, bool>[] forms) { ui.Tab(ui.Hosts[host], null, link, forms); }
 
-        /// <summary>the same, with the row of this saved state selected first in the host tab's archive</summary>
-        void Tab(int host, string state, string link, params Func<Form, bool>[] forms)
-        {
-            ui.Run(() =>
-            {
-                pvMainPXE view = ui.Plugin.myPropViewPXE;
-                view.CurrentView = ViewEnum.Stateful;
-                TabPage page = PluginUi.Field<TabPage>(view, "_pageStateful");
-                ListView lv = PluginUi.Field<ListView>(page, "_lvHosts");
-                foreach (ListViewItem i in lv.Items) i.Selected = (Guid)i.Tag == ui.Hosts[host];
-                panelDetails d = PluginUi.Field<panelDetails>(page, "_details");
-                d.RefreshPanel(ui.Hosts[host]);
-                if (state != null)
-                    foreach (DataGridViewRow r in PluginUi.Field<DataGridView>(d, "_gridArchive").Rows)
-                        r.Selected = (string)r.Cells["_colName"].Value == state;
-                PluginUi.Call(d, link, null, EventArgs.Empty);
-            }, forms);
-        }
+        void Tab(int host, string state, string link, params Func<Form, bool>[] forms) { ui.Tab(ui.Hosts[host], state, link, forms); }
 
         static Func<Form, bool> Password(string pwd, bool removeStates = false)
         {

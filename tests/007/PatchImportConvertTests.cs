@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using tests.manager;
 using vimPXE;
 using vpxeclient;
-using vpxeclient.View;
 using vpxeclient.Wizard.UpdateHostWizard;
 using Xunit;
 
@@ -22,18 +21,7 @@ namespace tests.vpxeclient007
         readonly PluginUi ui;
         public PatchImportConvertTests(ManagerFixture m) { ui = PluginUi.Get(m); }
 
-        /// <summary>the host tab of the host with a link handler called as its click</summary>
-        void Tab(Guid host, string link, params Func<Form, bool>[] forms)
-        {
-            ui.Run(() =>
-            {
-                pvMainPXE view = ui.Plugin.myPropViewPXE;
-                view.CurrentView = ViewEnum.Stateful;
-                panelDetails d = PluginUi.Field<panelDetails>(PluginUi.Field<TabPage>(view, "_pageStateful"), "_details");
-                d.RefreshPanel(host);
-                PluginUi.Call(d, link, null, EventArgs.Empty);
-            }, forms);
-        }
+        void Tab(Guid host, string link, params Func<Form, bool>[] forms) { ui.Tab(host, null, link, forms); }
 
         /// <summary>a screenshot of the form as painted</summary>
         void Look(string name) { Application.DoEvents(); ui.Shot(name); }

@@ -14,6 +14,7 @@ using tests.manager;
 using vimPXE;
 using VMware.VIClient.Plugins2;
 using vpxeclient;
+using vpxeclient.View;
 using Xunit;
 
 namespace tests.vpxeclient007
@@ -214,6 +215,28 @@ namespace tests.vpxeclient007
             if (failed != null) throw failed;
             if (handlerError != null) throw handlerError;
             Until(() => handlers.Count == 0, 60, "forms answered");
+        }
+
+        /// <summary>
+        /// the host tab (the details panel under the stateful host list) of the host, with a link handler
+        /// called as its click; with a state, that row of the host tab's archive is selected first
+        /// </summary>
+        public void Tab(Guid host, string state, string link, params Func<Form, bool>[] forms)
+        {
+            Run(() =>
+            {
+                pvMainPXE view = Plugin.myPropViewPXE;
+                view.CurrentView = ViewEnum.Stateful;
+                TabPage page = Field<TabPage>(view, "_pageStateful");
+                ListView lv = Field<ListView>(page, "_lvHosts");
+                foreach (ListViewItem i in lv.Items) i.Selected = (Guid)i.Tag == host;
+                panelDetails d = Field<panelDetails>(page, "_details");
+                d.RefreshPanel(host);
+                if (state != null)
+                    foreach (DataGridViewRow r in Field<DataGridView>(d, "_gridArchive").Rows)
+                        r.Selected = (string)r.Cells["_colName"].Value == state;
+                Call(d, link, null, EventArgs.Empty);
+            }, forms);
         }
 
         /// <summary>waits until a message box with this text was shown (answered Yes/OK)</summary>
