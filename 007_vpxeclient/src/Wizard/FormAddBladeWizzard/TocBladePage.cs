@@ -449,14 +449,7 @@ namespace vpxeclient.Wizard.FormAddBladeWizzard
       }
       public override PageValidationResult ValidateData()
       {
-         // the finish converts the port and connects to the address: both must be given
-         uint port;
-         if (_txtHostname.Text.Trim() == string.Empty || !uint.TryParse(_txtPort.Text.Trim(), out port) || port == 0 || port > 65535)
-         {
-            VpxClientCommon.Util.Dialogs.ShowWarning("Give the address and a port between 1 and 65535", "Invalid Input");
-            return PageValidationResult.Invalid;
-         }
-         return PageValidationResult.Valid;
+         return PageLayout.AddressAndPort(_txtHostname.Text, _txtPort.Text);
       }
 
       private void _chkSSL_CheckedChanged(object sender, EventArgs e)
