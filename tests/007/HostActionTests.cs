@@ -120,11 +120,17 @@ namespace tests.vpxeclient007
         }
 
         [Fact]
-        public void G_Redeploy_BootsTheHostFromTheNetworkAgain()
+        public void G_Redeploy_BootsAStatelessHostFromTheNetworkAgain()
         {
-            Menu(2, "Boot from Disk");
-            Menu(2, "Redeploy", Password("Esx.pwd3"));
-            Assert.Equal(pxeBootMode.Normal, ui.P.getHost(ui.Hosts[2]).bootMode);
+            pxeHostFields h = PluginUi.NewHost(ui.P, ui.Agent, ui.Build, "esx09.pxe.test", "10.0.0.29");
+            h.installationType = pxeInstallationType.stateless;
+            h.bootMode = pxeBootMode.None;
+            h.hostStatus.powerState = HostSystemPowerState.poweredOff;
+            Assert.True(ui.P.hostAdd(h));
+            ui.Run(() => Globals.Hosts.load());
+            // the archive's clean state, selected, asks for the password and redeploys
+            ui.Tab(h.GUID, "      < Clean >", "_mnuHostStateArchiveSelect_Executed", Password("Esx.pwd3"));
+            PluginUi.Until(() => ui.P.getHost(h.GUID).bootMode == pxeBootMode.Normal, "esx09 redeployed");
         }
 
         /// <summary>fills the save/edit state form and clicks OK</summary>

@@ -218,16 +218,17 @@ namespace tests.vpxeclient007
         }
 
         /// <summary>
-        /// the host tab (the details panel under the stateful host list) of the host, with a link handler
-        /// called as its click; with a state, that row of the host tab's archive is selected first
+        /// the host tab (the details panel under the host list of its kind) of the host, with a link
+        /// handler called as its click; with a state, that row of the host tab's archive is selected first
         /// </summary>
         public void Tab(Guid host, string state, string link, params Func<Form, bool>[] forms)
         {
             Run(() =>
             {
                 pvMainPXE view = Plugin.myPropViewPXE;
-                view.CurrentView = ViewEnum.Stateful;
-                TabPage page = Field<TabPage>(view, "_pageStateful");
+                bool stateless = Globals.Hosts[host].installationType == pxeInstallationType.stateless;
+                view.CurrentView = stateless ? ViewEnum.Stateless : ViewEnum.Stateful;
+                TabPage page = Field<TabPage>(view, stateless ? "_pageStateless" : "_pageStateful");
                 ListView lv = Field<ListView>(page, "_lvHosts");
                 foreach (ListViewItem i in lv.Items) i.Selected = (Guid)i.Tag == host;
                 panelDetails d = Field<panelDetails>(page, "_details");

@@ -447,19 +447,15 @@ namespace vpxeclient.View
         }
 
         /// <summary>
-        /// Sets the password the wizard asks for; a redeploy also boots the host from the network
-        /// again, dropping its saved states if the wizard says so.
+        /// Sets the password the wizard asks for.
         /// </summary>
-        private void resetPassword(ESXHost host, bool redeploy)
+        private void resetPassword(ESXHost host)
         {
             using (FormResetHostWizzard wizard = new FormResetHostWizzard(host))
             {
                 if (wizard.Run(ParentForm) != DialogResult.OK)
                     return;
-                if (redeploy)
-                    host.reDeploy(new clReDeploy(wizard.Password, wizard.RemoveAllState));
-                else
-                    host.setPassword(wizard.Password);
+                host.setPassword(wizard.Password);
             }
             redraw();
         }
@@ -502,8 +498,7 @@ namespace vpxeclient.View
                 menu.Items.Add("Restore State", null, (s, e) => run(h => formUtility.stateRestore(main.ParentForm, h)));
                 menu.Items.Add("Reset to Factory", null, (s, e) => run(h => formUtility.ResetToFactory(main.ParentForm, h)));
                 menu.Items.Add("Join vCenter", null, (s, e) => run(h => formUtility.join2vCenter(main.ParentForm, h)));
-                menu.Items.Add("Reset Password", null, (s, e) => run(h => main.resetPassword(h, false)));
-                menu.Items.Add("Redeploy", null, (s, e) => run(h => main.resetPassword(h, true)));
+                menu.Items.Add("Reset Password", null, (s, e) => run(h => main.resetPassword(h)));
                 menu.Items.Add("Reconnect", null, (s, e) => run(h => { if (!h.Reconnect()) Dialogs.ShowError(String.Format("Host {0} not reconnected", h.hostName)); }));
                 menu.Items.Add("Boot from Network", null, (s, e) => run(h => h.setBootMode(pxeBootMode.Normal)));
                 menu.Items.Add("Boot from Disk", null, (s, e) => run(h => h.setBootMode(pxeBootMode.None)));
