@@ -181,7 +181,8 @@ namespace Vmomi
         internal ManagedEntity(Session s, string id) { this.s = s; Id = id; }
         public string Id { get; private set; }
         public string ServerUuid { get { return s.ServerUuid; } }
-        public abstract string GetName();
+        /// <summary>the entity's name as the store holds it</summary>
+        public virtual string GetName() { return VcStore.Item(s.Server, Id).name; }
     }
 
     public class HostSystemArray : List<HostSystem> { }
@@ -202,7 +203,6 @@ namespace Vmomi
     public class Folder : ManagedEntity
     {
         internal Folder(Session s, string id = null) : base(s, id ?? VcStore.Item(s.Server, null).id) { }
-        public override string GetName() { return VcStore.Item(s.Server, Id).name; }
         public ManagedEntityArray GetChildEntity() { s.Check(); return Children(s, Id); }
         internal static ManagedEntityArray Children(Session s, string id)
         {
@@ -217,14 +217,12 @@ namespace Vmomi
     public class Datacenter : ManagedEntity
     {
         internal Datacenter(Session s, string id) : base(s, id) { }
-        public override string GetName() { return VcStore.Item(s.Server, Id).name; }
         public Folder GetHostFolder() { return new Folder(s, VcStore.Children(s.Server, Id).First(e => e.type == "Folder" && e.name == "host").id); }
     }
 
     public class ComputeResource : ManagedEntity
     {
         internal ComputeResource(Session s, string id) : base(s, id) { }
-        public override string GetName() { return VcStore.Item(s.Server, Id).name; }
     }
 
     public class ClusterComputeResource : ComputeResource { internal ClusterComputeResource(Session s, string id) : base(s, id) { } }
