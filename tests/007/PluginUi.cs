@@ -48,18 +48,8 @@ namespace tests.vpxeclient007
             if (ui == null) { ui = new PluginUi(); ui.Start(m); }
             // another client host of the test run unloaded the plug-in's statics: load it again
             else if (Globals.PXEManager == null) ui.Reload();
-            Until(() => Globals.ConnectionStatus == connectStatus.Connected && ui.Plugin.myPropViewPXE.ISInitialized && Field<Control>(ui.Plugin.myPropViewPXE, "_tabMain").Enabled, 90, "plug-in connected");
+            ManagerFixture.Until(() => Globals.ConnectionStatus == connectStatus.Connected && ui.Plugin.myPropViewPXE.ISInitialized && Field<Control>(ui.Plugin.myPropViewPXE, "_tabMain").Enabled, 90, "plug-in connected");
             return ui;
-        }
-
-        static void Until(Func<bool> ok, int seconds, string what)
-        {
-            for (int i = 0; i < seconds * 2; i++)
-            {
-                try { if (ok()) return; } catch (Exception) { }
-                Thread.Sleep(500);
-            }
-            throw new Exception("timed out: " + what);
         }
 
         void Start(ManagerFixture m)
@@ -94,8 +84,8 @@ namespace tests.vpxeclient007
             EventHandler stop = delegate { try { agent.Kill(); } catch (Exception) { } };
             AppDomain.CurrentDomain.ProcessExit += stop;
             AppDomain.CurrentDomain.DomainUnload += stop;
-            Until(() => AgentLog.Contains("Agent is enabled"), 90, "agent registered");
-            Until(() => P.getHost(Hosts[0]).hostStatus.Status == pxeHostStatus.Connected, 240, "esx01 connected");
+            ManagerFixture.Until(() => AgentLog.Contains("Agent is enabled"), 90, "agent registered");
+            ManagerFixture.Until(() => P.getHost(Hosts[0]).hostStatus.Status == pxeHostStatus.Connected, 240, "esx01 connected");
 
             // the plug-in in the vSphere Client stand-in, on its own UI thread
             Exception failed = null;
@@ -128,9 +118,9 @@ namespace tests.vpxeclient007
             t.SetApartmentState(ApartmentState.STA);
             t.IsBackground = true;
             t.Start();
-            Until(() => failed != null || (Plugin != null && Plugin.operative && Plugin.myPropViewPXE.ISInitialized), 90, "plug-in connected");
+            ManagerFixture.Until(() => failed != null || (Plugin != null && Plugin.operative && Plugin.myPropViewPXE.ISInitialized), 90, "plug-in connected");
             if (failed != null) throw failed;
-            Until(() => Globals.Hosts.Count == 3 && Globals.Hosts[Hosts[0]].HostSystem != null, 30, "hosts loaded");
+            ManagerFixture.Until(() => Globals.Hosts.Count == 3 && Globals.Hosts[Hosts[0]].HostSystem != null, 30, "hosts loaded");
             ui.Shot("loaded");
         }
 
@@ -165,7 +155,7 @@ namespace tests.vpxeclient007
         void Reload()
         {
             Main.Invoke((MethodInvoker)delegate { Main.Controls.Clear(); OnMain(LoadPlugin); });
-            Until(() => Plugin.operative && Plugin.myPropViewPXE.ISInitialized && Globals.Hosts.Count >= 3, 90, "plug-in connected again");
+            ManagerFixture.Until(() => Plugin.operative && Plugin.myPropViewPXE.ISInitialized && Globals.Hosts.Count >= 3, 90, "plug-in connected again");
         }
 
         // a v5 build of three small files, uploaded as the client's wizard does
@@ -214,7 +204,7 @@ namespace tests.vpxeclient007
             Main.EndInvoke(r);
             if (failed != null) throw failed;
             if (handlerError != null) throw handlerError;
-            Until(() => handlers.Count == 0, 60, "forms answered");
+            ManagerFixture.Until(() => handlers.Count == 0, 60, "forms answered");
         }
 
         /// <summary>
@@ -243,10 +233,10 @@ namespace tests.vpxeclient007
         /// <summary>waits until a message box with this text was shown (answered Yes/OK)</summary>
         public void Saw(string text, int seconds = 60)
         {
-            Until(() => { lock (Messages) return Messages.Any(s => s.Contains(text)); }, seconds, "message " + text + " (saw: " + string.Join(" | ", Messages) + ")");
+            ManagerFixture.Until(() => { lock (Messages) return Messages.Any(s => s.Contains(text)); }, seconds, "message " + text + " (saw: " + string.Join(" | ", Messages) + ")");
         }
 
-        public static void Until(Func<bool> ok, string what) { Until(ok, 120, what); }
+        public static void Until(Func<bool> ok, string what) { ManagerFixture.Until(ok, 120, what); }
 
         void Drive()
         {

@@ -12,6 +12,7 @@ using System.Threading;
 using tests.manager;
 using vimPXE;
 using Xunit;
+using static tests.manager.ManagerFixture;
 
 namespace tests.agent
 {
@@ -95,16 +96,6 @@ namespace tests.agent
         }
 
         string Log { get { return File.ReadAllText(Path.Combine(m.CfgDir, "log/pelrera.log")); } }
-
-        static void Until(Func<bool> ok, int seconds, string what)
-        {
-            for (int i = 0; i < seconds * 2; i++)
-            {
-                try { if (ok()) return; } catch (Exception) { }
-                Thread.Sleep(500);
-            }
-            throw new Exception("timed out: " + what);
-        }
 
         void Start()
         {

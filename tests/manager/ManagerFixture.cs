@@ -32,6 +32,17 @@ namespace tests.manager
             return d;
         }
 
+        /// <summary>waits until the condition holds (a failing read counts as not yet); fails after the given seconds</summary>
+        public static void Until(Func<bool> ok, int seconds, string what)
+        {
+            for (int i = 0; i < seconds * 2; i++)
+            {
+                try { if (ok()) return; } catch (Exception) { }
+                Thread.Sleep(500);
+            }
+            throw new Exception("timed out: " + what);
+        }
+
         public static int FreePort()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
