@@ -52,12 +52,7 @@ namespace tests.vpxeclient007
             {
                 Control page = PluginUi.All(f).OfType<VpxClientCommon.WizardFramework.TocWzPage>().First(p => p.Visible);
                 for (int i = 0; i < fields.Length; i += 2)
-                {
-                    Control c = PluginUi.Field<Control>(page, fields[i]);
-                    if (c is CheckBox) ((CheckBox)c).Checked = fields[i + 1] == "true";
-                    else if (c.GetType().GetProperty("Password") != null) c.GetType().GetProperty("Password").SetValue(c, fields[i + 1], null);
-                    else c.Text = fields[i + 1];
-                }
+                    PageChecksTests.Set(page, fields[i], fields[i + 1]);
                 PluginUi.Next(f);
                 return true;
             };
