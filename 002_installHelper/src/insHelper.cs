@@ -161,6 +161,8 @@ namespace installHelper
         {
             // Stopped one after the other, each waiting up to 30 seconds, so this can take about a
             // minute in all.
+            if (pxeutil.enviroment.IsRunningOnMono())
+                return;
             stopService(new ServiceController(EvteToPXE));
             stopService(new ServiceController(EvteToWeb_Service_Host));
         }

@@ -919,11 +919,23 @@ namespace pelrera
 
                                 case pxeUpdateType.refresh:
 
-                                    // The manager's refresh (the Refresh command, a new Anaconda
-                                    // password) names the agent by GUID: it reloads the settings
-                                    // and restarts the services, as an update does.
+                                    // Shared storage updates name the affected agent by GUID.
+                                    // Updates for other agents are skipped.
                                     if (update.Guid != Settings.Agent.GUID) continue;
-                                    goto case pxeUpdateType.updated;
+                                    
+                                    //we need to restart all services 
+                                    Globals.log.Info("Restarting  SubServices");
+                                    stopAllService();
+                                    Globals.log.Info("Wait 10 seconds");
+                                    Thread.Sleep(10000);
+                                    
+                                    //recreate builds folder
+                                    Settings.RemoveAllRepository();
+                                    Settings.CreatePXESFileStructure(0);
+
+                                    //restart services
+                                    startAllService();
+                                    break;
 
                             }
                             break;

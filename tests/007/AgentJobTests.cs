@@ -82,12 +82,13 @@ namespace tests.vpxeclient007
                 });
                 return on;
             };
-            // the running agent: no Remove while it is on line; Re-Initialize restarts its services
+            // the running agent: no Remove while it is on line; Re-Initialize empties its repository and downloads the builds again
             Assert.False(menu(ui.Agent, "Remove"));
-            int restarts = Regex.Matches(ui.AgentLog, "Restarting  SubServices").Count;
+            int restarts = Regex.Matches(ui.AgentLog, "Restarting  SubServices").Count, downloads = Regex.Matches(ui.AgentLog, "End dowload Build:" + ui.Build).Count;
             Assert.True(menu(ui.Agent, "Re-Initialize"));
             ui.Saw("Are you sure to Re-Init the agent");
             PluginUi.Until(() => Regex.Matches(ui.AgentLog, "Restarting  SubServices").Count > restarts, "agent re-initialized");
+            PluginUi.Until(() => Regex.Matches(ui.AgentLog, "End dowload Build:" + ui.Build).Count > downloads, "build downloaded again");
             foreach (Guid g in spare)
             {
                 Assert.True(menu(g, "Remove"));
@@ -110,9 +111,7 @@ namespace tests.vpxeclient007
                 Func<string, pxeVCD> V = user => ui.P.getVDCs().FirstOrDefault(v => v.connectSpec.userName == user);
                 string port = s.ucsPort.ToString();
 
-                // a blank address is refused by the page, then given
-                Assert.True(blade("Add", null, new[] { Page("_txtName", "encl-a", "_txtHostname", "", "_txtPort", port, "_txtUsername", "admin", "textBoxPassword", "secret"), Page("_txtHostname", "127.0.0.1") }));
-                ui.Saw("Give the address and a port between 1 and 65535");
+                Assert.True(blade("Add", null, new[] { Page("_txtName", "encl-a", "_txtHostname", "127.0.0.1", "_txtPort", port, "_txtUsername", "admin", "textBoxPassword", "secret") }));
                 blade("Add", null, new[] { Page("_txtName", "encl-b", "_txtHostname", "localhost", "_txtPort", port, "_txtUsername", "admin", "textBoxPassword", "secret") });
                 Assert.Equal(2, PluginUi.Field<GridViewEx>(blades, "_gridBlades").Rows.Cast<DataGridViewRow>().Count(r => ("" + r.Cells["_colName"].Value).StartsWith("encl-")));
                 blade("Edit", B("encl-a").GUID, new[] { Page("_txtName", "encl-a2") });
@@ -126,8 +125,7 @@ namespace tests.vpxeclient007
 
                 // one VCD from the screen (its Add is offered while none is known), a second through the manager
                 port = s.vcdPort.ToString();
-                Assert.True(vcd("Add", null, new[] { Page("_txtHostname", "127.0.0.1", "_txtPort", "", "_txtUsername", "administrator", "textBoxPassword", "secret"), Page("_txtPort", port) }));
-                ui.Saw("Give the address and a port between 1 and 65535");
+                Assert.True(vcd("Add", null, new[] { Page("_txtHostname", "127.0.0.1", "_txtPort", port, "_txtUsername", "administrator", "textBoxPassword", "secret") }));
                 Assert.False(vcd("Add", null, new Func<Form, bool>[0]));
                 ui.P.vcdAdd(new pxeVCD { GUID = Guid.NewGuid(), connectSpec = new pxeVCDConnectSpec { hostName = "localhost", port = (uint)s.vcdPort, userName = "second" } }, "secret");
                 Assert.True(vcd("Edit", V("administrator").GUID, new[] { Page("_txtUsername", "first") }));

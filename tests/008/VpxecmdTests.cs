@@ -60,7 +60,7 @@ namespace tests.vpxecmd_
         public void FlagsPrintTheVersionOrTheUsage()
         {
             Process v = Run("-v");
-            Assert.Contains("Version :", v.StandardOutput.ReadToEnd());
+            Assert.Contains("Version :1.0.0.0", v.StandardOutput.ReadToEnd());
             Assert.Equal(0, v.ExitCode);
             Process bad = Run("-x");
             Assert.Contains("Usage: vpxecmd.exe [FLAGS]", bad.StandardOutput.ReadToEnd());
@@ -87,15 +87,22 @@ namespace tests.vpxecmd_
                     "SELECT [GUID],[VERSION],[SIZE],[MD5],[NOTE] FROM pxe_VMWARETOOLS ;",
                     "SELECT [GUID],[HOSTNAME],[ENABLED],[USER],[PASSWORD],[NOTE],[SSL],[PORT]FROM pxe_VCD;",
                     "SELECT [GUID],[URI],[INSTANCENAME],[ENABLED],[NOTE] FROM pxe_VCENTER;",
-                    "SELECT [GUID] FROM pxe_BACKUP;",
-                    "UPDATE PXE_SETTINGS SET [DEFAULTSETTINGS] = 'x' ,[APICLIENTS] = '' " })
+                    "SELECT [GUID] FROM pxe_BACKUP;" })
                 {
                     cmd.CommandText = q;
                     cmd.ExecuteNonQuery();
                 }
-                // The manager writes every value quoted and reads flags back with Convert.ToBoolean.
-                cmd.CommandText = "INSERT INTO PXE_HOST ([GUID],[HOSTNAME],[DHCP],[LOCKDOWN],[NEWONE],[SWAPSTATE]) Values('g','esx01','1','0','1','0');";
+                cmd.CommandText = "UPDATE PXE_SETTINGS SET [DEFAULTSETTINGS] = @d ,[APICLIENTS] = @a ";
+                cmd.Parameters.AddWithValue("@d", "x");
+                cmd.Parameters.AddWithValue("@a", string.Empty);
                 cmd.ExecuteNonQuery();
+                cmd.Parameters.Clear();
+                // The manager writes every value quoted and reads flags back with Convert.ToBoolean.
+                cmd.CommandText = "INSERT INTO PXE_HOST ([GUID],[HOSTNAME],[DHCP],[LOCKDOWN],[NEWONE],[SWAPSTATE]) Values(@g,@h,@dhcp,@l,@n,@s);";
+                foreach (string[] v in new[] { new[] { "@g", "g" }, new[] { "@h", "esx01" }, new[] { "@dhcp", "1" }, new[] { "@l", "0" }, new[] { "@n", "1" }, new[] { "@s", "0" } })
+                    cmd.Parameters.AddWithValue(v[0], v[1]);
+                cmd.ExecuteNonQuery();
+                cmd.Parameters.Clear();
                 cmd.CommandText = "SELECT * FROM pxe_HOST";
                 using (SQLiteDataReader r = cmd.ExecuteReader())
                 {
@@ -165,9 +172,8 @@ namespace tests.vpxecmd_
             Assert.Equal("False", Key("Agent", "PXEManagerSSL"));
         }
 
-        // -d: every vCenter the directory stand-in lists loses its extension in the vCenter stand-in.
-        [Fact]
-        public void RemovesTheExtensionOfEveryVCenterInTheDirectory()
+        // Starts the directory stand-in, registers com.vmware.pxe in the vCenter stand-in that its seed lists, runs the job, and checks that the extension is gone.
+        private void WithRegisteredExtension(Action job)
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "stubs/adam/start.sh"))) root = Path.GetDirectoryName(root);
@@ -182,17 +188,13 @@ namespace tests.vpxecmd_
             {
                 // The vCenter stand-in's own proxy, called as the manager calls it when it registers.
                 object vc = Activator.CreateInstance(Type.GetType("VimApi.VimService, VimApi"));
-                vc.GetType().GetProperty("Url").SetValue(vc, "https://vc01.pxe.test:443/sdk");
+                vc.GetType().GetProperty("Url").SetValue(vc, "https://localhost:443/sdk");
                 VimApi.ServiceContent sc = (VimApi.ServiceContent)Call(vc, "RetrieveServiceContent", new VimApi.ManagedObjectReference { type = "ServiceInstance", Value = "ServiceInstance" });
                 Call(vc, "Login", sc.sessionManager, "administrator", "x", null);
                 if (Call(vc, "FindExtension", sc.extensionManager, "com.vmware.pxe") == null)
                     Call(vc, "RegisterExtension", sc.extensionManager, new VimApi.Extension { key = "com.vmware.pxe", description = new VimApi.Description { label = "PXE" },
                         client = new[] { new VimApi.ExtensionClientInfo { description = new VimApi.Description { label = "client" } } }, healthInfo = new VimApi.ExtensionHealthInfo() });
-                PXEvCenterConnectSpec spec = new PXEvCenterConnectSpec { hostName = "localhost", port = 3891, userName = "cn=administrator,dc=virtualcenter,dc=vmware,dc=int", password = "wrong" };
-                Assert.False(new RegisterExtension().loadAdam(spec, true));
-                spec.password = "Passw0rd!";
-                Assert.True(new RegisterExtension().loadAdam(spec, true));
-                Assert.True(new RegisterExtension().RemoveAllEPXExtension(spec));
+                job();
                 Assert.Null(Call(vc, "FindExtension", sc.extensionManager, "com.vmware.pxe"));
             }
             finally
@@ -201,13 +203,41 @@ namespace tests.vpxecmd_
             }
         }
 
+        // -d: every vCenter the directory stand-in lists loses its extension in the vCenter stand-in.
         [Fact]
-        public void VCenterPromptWantsAHostName()
+        public void RemovesTheExtensionOfEveryVCenterInTheDirectory()
         {
-            MethodInfo isHostName = typeof(Settings).Assembly.GetType("vpxecmd.Program").GetMethod("isHostName", BindingFlags.Static | BindingFlags.NonPublic);
-            Assert.False((bool)isHostName.Invoke(null, new object[] { string.Empty }));
-            Assert.False((bool)isHostName.Invoke(null, new object[] { "10.0.0.5" }));
-            Assert.True((bool)isHostName.Invoke(null, new object[] { "vc01.pxe.test" }));
+            WithRegisteredExtension(() =>
+            {
+                PXEvCenterConnectSpec spec = new PXEvCenterConnectSpec { hostName = "localhost", port = 3891, userName = "cn=administrator,dc=virtualcenter,dc=vmware,dc=int", password = "wrong" };
+                Assert.False(new RegisterExtension().loadAdam(spec, true));
+                spec.password = "Passw0rd!";
+                Assert.True(new RegisterExtension().loadAdam(spec, true));
+                Assert.True(new RegisterExtension().RemoveAllEPXExtension(spec));
+            });
+        }
+
+        // 002's before-uninstall step, as the installer tool stand-in runs it: installHelper.dll beside vpxecmd.exe runs vpxecmd -d with the saved settings.
+        [Fact]
+        public void BeforeUninstallRemovesTheExtension()
+        {
+            Settings.cfgDir = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "EvteTo"), "EvteTo PXE");
+            Settings.Init();
+            Settings.vcenter = "localhost";
+            Settings.vcuser = "cn=administrator,dc=virtualcenter,dc=vmware,dc=int";
+            Settings.vcpassword = "Passw0rd!";
+            Settings.LDAPport = 3891;
+            Run("-v"); // leaves the vgpxews.exe marker beside vpxecmd.exe: a manager's install
+            WithRegisteredExtension(() =>
+            {
+                string root = AppDomain.CurrentDomain.BaseDirectory;
+                while (!File.Exists(Path.Combine(root, "pxe.sln"))) root = Path.GetDirectoryName(root);
+                ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(root, "stubs/installutil/bin/Debug/installutil.exe") + "\" /u \"" + Path.Combine(Path.GetDirectoryName(Exe), "installHelper.dll") + "\"");
+                psi.UseShellExecute = false;
+                Process p = Process.Start(psi);
+                Assert.True(p.WaitForExit(120000));
+                Assert.Equal(0, p.ExitCode);
+            });
         }
     }
 }

@@ -318,16 +318,17 @@ namespace tests.agent
         }
 
         [Fact]
-        public void RefreshRestartsTheServicesAndKeepsTheRepository()
+        public void RefreshEmptiesAndRebuildsTheRepository()
         {
-            string f = Path.Combine(repo, "builds/" + buildGuid + "/a.b00");
-            DateTime t = File.GetLastWriteTimeUtc(f);
-            int starts = Regex.Matches(Log, "DHCP Start\\b").Count, online = Regex.Matches(Log, "Agent status changed to OnLine").Count;
+            string stray = Path.Combine(repo, "builds/stray.txt");
+            File.WriteAllText(stray, "x");
+            int restarts = Regex.Matches(Log, "Restarting  SubServices").Count, downloads = Regex.Matches(Log, "End dowload Build:" + buildGuid).Count;
             Assert.True(p.sendAgentCommand(agentGuid, pxeAgentDirective.Refresh));
-            Until(() => Regex.Matches(Log, "DHCP Start\\b").Count > starts, 60, "services restarted");
-            // the manager queues no updates for the agent until it is back online
-            Until(() => Regex.Matches(Log, "Agent status changed to OnLine").Count > online, 60, "agent back online");
-            Assert.Equal(t, File.GetLastWriteTimeUtc(f));
+            Until(() => Regex.Matches(Log, "Restarting  SubServices").Count > restarts, 60, "services restarted");
+            Until(() => Regex.Matches(Log, "End dowload Build:" + buildGuid).Count > downloads, 120, "build downloaded again");
+            Assert.False(File.Exists(stray));
+            Assert.Equal(p.getBuild(buildGuid).FileList[2].MD5, pxeutil.md5.MD5Hash(Path.Combine(repo, "builds/" + buildGuid + "/a.b00")));
+            Until(() => File.Exists(Path.Combine(repo, "conf/" + hostGuid + "/boot.cfg")), 30, "boot files");
         }
     }
 }

@@ -54,8 +54,12 @@ namespace tests.manager
                 Assert.Equal("esxi-6.0", iso.name);
             }
             finally { System.IO.File.Delete(f); }
-            Assert.NotNull(p.maintenanceDB(pxemaintenance.Database, false, true));
-            Assert.NotNull(SessionTests.Result(p, p.maintenanceDB_task(pxemaintenance.File, false, true)));
+            // a stored file that no build names is reported, and removed in fix mode
+            string stray = System.IO.Path.Combine(m.CfgDir, "data/builds/" + Guid.NewGuid());
+            System.IO.File.WriteAllText(stray, "x");
+            string report = (string)SessionTests.Result(p, p.maintenanceDB_task(pxemaintenance.File, true, true));
+            Assert.Contains(System.IO.Path.GetFileName(stray) + " Not Exist on DB", report);
+            Assert.False(System.IO.File.Exists(stray));
         }
 
         [Fact]

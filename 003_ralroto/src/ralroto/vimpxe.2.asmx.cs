@@ -70,7 +70,6 @@ namespace ralroto
         {
             try
             {
-                if (Globals.buffer.exist(ltask.client)) throw new Exception("Another Upload is running");
                 Globals.log.InfoFormat("Uploading Update ESXi build:{0} size{1} MD5{2}", file.property.version, file.property.Size, file.property.MD5);
                 Globals.buffer.Add(new pxeUploadFileSplitted(ltask.client, file.GUID, lSplitInfo, Settings.pathHostUpdates, FileSplitMode.upload));
                 string filemeta = Path.Combine(Settings.pathHostUpdates, "meta_" + file.poolGuid.ToString());

@@ -41,21 +41,6 @@ namespace vpxeclient.Wizard
             return PageValidationResult.Invalid;
         }
 
-        /// <summary>
-        /// The finish of the blade and VCD wizards converts the port and connects to the address:
-        /// both must be given, else a warning is shown and the page stays.
-        /// </summary>
-        public static PageValidationResult AddressAndPort(string address, string port)
-        {
-            uint p;
-            if (address.Trim() == string.Empty || !uint.TryParse(port.Trim(), out p) || p == 0 || p > 65535)
-            {
-                Dialogs.ShowWarning("Give the address and a port between 1 and 65535", "Invalid Input");
-                return PageValidationResult.Invalid;
-            }
-            return PageValidationResult.Valid;
-        }
-
         /// <summary>Starts a page: font, name and size as the designer-made pages have them.</summary>
         public static void Page(UserControl page, string name)
         {

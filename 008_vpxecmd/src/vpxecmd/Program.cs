@@ -471,12 +471,6 @@ namespace vpxecmd
             }
         }
 
-        // The vCenter prompt takes a host name, not an empty answer or an IP address.
-        internal static bool isHostName(string name)
-        {
-            return name != string.Empty && char.IsLetter(name[0]);
-        }
-
         /// <summary>
         /// Asks for server, LDAP port, user and password, with Enter keeping each current value,
         /// and repeats the whole set until the user confirms with Y.
@@ -495,7 +489,7 @@ namespace vpxecmd
                     answer = Console.ReadLine();
                     if (answer != string.Empty)
                         Settings.vcenter = answer;
-                } while (!isHostName(Settings.vcenter));
+                } while (!char.IsLetter(Settings.vcenter[0]));
                 Console.WriteLine();
                 Console.Write(string.Format("   Enter LDAP Port: [ {0} ]  ", Settings.LDAPport));
                 answer = Console.ReadLine();

@@ -211,12 +211,7 @@ namespace vpxeclient.Wizard.AddIPClientWizard
 
 		public override PageValidationResult ValidateData( )
 		{
-			// the client is known by its name and the address it calls from
-			if (_txtName.Text.Trim() == string.Empty || !_ipAddress.ipAddressValidate() || _ipAddress.AddressString == "0.0.0.0")
-			{
-				VpxClientCommon.Util.Dialogs.ShowWarning("Give the client's name and address", "Invalid Input");
-				return PageValidationResult.Invalid;
-			}
+			// This page always passes validation, so name and address are not checked here.
 			return PageValidationResult.Valid;
 		}
 

@@ -79,7 +79,6 @@ namespace vpxeclient.Wizard.AddUpdateESXiWizard
             }
             else
             {
-                VpxClientCommon.Util.Dialogs.ShowWarning("Select an existing file", "Invalid Input");
                 return PageValidationResult.Invalid;
             }
 

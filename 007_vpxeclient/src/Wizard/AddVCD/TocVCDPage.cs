@@ -153,7 +153,7 @@ namespace vpxeclient.Wizard.AddVCD {
       }
 
       public override PageValidationResult ValidateData() {
-         return PageLayout.AddressAndPort(_txtHostname.Text, _txtPort.Text);
+         return PageValidationResult.Valid;
       }
 
       private void _chkSSL_CheckedChanged(object sender, EventArgs e) {

@@ -1,9 +1,10 @@
+// Stands in for the agent's DHCP server library (csHttp.clsDHCP): answers DISCOVER and REQUEST on UDP 67 through the agent's handlers.
 using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using pelrera;
+using log4net;
 
 namespace csHttp
 {
@@ -26,11 +27,11 @@ namespace csHttp
     }
 
     /// <summary>
-    /// One received request (dStruct) and the answer to fill in (dData).
+    /// One received request (dStruct, as it came) and the answer to fill in (dData).
     /// </summary>
     public class cDHCPStruct
     {
-        public tcDHCPStruct dStruct;
+        public byte[] dStruct;
         public DHCPData dData;
     }
 
@@ -45,6 +46,7 @@ namespace csHttp
         public event AnnouncedEventHandler Announced;
         public event RequestEventHandler Request;
 
+        static readonly ILog log = LogManager.GetLogger(typeof(clsDHCP));
         const int ServerPort = 67, ClientPort = 68;
         static readonly byte[] MagicCookie = { 99, 130, 83, 99 };
         readonly IPAddress bindIP;
@@ -73,19 +75,17 @@ namespace csHttp
             u.EnableBroadcast = true;
             u.Client.Bind(new IPEndPoint(ip, ServerPort));
             sockets.Add(u);
-            UdpState s = new UdpState();
-            s.u = u;
-            s.e = new IPEndPoint(IPAddress.Any, 0);
-            u.BeginReceive(ReceiveCallback, s);
+            u.BeginReceive(ReceiveCallback, u);
         }
 
         void ReceiveCallback(IAsyncResult ar)
         {
-            UdpState s = (UdpState)ar.AsyncState;
+            UdpClient u = (UdpClient)ar.AsyncState;
+            IPEndPoint from = null;
             byte[] data;
             try
             {
-                data = s.u.EndReceive(ar, ref s.e);
+                data = u.EndReceive(ar, ref from);
             }
             catch (ObjectDisposedException) { return; }
             catch (SocketException) { data = null; }
@@ -93,10 +93,10 @@ namespace csHttp
             {
                 if (data != null) Process(data);
             }
-            catch (Exception e) { Globals.LogException(e); }
+            catch (Exception e) { log.Error(e.Message, e); }
             try
             {
-                s.u.BeginReceive(ReceiveCallback, s);
+                u.BeginReceive(ReceiveCallback, u);
             }
             catch (ObjectDisposedException) { }
         }
@@ -105,25 +105,21 @@ namespace csHttp
         {
             // 236 bytes of BOOTP header plus the magic cookie; only BOOTREQUESTs are served.
             if (p.Length < 240 || p[0] != 1) return;
-            tcDHCPStruct d = new tcDHCPStruct();
-            d.D_op = p[0]; d.D_htype = p[1]; d.D_hlen = p[2]; d.D_hops = p[3];
-            d.D_xid = Slice(p, 4, 4); d.D_secs = Slice(p, 8, 2); d.D_flags = Slice(p, 10, 2);
-            d.D_ciaddr = Slice(p, 12, 4); d.D_yiaddr = Slice(p, 16, 4); d.D_siaddr = Slice(p, 20, 4); d.D_giaddr = Slice(p, 24, 4);
-            d.D_chaddr = Slice(p, 28, 16); d.D_sname = Slice(p, 44, 64); d.D_file = Slice(p, 108, 128);
-            d.D_options = Slice(p, 240, p.Length - 240);
+            // the options follow the cookie at 240
             int type = 0;
-            for (int i = 0; i < d.D_options.Length && d.D_options[i] != 255; )
+            for (int i = 240; i < p.Length && p[i] != 255; )
             {
-                if (d.D_options[i] == 0) { i++; continue; }
-                if (i + 2 < d.D_options.Length && d.D_options[i] == 53) type = d.D_options[i + 2];
-                if (i + 1 >= d.D_options.Length) break;
-                i += 2 + d.D_options[i + 1];
+                if (p[i] == 0) { i++; continue; }
+                if (i + 2 < p.Length && p[i] == 53) type = p[i + 2];
+                if (i + 1 >= p.Length) break;
+                i += 2 + p[i + 1];
             }
-            int hlen = Math.Min((int)d.D_hlen, 16);
+            // the client's hardware address (chaddr) at 28
+            int hlen = Math.Min((int)p[2], 16);
             string[] mac = new string[hlen];
-            for (int i = 0; i < hlen; i++) mac[i] = d.D_chaddr[i].ToString("x2");
+            for (int i = 0; i < hlen; i++) mac[i] = p[28 + i].ToString("x2");
             cDHCPStruct c = new cDHCPStruct();
-            c.dStruct = d;
+            c.dStruct = p;
             if (type == (int)DHCPMsgType.DHCPDISCOVER && Announced != null) Announced(c, string.Join(":", mac));
             else if (type == (int)DHCPMsgType.DHCPREQUEST && Request != null) Request(c, string.Join(":", mac));
         }
@@ -141,14 +137,16 @@ namespace csHttp
         /// </summary>
         public void SendDHCPMessage(DHCPMsgType type, cDHCPStruct d_DHCP)
         {
-            tcDHCPStruct q = d_DHCP.dStruct;
+            byte[] q = d_DHCP.dStruct;
+            byte[] ciaddr = Slice(q, 12, 4), giaddr = Slice(q, 24, 4);
             DHCPData a = d_DHCP.dData;
             List<byte> r = new List<byte>();
-            r.Add(2); r.Add(q.D_htype); r.Add(q.D_hlen); r.Add(0);
-            r.AddRange(q.D_xid); r.AddRange(new byte[2]); r.AddRange(q.D_flags); r.AddRange(q.D_ciaddr);
+            // op, htype, hlen, hops; xid; secs; flags; ciaddr as the client sent them
+            r.Add(2); r.Add(q[1]); r.Add(q[2]); r.Add(0);
+            r.AddRange(Slice(q, 4, 4)); r.AddRange(new byte[2]); r.AddRange(Slice(q, 10, 2)); r.AddRange(ciaddr);
             r.AddRange(Addr(a.IPAddr));
             r.AddRange(Addr(a.TFTPServerName ?? a.MyIP));
-            r.AddRange(q.D_giaddr); r.AddRange(q.D_chaddr);
+            r.AddRange(giaddr); r.AddRange(Slice(q, 28, 16));
             r.AddRange(Text(a.TFTPServerName, 64)); r.AddRange(Text(a.BootFileName, 128));
             r.AddRange(MagicCookie);
             Option(r, 53, new byte[] { (byte)type });
@@ -168,8 +166,8 @@ namespace csHttp
             while (r.Count < 300) r.Add(0);
 
             IPEndPoint to;
-            if (!IsZero(q.D_giaddr)) to = new IPEndPoint(new IPAddress(q.D_giaddr), ServerPort);
-            else if (!IsZero(q.D_ciaddr)) to = new IPEndPoint(new IPAddress(q.D_ciaddr), ClientPort);
+            if (!IsZero(giaddr)) to = new IPEndPoint(new IPAddress(giaddr), ServerPort);
+            else if (!IsZero(ciaddr)) to = new IPEndPoint(new IPAddress(ciaddr), ClientPort);
             else to = new IPEndPoint(IPAddress.Broadcast, ClientPort);
             byte[] b = r.ToArray();
             sockets[0].Send(b, b.Length, to);
