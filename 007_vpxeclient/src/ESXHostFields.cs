@@ -224,6 +224,7 @@ namespace vpxeclient
             Anaconda = lhost.Anaconda;
             hostProfile = lhost.hostProfile;
             blade = lhost.blade;
+            Note = lhost.Note;
 
             // Update the host back to a valid state if we didn't post an image restart.
             if (_hostStatus.Status == pxeHostStatus.JobInProgress)
@@ -281,6 +282,7 @@ namespace vpxeclient
             host.Anaconda = Anaconda;
             host.hostProfile = hostProfile;
             host.blade = blade;
+            host.Note = Note;
             return host;
          }
          catch (Exception e)

@@ -86,7 +86,7 @@ namespace vpxeclient
 
         protected Form MainForm
         {
-            get { return ParentForm ?? ParentPlugin.myPropViewPXE.ParentForm ?? Form.ActiveForm; }
+            get { return ParentForm ?? ParentPlugin.myPropViewPXE.ParentForm ?? Application.OpenForms[0]; }
         }
 
         protected abstract void Run(ESXHost host);

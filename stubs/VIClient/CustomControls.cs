@@ -61,6 +61,12 @@ namespace VMware.CustomControls
         public string Tooltip { get; set; }
         public Color TransparentColor { get; set; }
         public bool UseAlphaOnMouseOver { get; set; }
+        // the client's buttons are 16 px high: their text is drawn to the edges
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
+        }
     }
 
     public class ImageLinkLabelEx : UserControl
@@ -77,6 +83,12 @@ namespace VMware.CustomControls
         public Image Image { get { return picture.Image; } set { picture.Image = value; } }
         [Browsable(true)]
         public override string Text { get { return link.Text; } set { link.Text = value; } }
+        // AutoSize makes room for the image and the whole text
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            Size text = TextRenderer.MeasureText(link.Text, link.Font);
+            return new Size(picture.Width + text.Width + 8, Math.Max(18, text.Height + 4));
+        }
     }
 
     public class PasswordControl : UserControl

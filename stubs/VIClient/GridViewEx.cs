@@ -142,7 +142,11 @@ namespace VMware.CustomControls.GridViewEx.Columns
         public bool Cancel { get; set; }
     }
 
-    public class GridViewExCheckBoxCell : DataGridViewCheckBoxCell { }
+    public class GridViewExCheckBoxCell : DataGridViewCheckBoxCell
+    {
+        // a check box starts unchecked
+        protected override object GetValue(int rowIndex) { return base.GetValue(rowIndex) ?? false; }
+    }
 
     public class GridViewExCheckBoxColumn : GridViewExColumnBase
     {

@@ -57,9 +57,9 @@ namespace VpxClientCommon.WizardFramework
         protected Label lblTitle = new Label { Location = new Point(12, 8), AutoSize = true };
         protected Label lblSubtitle = new Label { Location = new Point(24, 32), AutoSize = true };
         protected Label mGrayText = new Label { Text = "Please wait...", Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, ForeColor = SystemColors.GrayText };
-        protected Button btnBack = new Button { Text = "< Back", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-        protected Button btnNext = new Button { Text = "Next >", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-        protected Button BtnCancel = new Button { Text = "Cancel", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
+        protected Button btnBack = new Button { Text = "< Back" };
+        protected Button btnNext = new Button { Text = "Next >" };
+        protected Button BtnCancel = new Button { Text = "Cancel" };
         private int current = -1;
         private bool pagesAdded;
 
@@ -70,9 +70,13 @@ namespace VpxClientCommon.WizardFramework
             StartPosition = FormStartPosition.CenterParent;
             lblTitle.Font = new Font(Font, FontStyle.Bold);
             pnlHeading.Controls.AddRange(new Control[] { picWatermark, lblTitle, lblSubtitle });
-            btnBack.SetBounds(ClientSize.Width - 255, 10, 75, 23);
-            btnNext.SetBounds(ClientSize.Width - 175, 10, 75, 23);
-            BtnCancel.SetBounds(ClientSize.Width - 87, 10, 75, 23);
+            // the buttons keep to the right edge of their panel, whatever size a wizard gives its window
+            pnlButtons.Resize += (s, e) =>
+            {
+                btnBack.SetBounds(pnlButtons.ClientSize.Width - 255, 10, 75, 23);
+                btnNext.SetBounds(pnlButtons.ClientSize.Width - 175, 10, 75, 23);
+                BtnCancel.SetBounds(pnlButtons.ClientSize.Width - 87, 10, 75, 23);
+            };
             pnlButtons.Controls.AddRange(new Control[] { btnBack, btnNext, BtnCancel });
             mPnlWait.Controls.Add(mGrayText);
             Controls.AddRange(new Control[] { mPnlWait, pnlPage, tocTOC, pnlButtons, pnlHeading });

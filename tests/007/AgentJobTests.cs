@@ -99,6 +99,22 @@ namespace tests.vpxeclient007
         }
 
         [Fact]
+        public void AgentSettingsAreSavedAndTheAgentKeepsItsOwnFields()
+        {
+            pxeAgent before = ui.P.getAgents().Single(a => a.GUID == ui.Agent);
+            ui.Run(() =>
+            {
+                View.CurrentView = ViewEnum.Agents;
+                vpxeclient.clSettings.ucAgents uc = PluginUi.Field<vpxeclient.clSettings.ucAgents>(View, "_ucAgents");
+                uc.redraw();
+                Menu(PluginUi.Field<GridViewEx>(uc, "_gridAgents"), "Edit", ui.Agent);
+            }, Page(), Page(), Page());
+            ui.Saw("success to update settings");
+            pxeAgent after = ui.P.getAgents().Single(a => a.GUID == ui.Agent);
+            Assert.Equal(new object[] { before.OS, before.hostname }, new object[] { after.OS, after.hostname });
+        }
+
+        [Fact]
         public void BladeSystemsAndVcdsAreAddedEditedEnabledAndRemoved()
         {
             using (tests.ucsvcd.StandIns s = new tests.ucsvcd.StandIns())

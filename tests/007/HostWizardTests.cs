@@ -130,7 +130,8 @@ namespace tests.vpxeclient007
                     if (page.Name == "TocHostNameRex") { Set(page, "_txtPattern", "blade##.pxe.test"); Set(page, "_ipeIP", "10.0.0.71"); Set(page, "_ipeMASK", "255.255.255.0"); }
                     if (page.Name == "TocAddBlade")
                         foreach (DataGridViewRow r in PluginUi.Field<DataGridView>(page, "_gridBlades").Rows)
-                            r.Cells[0].Value = r.Cells["_colSystem"].Tag is BladeObjects && ((BladeObjects)r.Cells["_colSystem"].Tag).element == pxeUCSelement.blade;
+                            if (r.Cells["_colSystem"].Tag is BladeObjects && ((BladeObjects)r.Cells["_colSystem"].Tag).element == pxeUCSelement.blade)
+                                r.Cells[0].Value = true;
                     if (page.Name == "TocNetworkSettingsPage") { Set(page, "textBoxGW", "10.0.0.1"); Set(page, "textBoxPassword", "Secret-12"); }
                 }));
                 ui.Saw("Success 2 Failed 0");

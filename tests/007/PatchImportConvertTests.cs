@@ -166,7 +166,7 @@ namespace tests.vpxeclient007
             string[] lines = File.ReadAllLines(export);
             Assert.Equal(head, lines[0]);
             Assert.Equal(Globals.Hosts.Count, lines.Length - 1);
-            Assert.Contains(lines, l => l.StartsWith("imp02.pxe.test,") && l.Contains(",00:50:56:02:00:02,"));
+            Assert.Contains(lines, l => l.StartsWith("imp02.pxe.test,") && l.Contains(",00:50:56:02:00:02,") && l.Contains(",imported,"));
         }
 
         /// <summary>a legacy ESX host (product line esx) the vCenter stand-in manages</summary>

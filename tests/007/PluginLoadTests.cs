@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using tests.manager;
+using vimPXE;
 using vpxeclient;
 using Xunit;
 
@@ -56,6 +57,10 @@ namespace tests.vpxeclient007
                 Control view = f.Controls.OfType<Control>().SelectMany(Descendants).First(c => c is vpxeclient.View.pvMainPXE);
                 Assert.True(Until(() => ((vpxeclient.View.pvMainPXE)view).ISInitialized
                     && view.Controls.OfType<Label>().Any(l => l.Text.StartsWith("Connected to " + m.Url))));
+                // what another session changes reaches the open lists through the client's update channel
+                pxeVCD vcd = new pxeVCD { GUID = Guid.NewGuid(), Note = "", connectSpec = new pxeVCDConnectSpec { hostName = "127.0.0.9", port = 1, userName = "other" } };
+                m.LoggedOn().vcdAdd(vcd, "x");
+                Assert.True(Until(() => Globals.VMCloudDirectors.exist(vcd.GUID)));
                 using (FormAbout about = new FormAbout())
                 {
                     string text = ((Label)typeof(FormAbout).GetField("_lblPlugin", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(about)).Text;

@@ -109,6 +109,7 @@ namespace vpxeclient.View
                     _lblStatus.Text = String.Format("Connected to {0} as {1}", Globals.PXEManager.Url, Globals.userSession.userName);
                     redraw();
                 });
+                new Thread(clientUpdates) { IsBackground = true }.Start();
             }
             catch (Exception ex)
             {
@@ -141,17 +142,73 @@ namespace vpxeclient.View
 
         private void loadAll()
         {
-            Globals.Hosts.load();
-            Globals.pxeAgents.load();
-            Globals.Build.load();
-            Globals.updatesESXi.load();
-            Globals.Blades.load();
-            Globals.VMCloudDirectors.load();
-            Globals.vmTools.Clear();
-            pxeVMwareTool[] tools = Globals.PXEManager.getvmTools();
-            if (tools != null)
-                foreach (pxeVMwareTool tool in tools)
-                    Globals.vmTools.Add(tool);
+            foreach (pxeUpdateObject list in new[] { pxeUpdateObject.host, pxeUpdateObject.agent, pxeUpdateObject.build, pxeUpdateObject.ESXiUpdate, pxeUpdateObject.blades, pxeUpdateObject.vcd, pxeUpdateObject.vmWareTool })
+                load(list);
+        }
+
+        /// <summary>
+        /// Loads again the list that an update of the manager names.
+        /// </summary>
+        private void load(pxeUpdateObject list)
+        {
+            switch (list)
+            {
+                case pxeUpdateObject.host:
+                case pxeUpdateObject.hostStatus:
+                case pxeUpdateObject.hostState: Globals.Hosts.load(); break;
+                case pxeUpdateObject.agent: Globals.pxeAgents.load(); break;
+                case pxeUpdateObject.build: Globals.Build.load(); break;
+                case pxeUpdateObject.ESXiUpdate: Globals.updatesESXi.load(); break;
+                case pxeUpdateObject.blades: Globals.Blades.load(); break;
+                case pxeUpdateObject.vcd: Globals.VMCloudDirectors.load(); break;
+                case pxeUpdateObject.vmWareTool:
+                    Globals.vmTools.Clear();
+                    pxeVMwareTool[] tools = Globals.PXEManager.getvmTools();
+                    if (tools != null)
+                        foreach (pxeVMwareTool tool in tools)
+                            Globals.vmTools.Add(tool);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Runs on a worker thread while connected: the manager keeps a client only while it asks
+        /// for its updates. The lists the updates name are loaded again and the page shown redrawn.
+        /// </summary>
+        private void clientUpdates()
+        {
+            while (mInitialized && Globals.ConnectionStatus == connectStatus.Connected)
+            {
+                try
+                {
+                    pxeUpdate[] updates = (pxeUpdate[])formUtility.waitTask(Globals.PXEManager, Globals.PXEManager.getClientUpdate_task());
+                    if (updates == null)
+                        throw new Exception("No client updates from " + Globals.PXEManager.Url);
+                    List<pxeUpdateObject> lists = new List<pxeUpdateObject>();
+                    foreach (pxeUpdate u in updates)
+                        if (u.obj != pxeUpdateObject.other && !lists.Contains(u.obj))
+                            lists.Add(u.obj);
+                    if (lists.Count > 0)
+                        post(delegate
+                        {
+                            try
+                            {
+                                foreach (pxeUpdateObject list in lists)
+                                    load(list);
+                            }
+                            catch (Exception ex)
+                            {
+                                Globals.LogException(ex);
+                            }
+                            redraw();
+                        });
+                }
+                catch (Exception ex)
+                {
+                    Globals.LogException(ex);
+                    Thread.Sleep(3000);
+                }
+            }
         }
 
         private void post(SetNoArgsDelegate d)

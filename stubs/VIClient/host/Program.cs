@@ -84,7 +84,8 @@ namespace VIClientHost
                     MainMenu(p.Key.Substring("Menus.Main.".Length)).DropDownItems.Add(MenuItem(p.Value, null));
             }
             hostMenu.Opening += (s, e) => FillHostMenu();
-            tree.NodeMouseClick += (s, e) => { if (e.Button == MouseButtons.Right) tree.SelectedNode = e.Node; };
+            // the node under a right click is selected before its menu opens
+            tree.MouseDown += (s, e) => { if (e.Button == MouseButtons.Right && tree.GetNodeAt(e.Location) != null) tree.SelectedNode = tree.GetNodeAt(e.Location); };
             tree.AfterSelect += (s, e) => ShowNode(e.Node);
             foreach (TreeNode n in hostsNode.Nodes) n.ContextMenuStrip = hostMenu;
             tree.ExpandAll();
