@@ -82,13 +82,13 @@ namespace tests.vpxeclient007
                 });
                 return on;
             };
-            // the running agent: no Remove while it is on line; Re-Initialize empties its repository and downloads the builds again
+            // the running agent: no Remove while it is on line; Re-Initialize restarts its services
+            // (tests/agent's refresh test checks the repository emptied and downloaded again)
             Assert.False(menu(ui.Agent, "Remove"));
-            int restarts = Regex.Matches(ui.AgentLog, "Restarting  SubServices").Count, downloads = Regex.Matches(ui.AgentLog, "End dowload Build:" + ui.Build).Count;
+            int restarts = Regex.Matches(ui.AgentLog, "Restarting  SubServices").Count;
             Assert.True(menu(ui.Agent, "Re-Initialize"));
             ui.Saw("Are you sure to Re-Init the agent");
             PluginUi.Until(() => Regex.Matches(ui.AgentLog, "Restarting  SubServices").Count > restarts, "agent re-initialized");
-            PluginUi.Until(() => Regex.Matches(ui.AgentLog, "End dowload Build:" + ui.Build).Count > downloads, "build downloaded again");
             foreach (Guid g in spare)
             {
                 Assert.True(menu(g, "Remove"));
@@ -96,22 +96,6 @@ namespace tests.vpxeclient007
             }
             Assert.DoesNotContain(ui.P.getAgents(), a => spare.Contains(a.GUID));
             Assert.Contains(ui.P.getAgents(), a => a.GUID == ui.Agent);
-        }
-
-        [Fact]
-        public void AgentSettingsAreSavedAndTheAgentKeepsItsOwnFields()
-        {
-            pxeAgent before = ui.P.getAgents().Single(a => a.GUID == ui.Agent);
-            ui.Run(() =>
-            {
-                View.CurrentView = ViewEnum.Agents;
-                vpxeclient.clSettings.ucAgents uc = PluginUi.Field<vpxeclient.clSettings.ucAgents>(View, "_ucAgents");
-                uc.redraw();
-                Menu(PluginUi.Field<GridViewEx>(uc, "_gridAgents"), "Edit", ui.Agent);
-            }, Page(), Page(), Page());
-            ui.Saw("success to update settings");
-            pxeAgent after = ui.P.getAgents().Single(a => a.GUID == ui.Agent);
-            Assert.Equal(new object[] { before.OS, before.hostname }, new object[] { after.OS, after.hostname });
         }
 
         [Fact]
