@@ -70,13 +70,7 @@ namespace VpxClientCommon.WizardFramework
             StartPosition = FormStartPosition.CenterParent;
             lblTitle.Font = new Font(Font, FontStyle.Bold);
             pnlHeading.Controls.AddRange(new Control[] { picWatermark, lblTitle, lblSubtitle });
-            // the buttons keep to the right edge of their panel, whatever size a wizard gives its window
-            pnlButtons.Resize += (s, e) =>
-            {
-                btnBack.SetBounds(pnlButtons.ClientSize.Width - 255, 10, 75, 23);
-                btnNext.SetBounds(pnlButtons.ClientSize.Width - 175, 10, 75, 23);
-                BtnCancel.SetBounds(pnlButtons.ClientSize.Width - 87, 10, 75, 23);
-            };
+            pnlButtons.Resize += (s, e) => PlaceButtons();
             pnlButtons.Controls.AddRange(new Control[] { btnBack, btnNext, BtnCancel });
             mPnlWait.Controls.Add(mGrayText);
             Controls.AddRange(new Control[] { mPnlWait, pnlPage, tocTOC, pnlButtons, pnlHeading });
@@ -85,6 +79,14 @@ namespace VpxClientCommon.WizardFramework
             BtnCancel.Click += (s, e) => DialogResult = DialogResult.Cancel;
             AcceptButton = btnNext;
             CancelButton = BtnCancel;
+        }
+
+        // the buttons keep to the right edge of their panel, whatever size and scale a wizard gives its window
+        private void PlaceButtons()
+        {
+            btnBack.SetBounds(pnlButtons.ClientSize.Width - 255, 10, 75, 23);
+            btnNext.SetBounds(pnlButtons.ClientSize.Width - 175, 10, 75, 23);
+            BtnCancel.SetBounds(pnlButtons.ClientSize.Width - 87, 10, 75, 23);
         }
 
         public bool NextEnabled { get { return btnNext.Enabled; } set { btnNext.Enabled = value; } }
@@ -114,6 +116,7 @@ namespace VpxClientCommon.WizardFramework
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            PlaceButtons();
             if (!pagesAdded) { pagesAdded = true; AddPages(); }
             if (mPages.Count > 0) GoTo(0);
         }
