@@ -175,9 +175,7 @@ namespace tests.vpxecmd_
         // Starts the directory stand-in, registers com.vmware.pxe in the vCenter stand-in that its seed lists, runs the job, and checks that the extension is gone.
         private void WithRegisteredExtension(Action job)
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "stubs/adam/start.sh"))) root = Path.GetDirectoryName(root);
-            ProcessStartInfo psi = new ProcessStartInfo("sh", Path.Combine(root, "stubs/adam/start.sh"));
+            ProcessStartInfo psi = new ProcessStartInfo("sh", Path.Combine(tests.manager.ManagerFixture.Root, "stubs/adam/start.sh"));
             psi.UseShellExecute = false;
             psi.EnvironmentVariables["ADAM_PORT"] = "3891";
             psi.EnvironmentVariables["ADAM_DIR"] = Path.Combine(dir, "adam");
@@ -230,9 +228,7 @@ namespace tests.vpxecmd_
             Run("-v"); // leaves the vgpxews.exe marker beside vpxecmd.exe: a manager's install
             WithRegisteredExtension(() =>
             {
-                string root = AppDomain.CurrentDomain.BaseDirectory;
-                while (!File.Exists(Path.Combine(root, "pxe.sln"))) root = Path.GetDirectoryName(root);
-                ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(root, "stubs/installutil/bin/Debug/installutil.exe") + "\" /u \"" + Path.Combine(Path.GetDirectoryName(Exe), "installHelper.dll") + "\"");
+                ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(tests.manager.ManagerFixture.Root, "stubs/installutil/bin/Debug/installutil.exe") + "\" /u \"" + Path.Combine(Path.GetDirectoryName(Exe), "installHelper.dll") + "\"");
                 psi.UseShellExecute = false;
                 Process p = Process.Start(psi);
                 Assert.True(p.WaitForExit(120000));

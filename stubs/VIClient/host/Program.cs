@@ -85,7 +85,7 @@ namespace VIClientHost
             }
             hostMenu.Opening += (s, e) => FillHostMenu();
             // the node under a right click is selected before its menu opens
-            tree.MouseDown += (s, e) => { if (e.Button == MouseButtons.Right && tree.GetNodeAt(e.Location) != null) tree.SelectedNode = tree.GetNodeAt(e.Location); };
+            tree.MouseDown += (s, e) => { TreeNode n = tree.GetNodeAt(e.Location); if (e.Button == MouseButtons.Right && n != null) tree.SelectedNode = n; };
             tree.AfterSelect += (s, e) => ShowNode(e.Node);
             foreach (TreeNode n in hostsNode.Nodes) n.ContextMenuStrip = hostMenu;
             tree.ExpandAll();
