@@ -235,7 +235,7 @@ namespace pelrera
         CheckDir(RepositoryDirectoryBin);
         switch (version) {
           case 3:
-            // Each version's boot files are written at most once per process, guarded by its flag.
+            // Each version's boot files are written once, guarded by its flag (RemoveAllRepository clears it).
             // The flag is set only after all writes succeed, so a failed attempt is retried on the
             // next call.
             if (!CreatePXESFileStructureV3IsCreated) {
@@ -421,6 +421,8 @@ namespace pelrera
         // The subfolders go first, then the loose boot loader files in the repository root. Each
         // file delete swallows its own error, so one failure does not stop the rest.
         RemoveRepositoryDir();
+        // The boot loaders are gone, so the next CreatePXESFileStructure writes them again.
+        CreatePXESFileStructureV3IsCreated = CreatePXESFileStructureV4IsCreated = CreatePXESFileStructureV5IsCreated = false;
         /* Settings File */
         try {
           if (File.Exists(Path.Combine(Settings.RepositoryDirectory, "gpxelinux.v5"))) {

@@ -1169,7 +1169,7 @@ namespace vpxeclient
                     }
                     for (int nic = 0; nic < vswitch.Pnic.Count; nic++) {
                         sr.AppendFormat("\n#Add NIC {0} to vSwitch {1}\n", vswitch.Pnic[nic].Device, vswitch.Name);
-                        sr.AppendFormat("esxcfg-vswitch -–link={0} \"{1}\"\n", vswitch.Pnic[nic].Device, vswitch.Name);
+                        sr.AppendFormat("esxcfg-vswitch --link={0} \"{1}\"\n", vswitch.Pnic[nic].Device, vswitch.Name);
                     }
                     // MTU is written only when it differs from 1500, the value the script leaves
                     // in place. For example, Mtu 9000 produces "--mtu 9000".
@@ -1186,9 +1186,9 @@ namespace vpxeclient
                             sr.AppendFormat("esxcfg-vswitch --set-cdp {0} \"{1}\"\n", ((VirtualSwitch.BondBridge)vswitch.Spec.Bridge).LinkDiscoveryProtocolConfig.Operation, vswitch.Name);
                         }
                     } catch{}
-                    sr.AppendFormat("\nConfiguration refresh\n");
+                    sr.AppendFormat("\n#Configuration refresh\n");
                     sr.Append("vim-cmd hostsvc/net/refresh\n");
-                    sr.AppendFormat("\nSet number of ports\n", vswitch.Name);
+                    sr.AppendFormat("\n#Set number of ports\n", vswitch.Name);
                     sr.AppendFormat("vim-cmd hostsvc/net/vswitch_setnumports   \"{0}\" {1}\n", vswitch.Name, vswitch.NumPorts);
 
                     // Each policy family (teaming, shaping, security) becomes its own

@@ -23,7 +23,7 @@ namespace vpxeclient
                 int next = i + 1;
                 t.KeyPress += (s, e) =>
                 {
-                    if (e.KeyChar == '.' && next < 4) { _octets[next].Focus(); _octets[next].SelectAll(); }
+                    if (e.KeyChar == '.' && next < 4 && t.TextLength > 0) { _octets[next].Focus(); _octets[next].SelectAll(); }
                     if (!char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar)) e.Handled = true;
                 };
                 t.TextChanged += (s, e) => { if (t.Focused && t.TextLength == 3 && next < 4) _octets[next].Focus(); };

@@ -75,6 +75,7 @@ namespace tests.vpxeclient007
                 ui.Run(() =>
                 {
                     View.CurrentView = ViewEnum.Agents;
+                    PluginUi.Field<TabControl>(View, "_tabAgents").SelectedIndex = 0;
                     Globals.pxeAgents.load();
                     vpxeclient.clSettings.ucAgents uc = PluginUi.Field<vpxeclient.clSettings.ucAgents>(View, "_ucAgents");
                     uc.redraw();
@@ -96,6 +97,46 @@ namespace tests.vpxeclient007
             }
             Assert.DoesNotContain(ui.P.getAgents(), a => spare.Contains(a.GUID));
             Assert.Contains(ui.P.getAgents(), a => a.GUID == ui.Agent);
+        }
+
+        [Fact]
+        public void DownloadAgentRowsActOnTheirOwnAgent()
+        {
+            // two download agents behind the PXE agent, each registered from a session of its own, off line
+            Guid[] dl = { Guid.NewGuid(), Guid.NewGuid() };
+            for (int i = 0; i < 2; i++)
+            {
+                vimpxe a = m.NewProxy();
+                Assert.True(a.agentAdd(new pxeAgent { GUID = dl[i], hostname = "dlagent" + "AB"[i], DownloaderAgent = true, networkConfig = new pxeHostNetworkConfig { ipAddress = "127.0.0." + (60 + i) } }));
+                Assert.True(a.setAgentState(pxeAgentStatus.OffLine));
+            }
+            vpxeclient.clSettings.ucDownloader uc = PluginUi.Field<vpxeclient.clSettings.ucDownloader>(View, "_ucDownloader");
+            Func<string, Func<Form, bool>[], bool> menu = (item, forms) =>
+            {
+                bool on = false;
+                ui.Run(() =>
+                {
+                    View.CurrentView = ViewEnum.Agents;
+                    PluginUi.Field<TabControl>(View, "_tabAgents").SelectedIndex = 1;
+                    Globals.pxeAgents.load();
+                    uc.redraw();
+                    on = Menu(PluginUi.Field<GridViewEx>(uc, "_gridAgents"), item, dl[1]);
+                }, forms);
+                return on;
+            };
+            // the second row's commands reach dlagentB, and its row stays selected across a redraw
+            Assert.True(menu("Enable", new Func<Form, bool>[0]));
+            Assert.Equal(new[] { false, true }, dl.Select(g => ui.P.getAgents().First(a => a.GUID == g).Enabled));
+            ui.Run(() => { uc.redraw(); Assert.Equal(dl[1], uc.ActiveAgent().GUID); });
+            // hours and minutes typed into the edit's boxes arrive
+            Assert.True(menu("Edit", new[] { Page("_numHours", "3", "_numMinutes", "45") }));
+            ui.Saw("Agent dlagentB success to update download settings");
+            pxeAgentDownloaderSettings s = ui.P.getAgentDownloaderSettings(dl[1]);
+            Assert.Equal(new[] { 3, 45 }, new[] { s.hours, s.minutes });
+            Assert.True(menu("Remove", new Func<Form, bool>[0]));
+            ui.Saw("Are you sure delete agent dlagentB");
+            Assert.Equal(new[] { true, false }, dl.Select(g => ui.P.getAgents().Any(a => a.GUID == g)));
+            ui.P.agentRemove(dl[0]);
         }
 
         [Fact]

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using VpxClientCommon.WizardFramework;
@@ -26,6 +28,20 @@ namespace tests.vpxeclient007
             else if (c is VMware.CustomControls.PasswordControl) ((VMware.CustomControls.PasswordControl)c).Password = value;
             else if (c is CheckBox) ((CheckBox)c).Checked = value == "true";
             else c.Text = value;
+        }
+
+        /// <summary>types the text into an empty box as the keyboard does: each key goes to the field that has the focus</summary>
+        static void Type(IPAddressEdit box, string text)
+        {
+            box.AddressString = null;
+            box.Controls.OfType<TextBox>().Last().Focus();
+            foreach (char ch in text)
+            {
+                TextBox field = box.Controls.OfType<TextBox>().First(t => t.Focused);
+                KeyPressEventArgs e = new KeyPressEventArgs(ch);
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(field, new object[] { e });
+                if (!e.Handled) field.SelectedText = ch.ToString();
+            }
         }
 
         /// <summary>runs the call while each warning or error box it shows is closed as a user would</summary>
@@ -80,7 +96,16 @@ namespace tests.vpxeclient007
             Set(page, "_ipeGW", "10.0.0.1");
             Set(page, "_ipeMASK", "255.0.255.0");
             Assert.Equal(PageValidationResult.Invalid, Validate(page));
-            Set(page, "_ipeMASK", "255.255.255.0");
+            // typed with its dots, a three-digit octet moving on by itself
+            using (Form f = new Form())
+            {
+                f.Controls.Add(page);
+                f.Show();
+                Type(PluginUi.Field<IPAddressEdit>(page, "_ipeMASK"), "255.255.255.0");
+                f.Controls.Remove(page);
+            }
+            Assert.Equal(PageValidationResult.Valid, Validate(page));
+            Assert.Equal("255.255.255.0", page.subnetMask);
             Set(page, "_ipeIP", string.Empty);
             Assert.Equal(PageValidationResult.Invalid, Validate(page));
 

@@ -229,6 +229,11 @@ namespace tests.vpxeclient007
             pxeHostFields[] hosts = ui.P.getHosts();
             Assert.Equal("10.0.2.1", hosts.Single(x => x.Hostname == "esx41a.pxe.test").networkConfig.ipAddress);
             Assert.Equal("00:50:56:03:00:02", hosts.Single(x => x.Hostname == "esx41b.pxe.test").MACvmnic0);
+            // the first-boot script links the uplink and keeps its headings as comments
+            string post = hosts.Single(x => x.Hostname == "esx41a.pxe.test").Anaconda.post;
+            Assert.Contains("esxcfg-vswitch --link=vmnic0 \"vSwitch0\"", post);
+            Assert.Contains("\n#Configuration refresh\n", post);
+            Assert.Contains("\n#Set number of ports\n", post);
         }
     }
 }

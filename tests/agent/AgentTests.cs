@@ -322,6 +322,8 @@ namespace tests.agent
         {
             string stray = Path.Combine(repo, "builds/stray.txt");
             File.WriteAllText(stray, "x");
+            string[] loaders = { "gpxelinux.v5", "bin/5/mboot.c32", "bin/5/menu.c32" };
+            byte[][] before = loaders.Select(f => File.ReadAllBytes(Path.Combine(repo, f))).ToArray();
             int restarts = Regex.Matches(Log, "Restarting  SubServices").Count, downloads = Regex.Matches(Log, "End dowload Build:" + buildGuid).Count;
             Assert.True(p.sendAgentCommand(agentGuid, pxeAgentDirective.Refresh));
             Until(() => Regex.Matches(Log, "Restarting  SubServices").Count > restarts, 60, "services restarted");
@@ -329,6 +331,7 @@ namespace tests.agent
             Assert.False(File.Exists(stray));
             Assert.Equal(p.getBuild(buildGuid).FileList[2].MD5, pxeutil.md5.MD5Hash(Path.Combine(repo, "builds/" + buildGuid + "/a.b00")));
             Until(() => File.Exists(Path.Combine(repo, "conf/" + hostGuid + "/boot.cfg")), 30, "boot files");
+            Until(() => loaders.Select((f, i) => File.Exists(Path.Combine(repo, f)) && File.ReadAllBytes(Path.Combine(repo, f)).SequenceEqual(before[i])).All(b => b), 30, "v5 boot loaders written again");
         }
     }
 }

@@ -201,6 +201,9 @@ namespace vpxeclient.View
                                 Globals.LogException(ex);
                             }
                             redraw();
+                            // the host tab follows the hosts too; it returns by itself while hidden
+                            if (ParentPlugin.hostPanelDetails != null && lists.Exists(l => l == pxeUpdateObject.host || l == pxeUpdateObject.hostStatus || l == pxeUpdateObject.hostState))
+                                ParentPlugin.hostPanelDetails.RefreshPanel(true);
                         });
                 }
                 catch (Exception ex)

@@ -371,16 +371,10 @@ namespace vpxeclient.clSettings
                     }
                 }
 
-                // Restoring the earlier selection may fail, e.g. when the index is -1 or beyond
-                // the rows. Such a failure is ignored.
-                try
-                {
-                    this._gridAgents.Rows[lastSelectedRow].Selected = true;
-                }
-                catch
-                {
-
-                }
+                // The row whose Tag is the remembered agent index is selected again.
+                foreach (DataGridViewRow row in this._gridAgents.Rows)
+                    if ((int)row.Cells["_colName"].Tag == lastSelectedRow)
+                        row.Selected = true;
 
             }
             catch (Exception e)

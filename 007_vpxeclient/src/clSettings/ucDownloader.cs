@@ -32,6 +32,9 @@ namespace vpxeclient.clSettings
             // 148.
             _splitAgent.SplitterDistance = 100;
             _gridAgents.ContextMenuManager.MenuInitializing += new MenuInitializingEventHandler(_gridAgents_MenuInitializing);
+            // after each command the list is read again from the manager and redrawn
+            foreach (MenuCommand c in System.Linq.Enumerable.Concat(_gridAgents.ContextMenuManager.SelectionCommands, _gridAgents.ContextMenuManager.DefaultCommands))
+                c.Executed += (s, e) => { Globals.pxeAgents.load(); redraw(); };
         }
 
         /// <summary>
@@ -69,9 +72,10 @@ namespace vpxeclient.clSettings
         {
             try
             {
-                if (Globals.pxeAgents[(int)_gridAgents.Rows[SelectedRow].Cells["_colName"].Tag].DownloaderAgent)
+                // SelectedRow is already the agent's index in Globals.pxeAgents (the row's Tag)
+                if (Globals.pxeAgents[SelectedRow].DownloaderAgent)
                 {
-                    return Globals.pxeAgents[(int)_gridAgents.Rows[SelectedRow].Cells["_colName"].Tag];
+                    return Globals.pxeAgents[SelectedRow];
                 }
                 if (_gridAgents.Rows.Count > 0)
                 {
@@ -249,13 +253,13 @@ namespace vpxeclient.clSettings
                         }
                     }
                 }
-                // Failures to reselect, for example an index past the rebuilt rows, are ignored.
-                try
+                // The row whose Tag is the remembered agent index is selected again.
+                foreach (DataGridViewRow row in _gridAgents.Rows)
                 {
-                    _gridAgents.Rows[sel].Selected = true;
-                }
-                catch
-                {
+                    if ((int)row.Cells["_colName"].Tag == sel)
+                    {
+                        row.Selected = true;
+                    }
                 }
             }
             catch (Exception ex)

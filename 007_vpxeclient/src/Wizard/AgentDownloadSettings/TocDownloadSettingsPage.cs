@@ -42,8 +42,8 @@ namespace vpxeclient.Wizard.AgentDownloadSettings
             get
             {
                 pxeAgentDownloaderSettings settings = new pxeAgentDownloaderSettings();
-                settings.hours = (int)_numHours.Value;
-                settings.minutes = (int)_numMinutes.Value;
+                settings.hours = (int)Shown(_numHours);
+                settings.minutes = (int)Shown(_numMinutes);
                 settings.vmware = _chkVMware.Checked;
                 settings.cisco = _chkCisco.Checked;
                 settings.emc = _chkEMC.Checked;
@@ -92,7 +92,7 @@ namespace vpxeclient.Wizard.AgentDownloadSettings
         {
             string error = null;
             string proxy = _txtProxy.Text.Trim();
-            if (_numHours.Value == 0 && _numMinutes.Value == 0)
+            if (Shown(_numHours) == 0 && Shown(_numMinutes) == 0)
             {
                 error = "The download interval must be at least one minute";
             }
@@ -105,6 +105,17 @@ namespace vpxeclient.Wizard.AgentDownloadSettings
                 error = "A proxy user needs a proxy";
             }
             return PageLayout.Result(error);
+        }
+
+        /// <summary>
+        /// The number the box shows. Mono's NumericUpDown takes no typed change into Value while its
+        /// own last rewrite of the same text is still pending (a one-digit entry after load or after
+        /// a value was accepted), so the text is read as Value would parse it.
+        /// </summary>
+        private static decimal Shown(NumericUpDown box)
+        {
+            decimal typed;
+            return decimal.TryParse(box.Text, out typed) ? Math.Max(box.Minimum, Math.Min(box.Maximum, typed)) : box.Value;
         }
 
         private static bool IsProxy(string proxy)

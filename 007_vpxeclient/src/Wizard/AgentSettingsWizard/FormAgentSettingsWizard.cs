@@ -62,10 +62,12 @@ namespace vpxeclient.Wizard.AgentSettingsWizard
          try
          {
             HostSettings.networkConfig.dhcp = myTocAgentIPPage.DHCP;
-            HostSettings.networkConfig.defaultGateway = myTocAgentIPPage.GW;
-            HostSettings.networkConfig.subnetMask = myTocAgentIPPage.MASK;
-            HostSettings.networkConfig.server0 = myTocAgentIPPage.DNS1;
-            HostSettings.networkConfig.server1 = myTocAgentIPPage.DNS2;
+            // an empty field reads 0.0.0.0 and is stored empty, as the host wizard does
+            Func<string, string> address = a => a == "0.0.0.0" ? string.Empty : a;
+            HostSettings.networkConfig.defaultGateway = address(myTocAgentIPPage.GW);
+            HostSettings.networkConfig.subnetMask = address(myTocAgentIPPage.MASK);
+            HostSettings.networkConfig.server0 = address(myTocAgentIPPage.DNS1);
+            HostSettings.networkConfig.server1 = address(myTocAgentIPPage.DNS2);
             HostSettings.Lockdown = myTocAgentLockDown.Lockdown;
             AgentSettings.GPXEvsPXE = myTocAgentGPXEvsPXE.GPXE;
             AgentSettings.HTTPPort = myTocAgentGPXEvsPXE.HTTPPort;
