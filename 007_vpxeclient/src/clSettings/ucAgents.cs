@@ -374,7 +374,10 @@ namespace vpxeclient.clSettings
                 // The row whose Tag is the remembered agent index is selected again.
                 foreach (DataGridViewRow row in this._gridAgents.Rows)
                     if ((int)row.Cells["_colName"].Tag == lastSelectedRow)
+                    {
+                        this._gridAgents.ClearSelection();
                         row.Selected = true;
+                    }
 
             }
             catch (Exception e)

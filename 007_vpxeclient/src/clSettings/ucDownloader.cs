@@ -258,6 +258,7 @@ namespace vpxeclient.clSettings
                 {
                     if ((int)row.Cells["_colName"].Tag == sel)
                     {
+                        _gridAgents.ClearSelection();
                         row.Selected = true;
                     }
                 }
