@@ -19,7 +19,7 @@ namespace vpxeclient
             Size = new Size(130, 22);
             for (int i = 3; i >= 0; i--)
             {
-                TextBox t = new TextBox { BorderStyle = BorderStyle.None, MaxLength = 3, Width = 26, Dock = DockStyle.Left, TextAlign = HorizontalAlignment.Center };
+                TextBox t = new TextBox { TabIndex = i, BorderStyle = BorderStyle.None, MaxLength = 3, Width = 26, Dock = DockStyle.Left, TextAlign = HorizontalAlignment.Center };
                 int next = i + 1;
                 t.KeyPress += (s, e) =>
                 {

@@ -136,6 +136,7 @@ namespace tests.vpxeclient007
             Assert.True(menu("Remove", new Func<Form, bool>[0]));
             ui.Saw("Are you sure delete agent dlagentB");
             Assert.Equal(new[] { true, false }, dl.Select(g => ui.P.getAgents().Any(a => a.GUID == g)));
+            ui.Run(() => Assert.Equal("dlagentA", PluginUi.Field<Label>(uc, "_lblHostname").Text));
             ui.P.agentRemove(dl[0]);
         }
 

@@ -34,7 +34,8 @@ namespace tests.vpxeclient007
         static void Type(IPAddressEdit box, string text)
         {
             box.AddressString = null;
-            box.Controls.OfType<TextBox>().Last().Focus();
+            // entered with Tab from the control before it
+            box.Parent.SelectNextControl(box.Parent.GetNextControl(box, false), true, true, true, false);
             foreach (char ch in text)
             {
                 TextBox field = box.Controls.OfType<TextBox>().First(t => t.Focused);

@@ -262,6 +262,8 @@ namespace vpxeclient.clSettings
                         row.Selected = true;
                     }
                 }
+                // The details follow the row now selected, also when the remembered agent is gone.
+                _gridAgents_SelectionChanged(_gridAgents, EventArgs.Empty);
             }
             catch (Exception ex)
             {

@@ -86,6 +86,8 @@ namespace ralroto.Agents
             if (this.DownloaderAgent)
             {
                 this.DownloaderSettings = iAgent.DownloaderSettings;
+                // This sets the agent's own proxyPassword, not a field of DownloaderSettings.
+                this.proxyPassword = String.Empty;
                 if (this.DownloaderSettings == null)
                 {
                     this.DownloaderSettings = new pxeAgentDownloaderSettings();
@@ -96,8 +98,6 @@ namespace ralroto.Agents
                     this.DownloaderSettings.emc = false;
                     this.DownloaderSettings.proxy = String.Empty;
                     this.DownloaderSettings.userName = String.Empty;
-                    // This sets the agent's own proxyPassword, not a field of DownloaderSettings.
-                    this.proxyPassword = String.Empty;
                 }
             }
             else
