@@ -90,26 +90,8 @@ namespace tests.manager
             Assert.True(m.NewProxy().agentAdd(new pxeAgent { GUID = d, hostname = "dl-" + d.ToString("N").Substring(0, 6), DownloaderAgent = true,
                 networkConfig = new pxeHostNetworkConfig { ipAddress = "127.0.0.3" }, DownloaderSettings = new pxeAgentDownloaderSettings { hours = 3, minutes = 45 } }));
             Assert.True(p.sendAgentCommand(d, pxeAgentDirective.Enable));
-            Assert.Contains("<hours>3</hours>", SavedEnabledSchedule(d));
+            Assert.Contains("<hours>3</hours>", SessionTests.Saved("SELECT SCHEDULE FROM PXE_AGENT WHERE GUID = @0 AND ENABLED = '1'", s => s != string.Empty, d.ToString()));
             Assert.True(p.agentRemove(d));
-        }
-
-        /// <summary>the SCHEDULE of the agent's PXE_AGENT row once that row is stored enabled</summary>
-        private static string SavedEnabledSchedule(Guid g)
-        {
-            using (var db = new System.Data.SQLite.SQLiteConnection("Data Source=" + vpxecmd.Settings.SQLDSN))
-            {
-                db.Open();
-                for (int i = 0; i < 50; i++, System.Threading.Thread.Sleep(100))
-                {
-                    var cmd = db.CreateCommand();
-                    cmd.CommandText = "SELECT SCHEDULE FROM PXE_AGENT WHERE GUID = @g AND ENABLED = '1'";
-                    cmd.Parameters.AddWithValue("@g", g.ToString());
-                    string s = Convert.ToString(cmd.ExecuteScalar());
-                    if (s != string.Empty) return s;
-                }
-                return string.Empty;
-            }
         }
 
         [Fact]

@@ -54,7 +54,7 @@ namespace tests.manager
             pxeApiClient c = new pxeApiClient { Guid = Guid.NewGuid(), name = "workflow", ipAddress = "127.0.0.1", enabled = true };
             Assert.Equal(c.Guid, admin.ApiClientsAdd(c).Guid);
             Assert.Contains(admin.getApiClients(), x => x.Guid == c.Guid);
-            Assert.Contains(c.Guid.ToString(), SavedApiClients());
+            Assert.Contains(c.Guid.ToString(), Saved("SELECT APICLIENTS FROM PXE_SETTINGS", s => s.Contains("workflow")));
             pxeApiClient far = admin.ApiClientsAdd(new pxeApiClient { Guid = Guid.NewGuid(), name = "far", ipAddress = "10.0.0.9", enabled = true });
             Assert.False(m.NewProxy().logon(new pxeUser { Guid = far.Guid, API = true }));
             Assert.False(m.NewProxy().logon(new pxeUser { Guid = Guid.NewGuid(), API = true }));
@@ -70,7 +70,8 @@ namespace tests.manager
             Assert.False(m.NewProxy().logon(new pxeUser { Guid = c.Guid, API = true }));
         }
 
-        private static string SavedApiClients()
+        /// <summary>the query's value in pxe.db once written says the manager's worker has stored it, else empty; args are @0, @1, ...</summary>
+        internal static string Saved(string query, Func<string, bool> written, params object[] args)
         {
             using (var db = new System.Data.SQLite.SQLiteConnection("Data Source=" + vpxecmd.Settings.SQLDSN))
             {
@@ -78,9 +79,10 @@ namespace tests.manager
                 for (int i = 0; i < 50; i++, Thread.Sleep(100))
                 {
                     var cmd = db.CreateCommand();
-                    cmd.CommandText = "SELECT APICLIENTS FROM PXE_SETTINGS";
+                    cmd.CommandText = query;
+                    for (int a = 0; a < args.Length; a++) cmd.Parameters.AddWithValue("@" + a, args[a]);
                     string s = Convert.ToString(cmd.ExecuteScalar());
-                    if (s.Contains("workflow")) return s;
+                    if (written(s)) return s;
                 }
                 return string.Empty;
             }
