@@ -26,8 +26,7 @@ namespace TelvoVia
         {
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(endPoint);
 
-            // PUT has no case here, so a PUT request is sent without a body, content type or
-            // explicit length.
+            // PUT and POST share the same body handling and differ only in the verb.
             switch (Method)
             {
                 case requestMethod.GET:
@@ -35,8 +34,9 @@ namespace TelvoVia
                     req.ContentLength = 0;
                     req.ContentType = "text/xml";
                     break;
+                case requestMethod.PUT:
                 case requestMethod.POST:
-                    req.Method = "POST";
+                    req.Method = Method.ToString();
                     // ASCII encoding turns any non-ASCII character in postData into '?', so the
                     // body must be plain ASCII.
                     ASCIIEncoding encoding = new ASCIIEncoding();
