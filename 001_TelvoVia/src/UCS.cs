@@ -163,8 +163,8 @@ namespace TelvoVia
         /// <returns>the corresponding <seealso cref="TelvoVia.config.ResolveClasses"/>.</returns>
         public ResolveClasses configResolveClasses(string[] inIds, bool inHierarchical)
         {
-            // Any failure, including a UCSException or a network error, becomes a null return.
-            // Callers cannot tell an error from being logged out.
+            // Any failure, including a UCSException or a network error, reaches the caller.
+            // Null is returned only when not connected.
             try
             {
 
@@ -198,7 +198,7 @@ namespace TelvoVia
             }
             catch
             {
-                return (null);
+                throw;
             }
 
         }
@@ -215,8 +215,7 @@ namespace TelvoVia
             {
 
                 // Returns null when the session has expired. The getBlade, getChassis,
-                // getLogicalServer and getVnicEther overloads dereference the result without
-                // checking it.
+                // getLogicalServer and getVnicEther overloads check the result for null.
                 if (!connected) { return (null); }
                 XmlDocument ret_doc = new XmlDocument();
                 string request =
@@ -250,16 +249,16 @@ namespace TelvoVia
 
                 XmlDocument ret_doc = new XmlDocument();
                 StringBuilder request = new StringBuilder();
-                // This sends a configResolveDn element carrying an inDns list, unlike the
+                // This sends a configResolveDns element carrying an inDns list, unlike the
                 // single-dn request.
-                request.AppendFormat("<configResolveDn cookie=\"{0}\"  inHierarchical=\"{1}\">\n", cookie, inHierarchical.ToString().ToLower());
+                request.AppendFormat("<configResolveDns cookie=\"{0}\"  inHierarchical=\"{1}\">\n", cookie, inHierarchical.ToString().ToLower());
                 request.AppendLine("<inDns>");
                 foreach (string ldn in dns)
                 {
                     request.AppendFormat("<dn value=\"{0}\" />\n", ldn);
                 }
                 request.AppendLine("</inDns>");
-                request.AppendLine("</configResolveDn>");
+                request.AppendLine("</configResolveDns>");
                 ret_doc.LoadXml(RestRequest.GetMessage(RestRequest.requestMethod.POST, this.uri, request.ToString()));
                 if (eventHandlerReturnXML != null) eventHandlerReturnXML(this, new ReturnXMLArgs(ret_doc));
                 XmlNodeList list_outConfigs = ret_doc.GetElementsByTagName("outConfigs");
@@ -334,6 +333,7 @@ namespace TelvoVia
         public Blade getBlade(string dn)
         {
             ResolveDn rednbld = configResolveDn(dn, false);
+            if (rednbld == null) return (null);
             XmlDocument doc_bld = new XmlDocument();
             doc_bld.LoadXml(rednbld.outConfig);
             XmlNodeList list_computeBlade = doc_bld.GetElementsByTagName("computeBlade");
@@ -351,8 +351,9 @@ namespace TelvoVia
         {
             string[] lclassId = { "computeBlade" };
             ResolveClasses redncls_bld = configResolveClasses(lclassId, false);
+            if (redncls_bld == null) return (null);
             XmlDocument doc_bld = new XmlDocument();
-            // Throws a NullReferenceException when configResolveClasses returned null, for example
+            // Returns null above when configResolveClasses returned null, for example
             // after the session expired.
             doc_bld.LoadXml(redncls_bld.outConfigs);
             XmlNodeList list_computeBlade = doc_bld.GetElementsByTagName("computeBlade");
@@ -375,6 +376,7 @@ namespace TelvoVia
         {
             string dnchassis = string.Format("sys/chassis-{0}", chassisId);
             ResolveDn rednbldn = configResolveDn(dnchassis, false);
+            if (rednbldn == null) return (null);
             XmlDocument doc_chassis = new XmlDocument();
             doc_chassis.LoadXml(rednbldn.outConfig);
             XmlNodeList list_equipmentChassis = doc_chassis.GetElementsByTagName("equipmentChassis");
@@ -391,6 +393,7 @@ namespace TelvoVia
         {
             string[] lclassId = { "equipmentChassis" };
             ResolveClasses redncls_bld = configResolveClasses(lclassId, false);
+            if (redncls_bld == null) return (null);
             XmlDocument doc_bld = new XmlDocument();
             doc_bld.LoadXml(redncls_bld.outConfigs);
             XmlNodeList list_equipmentChassis = doc_bld.GetElementsByTagName("equipmentChassis");
@@ -411,6 +414,7 @@ namespace TelvoVia
         {
             string[] lclassId = { "adaptorHostEthIf" };
             ResolveClasses redncls_bld = configResolveClasses(lclassId, false);
+            if (redncls_bld == null) return (null);
             XmlDocument doc_bld = new XmlDocument();
             doc_bld.LoadXml(redncls_bld.outConfigs);
             XmlNodeList nodes = doc_bld.GetElementsByTagName("adaptorHostEthIf");
@@ -443,6 +447,7 @@ namespace TelvoVia
         public Server getLogicalServer(string dn)
         {
             ResolveDn rednbldn = configResolveDn(dn, false);
+            if (rednbldn == null) return (null);
             XmlDocument doc_lsserver = new XmlDocument();
             doc_lsserver.LoadXml(rednbldn.outConfig);
             XmlNodeList list_lsServer = doc_lsserver.GetElementsByTagName("lsServer");
@@ -480,6 +485,7 @@ namespace TelvoVia
         public Ether getVnicEther(string dn)
         {
             ResolveDn redndn_bld = configResolveDn(dn, false);
+            if (redndn_bld == null) return (null);
             XmlDocument doc_bld = new XmlDocument();
             doc_bld.LoadXml(redndn_bld.outConfig);
             XmlNodeList list_bld = doc_bld.GetElementsByTagName("vnicEther");
