@@ -1940,13 +1940,13 @@ namespace ralroto
                 // every 30 seconds until the count drops. The finally block at the end of this
                 // method is the only place the counter is lowered, so every return path out of the
                 // try must pass through it.
-                while (numTask >= Settings.GlobalSettings.MaxSimultaneousTask)
+                while (Interlocked.Increment(ref numTask) > Settings.GlobalSettings.MaxSimultaneousTask)
                 {
+                    Interlocked.Decrement(ref numTask);
                     Globals.log.InfoFormat("Host:{0} is online - Max number of simultaneos tasks reached, Waiting 30 seconds...", hostName);
                     onLineMessages.AppendLine("Max number of simultaneos tasks reached, Waiting 30 seconds...");
                     Thread.Sleep(30000);
                 }
-                numTask++;
                 Globals.log.InfoFormat("Host:{0} is online - Task {1} - Waiting {2} seconds...", hostName, numTask, Settings.WaitHostOnlineProcedure);
                 onLineMessages.AppendFormat("Online - Waiting {0} seconds...\n", Settings.WaitHostOnlineProcedure);
                 // This fixed pause gives the host time to finish booting before it is contacted.
@@ -2511,7 +2511,7 @@ namespace ralroto
                 // This balances the increment made before the initial wait. It runs on every exit
                 // path, including early returns and exceptions, so a failed host never keeps a
                 // slot.
-                numTask--;
+                Interlocked.Decrement(ref numTask);
             }
         }
                 
