@@ -599,7 +599,7 @@ namespace ralroto {
                             Globals.Hosts[hostName].ConfigureFromVcenter(this,systemMOR, hostConfigManager, runtimeInfo, configInfo,sslThumprints);
                             continue;
                         }
-                        if (configInfo.product.productLineId == "embeddedEsx") {
+                        if (configInfo != null && configInfo.product.productLineId == "embeddedEsx") {
                             Globals.log.InfoFormat("Host {0} is not present on DB", hostName);
                             if (this.addHostFromVCenter(hostName, systemMOR, hostConfigManager, runtimeInfo, configInfo,sslThumprints)) {
                                 NewESx++;
@@ -802,7 +802,7 @@ namespace ralroto {
                 DynamicProperty[] result = vimUtility.CheckTask(this.vim_svc, this.vim_svc_content, tsk);
                 int j = result[0].name == "info.state" ? 0 : 1;
                 if ((TaskInfoState)result[j].val == TaskInfoState.error) {
-                    connSpec.sslThumbprint = ((SSLVerifyFault)((LocalizedMethodFault)result[j].val).fault).thumbprint;
+                    connSpec.sslThumbprint = ((SSLVerifyFault)((LocalizedMethodFault)result[1 - j].val).fault).thumbprint;
                     Globals.Hosts[lguid].sslThumbprints = connSpec.sslThumbprint;
                     tsk = vim_svc.ReconnectHost_Task(Globals.Hosts[lguid].getHostSystem(), connSpec, reconnectSpec);
                     result = vimUtility.CheckTask(this.vim_svc, this.vim_svc_content, tsk);
