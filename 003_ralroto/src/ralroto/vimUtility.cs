@@ -837,12 +837,13 @@ namespace ralroto
                 if (_vim_svc == null)
                     return false;
                 // VLAN 0 means no change is made and the call still reports success. A non-zero id
-                // only triggers a port group update; the id itself is not copied into the spec.
+                // is copied into the Management port group spec and sent as an update.
                 if (vlanId != 0)
                 {
                     HostPortGroupSpec awvFritenetworkConfig = new HostPortGroupSpec();
                     awvFritenetworkConfig.vswitchName = "vSwitch0";
                     awvFritenetworkConfig.name = "Management";
+                    awvFritenetworkConfig.vlanId = vlanId;
                     _vim_svc.UpdatePortGroup(_ConfigManager.networkSystem, "Management", awvFritenetworkConfig);
                     Globals.log.InfoFormat("Host:{0} Management VLAN configured",
                         new Uri(_vim_svc.Url).Host);
@@ -951,6 +952,7 @@ namespace ralroto
                             // A non-numeric port after the colon makes Convert.ToInt32 throw,
                             // which the outer catch turns into a false return.
                             port = Convert.ToInt32(syslogHost.Substring(pos + 1));
+                            syslogHost = syslogHost.Substring(0, pos);
                         }
                     }
                     else if (hostList[i] != string.Empty)
