@@ -58,6 +58,10 @@ namespace ralroto
             {
                 return null;
             }
+            if (Globals.taskManager[id].client != client)
+            {
+                return null;
+            }
             return Globals.taskManager[id].ret;
         }
 
@@ -290,6 +294,12 @@ namespace ralroto
                         Session["PXEsessionGuid"] = luser.Guid;
                         return true;
                     }
+                    Globals.log.ErrorFormat("User:{0} Host:{1} unuathorized connection", luser.userName, luser.ipAddress);
+                    return false;
+                }
+                if ((Globals.Clients[luser.Guid].ipAddress != luser.ipAddress) ||
+                    (!luser.API && !Globals.vCenter.CheckUser(new Client(luser))))
+                {
                     Globals.log.ErrorFormat("User:{0} Host:{1} unuathorized connection", luser.userName, luser.ipAddress);
                     return false;
                 }
