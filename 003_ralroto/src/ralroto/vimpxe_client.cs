@@ -390,6 +390,9 @@ namespace ralroto
                             {
                                 Globals.log.Error("Uploading build files Missing build definition");
                                 ltask.ret = false;
+                                Globals.buffer.Remove(ltask.client, true);
+                                GC.Collect();
+                                return;
                             }
                             // The buffer is removed with true after a successful hash check and
                             // with false after a mismatch. The flag reflects whether the data
