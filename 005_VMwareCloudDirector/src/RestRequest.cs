@@ -57,8 +57,7 @@ namespace VMwareCloudDirector
         }
 
         /// <summary>
-        /// PUT is declared in requestMethod but has no case here, so it leaves the request at the
-        /// HttpWebRequest default method.
+        /// PUT is built the same way as POST, with its own method name.
         /// </summary>
         private static HttpWebRequest CreateWebRequest(CookieContainer coookie, requestMethod Method, Uri endPoint,
             PostDataContent postData = null, string auth = "")
@@ -74,8 +73,9 @@ namespace VMwareCloudDirector
                     request.ContentLength = 0;
                     request.ContentType = "text/xml";
                     break;
+                case requestMethod.PUT:
                 case requestMethod.POST:
-                    request.Method = "POST";
+                    request.Method = Method.ToString();
                     // An empty auth string means no Authorization header is sent; login is the
                     // only caller shown that passes one.
                     if (auth != String.Empty)
