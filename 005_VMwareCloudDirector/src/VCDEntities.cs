@@ -675,7 +675,7 @@ namespace VMwareCloudDirector
                     }
                     // Runs for every child node, not only VimObjectRef, so any other element adds
                     // an entry with stale values.
-                    lproviderVDC.dataStoreRefs.Add(name, new VimObjectRef(application_vnd_vmware_cloud.vmwvirtualcenter, href, moref, vimObjectType));
+                    lproviderVDC.dataStoreRefs.Add(moref, new VimObjectRef(application_vnd_vmware_cloud.vmwvirtualcenter, href, moref, vimObjectType));
                                                 
                 }
                 foreach (XmlNode node in xdoc.DocumentElement.GetElementsByTagName("vmext:ResourcePoolRef"))
@@ -847,9 +847,10 @@ namespace VMwareCloudDirector
                             vimServer.alternate = new Uri(node.Attributes["href"].Value);
                             break;
                         case "down":
-                            // Every "down" link is first recorded as vmsList, so a resource pool
-                            // list link also overwrites vmsList.
-                            vimServer.vmsList = new Uri(node.Attributes["href"].Value);
+                            // The first "down" link is recorded as vmsList until a VMs list link
+                            // sets it.
+                            if (vimServer.vmsList == null)
+                                vimServer.vmsList = new Uri(node.Attributes["href"].Value);
                             switch (node.Attributes["type"].Value)
                             {
                                 case "application/vnd.vmware.admin.vmsObjectRefsList+xml":
