@@ -415,8 +415,7 @@ namespace pelrera
         }
 
         /// <summary>
-        /// Because of the short-circuit &amp;&amp;, once one host returns false the rest are no
-        /// longer started.
+        /// Every host is started; the result is false if any host returns false.
         /// </summary>
         public bool startCheckICMP()
         {
@@ -425,7 +424,7 @@ namespace pelrera
                 bool result = true;
                 for (int i = 0; i < this.Count; i++)
                 {
-                    result = result && this[i].startCheckICMP();
+                    result = this[i].startCheckICMP() && result;
                 }
                 return result;
             }
@@ -438,7 +437,7 @@ namespace pelrera
 
         }
         /// <summary>
-        /// Short-circuits the same way: after the first false, the remaining hosts are not stopped.
+        /// Every host is stopped; the result is false if any host returns false.
         /// </summary>
         public bool stopCheckICMP()
         {
@@ -447,7 +446,7 @@ namespace pelrera
                 bool result = true;
                 for (int i = 0; i < this.Count; i++)
                 {
-                    result = result && this[i].abortCheckICPM();
+                    result = this[i].abortCheckICPM() && result;
                 }
                 return result;
             }
