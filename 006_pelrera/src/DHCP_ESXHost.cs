@@ -1471,7 +1471,10 @@ namespace pelrera
                 return;
             // Version 5 keeps state.tgz, versions 3 and 4 configBundle.tgz; other versions delete
             // nothing.
-            switch (getBuild().MajorVersion)
+            clBuild build = getBuild();
+            if (build == null)
+                return;
+            switch (build.MajorVersion)
             {
                 case 5:
                     DelFile(Path.Combine(ConfigDir, "state.tgz"));
