@@ -31,11 +31,14 @@ namespace pelrera
             xtw.WriteComment("Created by DRARELOR Patch Manager");
             xtw.WriteComment("http://www.drarelor.example/patchmanager");
 
-            xtw.WriteStartElement("version", "1");
-            xtw.WriteStartElement("vendor", "VMware, Inc.");
+            xtw.WriteStartElement("version");
+            xtw.WriteString("1");
+            xtw.WriteStartElement("vendor");
+            xtw.WriteString("VMware, Inc.");
             xtw.WriteEndElement();
 
-            xtw.WriteStartElement("product", "VMware ESX Server");
+            xtw.WriteStartElement("product");
+            xtw.WriteString("VMware ESX Server");
             xtw.WriteEndElement();
 
             xtw.WriteStartElement("subpatch");
