@@ -61,8 +61,12 @@ namespace pelrera
       } else {
         defaultUseJunctionPoint = false;
       }
-      // Static field initializers run before this constructor, so vApp is always false here.
-      // Setting vApp later does not change any of these paths; it only affects InitCFG.
+      InitPaths();
+    }
+    // Static field initializers run before the constructor, so vApp is false on the first call.
+    // InitCFG calls this again, so a vApp value set before Init selects the appliance paths.
+    static void InitPaths()
+    {
       if (vApp) {
         Settings.AppData = "/opt/pelrera";
         Settings.cfgDir = Path.Combine(Settings.AppData, "etc");
@@ -508,6 +512,7 @@ namespace pelrera
     public static Boolean InitCFG(pxeAboutInfo res)
     {
       try {
+        InitPaths();
         InitLog();
         Settings.StdESXPort = 443;
         // Check Conf Existance
