@@ -272,7 +272,14 @@ namespace pelrera {
 
         public void RemoveAt(int index) {
             try {
-                Settings.deleteDirectory(this.AbsolutePath(this[index]));
+                // The updates of one pool share its folder, so only the last one removes it.
+                bool shared = false;
+                for(int i = 0; i < this.Count; i++)
+                    shared |= (i != index) && (this[i].poolGuid == this[index].poolGuid);
+                if(shared)
+                    File.Delete(Path.Combine(this.AbsolutePath(this[index]), this[index].property.relativePath));
+                else
+                    Settings.deleteDirectory(this.AbsolutePath(this[index]));
                 this.List.RemoveAt(index);
             } catch(Exception ex) {
                 Globals.LogException(ex);
