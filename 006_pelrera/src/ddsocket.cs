@@ -118,11 +118,12 @@ namespace pelrera
             System.Threading.Thread.Sleep(1000);
           }
           // The new thread calls AcceptTcpClient itself; this loop only detects that a connection
-          // is pending.
+          // is pending and waits until the new thread has taken it.
           DDConnectionThread threaddesc = new DDConnectionThread();
           threaddesc.threadListener = listener;
           Thread t = new Thread(new ThreadStart(threaddesc.HandleConnection));
           t.Start();
+          threaddesc.accepted.WaitOne();
         }
       }
       catch (SocketException se)
@@ -141,6 +142,7 @@ namespace pelrera
   class DDConnectionThread
   {
     public TcpListener threadListener;
+    public ManualResetEvent accepted = new ManualResetEvent(false);
     /// <summary>
     /// Static, so the count covers every handler thread.
     /// </summary>
@@ -152,7 +154,15 @@ namespace pelrera
       {
         int recv;
         byte[] data = new byte[1024];
-        TcpClient client = threadListener.AcceptTcpClient();
+        TcpClient client;
+        try
+        {
+          client = threadListener.AcceptTcpClient();
+        }
+        finally
+        {
+          accepted.Set();
+        }
         IPAddress clientRemote = ((IPEndPoint)client.Client.RemoteEndPoint).Address;
         NetworkStream ns = client.GetStream();
         connections++;
