@@ -196,12 +196,15 @@ namespace pelrera
 
             stopAllService();
 
-            if(web_server.IsAlive)
+            if(web_server != null && web_server.IsAlive)
                 web_server.Stop();
 
-            serviceDHCP.Dispose();
-            PBHost.Dispose();
-            DDHost.Dispose();
+            if (serviceDHCP != null)
+                serviceDHCP.Dispose();
+            if (PBHost != null)
+                PBHost.Dispose();
+            if (DDHost != null)
+                DDHost.Dispose();
 
             try
             {
@@ -390,6 +393,7 @@ namespace pelrera
                             Globals.PXEManager.abortTask(task.id);
 
                             Globals.log.ErrorFormat("Aborted task id:{0}",task.id);
+                            exit = false;
                          
                             continue;                                       
                         }
@@ -618,7 +622,10 @@ namespace pelrera
                                 Thread.Sleep(2000);
                             } 
                         } else
+                        {
                             Globals.log.Error("Error getting agent settings");
+                            Globals.connected = false;
+                        }
 
                     } else 
                         Globals.log.Error("Error Adding Agent");
@@ -659,6 +666,7 @@ namespace pelrera
                     // Any other error sets the exit code for the host program and keeps looping.
                     // Exiting is left to whatever reads Program.ForceExit.
                     Program.ForceExit=2910;
+                    Thread.Sleep(5000);
                 }
             }
             connecting = false;
@@ -756,9 +764,9 @@ namespace pelrera
                                     break;
 
                                 case pxeUpdateType.WOL:
-                                    Globals.log.Info(string.Format("WAKE ON LAN requestID to Host {0} GUID {1}", Globals.Hosts[update.Guid].fullyQualifiedDomainName, update.Guid.ToString()));
                                     if (Globals.Hosts.Exist(update.Guid))
                                     {
+                                        Globals.log.Info(string.Format("WAKE ON LAN requestID to Host {0} GUID {1}", Globals.Hosts[update.Guid].fullyQualifiedDomainName, update.Guid.ToString()));
                                         ThreadPool.QueueUserWorkItem(delegate {
                                                                                  Globals.Hosts[update.Guid].WakeFunction();
                                         });
@@ -1055,6 +1063,7 @@ namespace pelrera
                 // Network errors count toward a reconnect. Other errors set the exit code for the
                 // host program.
                 Connect(e);
+                this.mAgentState = pxeAgentStatus.Changing;
             }
             catch (Exception e2)
             {
