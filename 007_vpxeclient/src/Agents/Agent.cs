@@ -66,6 +66,9 @@ namespace vpxeclient.Agents
             mAgent.Operative = Operative;
             mAgent.scratchExport = scratchExport;
             mAgent.Status = Status;
+            mAgent.DownloaderAgent = DownloaderAgent;
+            mAgent.DownloaderSettings = DownloaderSettings;
+            mAgent.build = build;
             return mAgent;
         }
     }
