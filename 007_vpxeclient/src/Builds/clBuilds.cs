@@ -167,8 +167,8 @@ namespace vpxeclient.Builds
         /// <returns></returns>
         public virtual int Add(clBuild lbuild)
         {
-            // The server add comes first and its errors are only logged, so the local entry and
-            // counter are added even if the server call failed.
+            // The server add comes first; its errors are logged and passed on to the caller, so
+            // the local entry and counter are only added when the server call succeeded.
             this.stdAdd(lbuild);
             int res = List.Add(lbuild);
             if (res != -1)
@@ -386,6 +386,7 @@ namespace vpxeclient.Builds
             catch (Exception ex)
             {
                 Globals.LogException(ex);
+                throw;
             }
         }
 

@@ -299,7 +299,15 @@ namespace vpxeclient.View
                     return;
                 // the check page reads a stateless build's files from the bank folder
                 string dir = stateless ? System.IO.Path.Combine(wizard.vmwDirectory, "bank") : wizard.vmwDirectory;
-                Globals.Build.Add(build);
+                try
+                {
+                    Globals.Build.Add(build);
+                }
+                catch (Exception ex)
+                {
+                    Dialogs.ShowException(ex);
+                    return;
+                }
                 redraw();
                 Globals.uploadRunning = true;
                 _lblStatus.Text = String.Format("Uploading build {0} ...", build.name);
