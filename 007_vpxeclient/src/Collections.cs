@@ -165,12 +165,11 @@ namespace vpxeclient
       }
 
       /// <summary>
-      /// Inserts a raw pxeAgent, not an Agent, so the Agent indexers' cast fails on that entry,
-      /// logs and returns null.
+      /// Wraps a raw pxeAgent in an Agent before inserting it, so the Agent indexers can read it.
       /// </summary>
       public virtual void Insert(int index, vimPXE.pxeAgent lAgent)
       {
-         List.Insert(index, lAgent);
+         List.Insert(index, new Agent(lAgent));
       }
 
       /// <summary>
