@@ -166,13 +166,13 @@ namespace vpxeclient
          try
          {
             pxeHostFields host = new pxeHostFields();
-            // If UpdateToWebService returns null, the GUID assignment throws, and clone returns
-            // null through the catch.
+            // If UpdateToWebService returns null, the first assignment to host throws, and clone
+            // returns null through the catch.
             host = UpdateToWebService();
-            // UpdateToWebService has already copied BackupGUID into host, so the returned copy
-            // keeps the old value. Only this object's BackupGUID is cleared. The copy then gets a
+            // UpdateToWebService has already copied BackupGUID into host, so the copy's
+            // BackupGUID is cleared and this object keeps its own. The copy then gets a
             // new GUID, giving it its own identity.
-            BackupGUID = Guid.Empty;
+            host.BackupGUID = Guid.Empty;
             host.GUID = Guid.NewGuid();
             return host;
          }
