@@ -263,14 +263,14 @@ namespace vpxeclient
                      XmlNodeList vibTypeNode = xmlBulletin.GetElementsByTagName("vibType");
                      XmlNodeList summaryNode = xmlBulletin.GetElementsByTagName("summary");
                      XmlNodeList vendorNode = xmlBulletin.GetElementsByTagName("vendor");
-                     // These lookups run against the whole document, not the current bulletin, so
-                     // each entry gets the first matching element in the file.
-                     XmlNodeList productNode = Doc.GetElementsByTagName("description");
+                     // These lookups run against the current bulletin, so each entry gets the
+                     // first matching element within its own bulletin.
+                     XmlNodeList productNode = xmlBulletin.GetElementsByTagName("description");
 
-                     XmlNodeList kbUrlNode = Doc.GetElementsByTagName("kbUrl");
-                     XmlNodeList releaseDateNode = Doc.GetElementsByTagName("releaseDate");
-                     XmlNodeList severityNode = Doc.GetElementsByTagName("severity");
-                     XmlNodeList releaseTypeNode = Doc.GetElementsByTagName("releaseType");
+                     XmlNodeList kbUrlNode = xmlBulletin.GetElementsByTagName("kbUrl");
+                     XmlNodeList releaseDateNode = xmlBulletin.GetElementsByTagName("releaseDate");
+                     XmlNodeList severityNode = xmlBulletin.GetElementsByTagName("severity");
+                     XmlNodeList releaseTypeNode = xmlBulletin.GetElementsByTagName("releaseType");
 
                      XmlNodeList VibListNode = xmlBulletin.GetElementsByTagName("vibList");
                      XmlNodeList VibNode = xmlBulletin.GetElementsByTagName("vib");
@@ -295,9 +295,7 @@ namespace vpxeclient
                         XmlNodeList checksumNode = xmlVib.GetElementsByTagName("checksum");
                         XmlNodeList buildNode = xmlVib.GetElementsByTagName("buildDate");
                         XmlNodeList vibIDNode = xmlVib.GetElementsByTagName("vibID");
-                        // category is read from the whole document, like description and the
-                        // release fields.
-                        XmlNodeList categoryNode = Doc.GetElementsByTagName("category");
+                        XmlNodeList categoryNode = xmlBulletin.GetElementsByTagName("category");
                         XmlNodeList VibVersionNode = xmlVib.GetElementsByTagName("vibVersion");
                         XmlNodeList nameNode = xmlVib.GetElementsByTagName("name");
 
