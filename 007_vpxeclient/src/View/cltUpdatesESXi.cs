@@ -92,6 +92,8 @@ namespace vpxeclient.View
                                 this.abortUpload = false;
                                 byte[] dataSplit = null;
                                 int numPackage = 0;
+                                try
+                                {
                                 foreach (pxeUpdateESXi update in myFormAdd.updateESXi)
                                 {
                                     #region Upload Bundle
@@ -224,11 +226,15 @@ namespace vpxeclient.View
                                     {
                                         // Runs after every bundle, whether it finished, failed,
                                         // was cancelled or returned early. It hides the progress
-                                        // box and clears uploadRunning.
+                                        // box.
                                         this.BeginInvoke(new VisibleCallback(_groupProgressBarVisible), new object[] { false });
                                         GC.Collect();
-                                        Globals.uploadRunning = false;
                                     }
+                                }
+                                }
+                                finally
+                                {
+                                    Globals.uploadRunning = false;
                                 }
                             }
                             ));
