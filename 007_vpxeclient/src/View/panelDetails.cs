@@ -720,8 +720,9 @@ namespace vpxeclient.View
                 ThreadPool.QueueUserWorkItem(new WaitCallback(
                 delegate(object data)
                 {
-                    if (Host.MaintenanceMode)
-                        Host.MaintenanceMode = false;
+                    Guid selectedHost = (Guid)data;
+                    if (Globals.Hosts.exist(selectedHost) && Globals.Hosts[selectedHost].MaintenanceMode)
+                        Globals.Hosts[selectedHost].MaintenanceMode = false;
                 }), ActiveHost);
             }
         }
@@ -780,6 +781,7 @@ namespace vpxeclient.View
                                         {
                                             ActiveHost = Globals.Hosts[i].GUID;
                                             this.Enabled = true;
+                                            break;
                                         }
                                     }
                                     else
