@@ -39,15 +39,14 @@ namespace vpxeclient.Wizard.AddBuildWizard
             // With Custom unchecked the page is valid and nothing is copied.
             if (_chkCustom.Checked)
             {
-               // The path is read from the dialog, not from the text box, so text typed by hand is
-               // only used once the dialog has been opened and confirmed.
-               if (File.Exists(_openFileOEM.FileName))
+               // The path is read from the text box, whether typed by hand or filled in by the dialog.
+               if (File.Exists(_txtDiskPath.Text))
                {
                   // The package is always written as "bank\oem.tgz" under the build's folder,
                   // whatever the chosen file is called, and overwrites any earlier copy.
                   var bankpath = System.IO.Path.Combine((mWizard as FormAddBuildWizard).vmwDirectory, "bank");
                   var oempath = System.IO.Path.Combine(bankpath, "oem.tgz");
-                  File.Copy(_openFileOEM.FileName, oempath, true);
+                  File.Copy(_txtDiskPath.Text, oempath, true);
                }
                else
                {
