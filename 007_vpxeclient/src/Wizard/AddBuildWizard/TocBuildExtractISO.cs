@@ -138,6 +138,7 @@ namespace vpxeclient.Wizard.AddBuildWizard
          Globals.LogException(ex);
          BeginInvoke(new SetNoArgsDelegate(delegate()
          {
+            (mWizard as FormAddBuildWizard).BackEnabled = true;
             VpxClientCommon.Util.Dialogs.ShowException(ex);
          }));
        } finally {
