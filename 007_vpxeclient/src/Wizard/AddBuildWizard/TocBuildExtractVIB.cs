@@ -484,6 +484,7 @@ namespace vpxeclient.Wizard.AddBuildWizard
                      extractMain.ExtractArchive(metadataZIPDirectory);
                      // Kept in streamVMwareXML because ESXi5profilesPostManagement rereads it
                      // after the user picks a profile.
+                     streamVMwareXML.SetLength(0);
                      extractMain.ExtractFile("vmware.xml", streamVMwareXML);
                   }
                   else
@@ -507,6 +508,7 @@ namespace vpxeclient.Wizard.AddBuildWizard
                   FileInfo[] FilesProfile;
                   Invoke((SetNoArgsDelegate)delegate()
                   {
+                     _gridRepository.Rows.Clear();
                      _grpExtract.Hide();
                      _grpExtract.Dock = DockStyle.None;
 
