@@ -254,10 +254,13 @@ namespace vpxeclient.Wizard.AddBuildWizard
                this._gridFiles.Rows.Clear();
                // All rows are created before drawing, so drawGrid can address each one by index.
                this._gridFiles.Rows.Add(((FormAddBuildWizard)mWizard).Build.FileList.Length);
+               bool allPresent = true;
                for (int i = 0; i < ((FormAddBuildWizard)mWizard).Build.FileList.Length; i++)
                {                
                   this.drawGrid(index++, ((FormAddBuildWizard)mWizard).Build.FileList[i]);
+                  allPresent &= this.IsValidate;
                }
+               this.IsValidate = allPresent;
                // A checksum failure overrides whatever validity drawGrid left behind.
                if (checksumMismatch)
                {
