@@ -468,6 +468,8 @@ namespace  vpxeclient.Wizard.AddvmToolsWizard
             // The flag is cleared before the new worker starts, so an earlier abort does not stop
             // this run.
             aborted = false;
+            IsValidate = false;
+            myVmToolsBytes = null;
             worker = new System.Threading.Thread(new System.Threading.ThreadStart(this.Extract));
             worker.Start();
 
@@ -498,8 +500,8 @@ namespace  vpxeclient.Wizard.AddvmToolsWizard
         /// <returns></returns>
         public byte[] vmToolsByteArray()
         {
-            // The bytes are cached on first call. A later change to myVmToolsStream is not
-            // reflected, and both the MD5 and the size come from the first snapshot.
+            // The bytes are cached on first call. The cache is cleared each time the page is
+            // activated, so a newly loaded myVmToolsStream is read again.
             if (myVmToolsBytes == null)
             {
                 try
