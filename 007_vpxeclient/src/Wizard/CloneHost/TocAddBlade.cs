@@ -355,6 +355,7 @@ namespace vpxeclient.Wizard.CloneHost
       {
          taskRunning = false;
          restTask = Globals.PXEManager.getBladesTree_task(false);
+         taskRunning = true;
          System.Threading.ThreadPool.QueueUserWorkItem(delegate(object a)
          {
             try
