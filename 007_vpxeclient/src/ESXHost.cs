@@ -1143,14 +1143,14 @@ namespace vpxeclient
                 bool ipv6Support = false;
                 Vmomi.Host.ConfigInfo cI = this.HostSystem.GetConfig();
                 Vmomi.Host.HardwareInfo hwI = this.HostSystem.GetHardware();
-                ipv6Support = cI.Network.IpV6Enabled.Value;
+                ipv6Support = cI.Network.IpV6Enabled == true;
                 Dictionary<String, String> vds = new Dictionary<string, string>();
 
                 if (ipv6Support) {
                     sr.AppendLine("\n#Enable IPV6");
                     sr.AppendLine("esxcfg-vmknic --enable-ipv6 true");
                     sr.AppendLine("\n#Set IPV6 default Gateway");
-                    sr.AppendFormat("esxcfg-route -f V6 -a default {0}", cI.Network.IpRouteConfig.IpV6GatewayDevice);
+                    sr.AppendFormat("esxcfg-route -f V6 -a default {0}", cI.Network.IpRouteConfig.IpV6DefaultGateway);
                 }
                 // Maps each distributed switch UUID to its name. This map must be filled before
                 // the vNic loop, which uses it to turn a port's SwitchUuid into the --dvs-name

@@ -41,7 +41,7 @@ namespace Vmomi.Host
         public List<VirtualNic> Vnic = new List<VirtualNic>(), ConsoleVnic = new List<VirtualNic>();
         public List<PhysicalNic> Pnic = new List<PhysicalNic>();
     }
-    public class IpRouteConfig { public string DefaultGateway, IpV6GatewayDevice; }
+    public class IpRouteConfig { public string DefaultGateway, IpV6DefaultGateway; }
     public class DnsConfig { public bool Dhcp; public string HostName, DomainName; public List<string> Address = new List<string>(); }
     public class HostProxySwitch { public string DvsUuid, DvsName; }
 

@@ -98,9 +98,8 @@ namespace vpxeclient.Wizard.ConvertESXWizzard
 
 
                 Vmomi.Host.ConfigInfo hostConfigInfo = Host.HostSystem.GetConfig();
-                // A cast from a nullable value throws if the host reports no IPv6 state, which
-                // sends the whole run to the catch.
-                IPV6Enabled = (bool)hostConfigInfo.Network.IpV6Enabled;
+                // A host that reports no IPv6 state is treated as having IPv6 disabled.
+                IPV6Enabled = hostConfigInfo.Network.IpV6Enabled == true;
 
                 Dictionary<string, string> dvsList = new Dictionary<string, string>();
 
@@ -113,7 +112,7 @@ namespace vpxeclient.Wizard.ConvertESXWizzard
                     result.AppendLine("\n#Set IPV6 default Gateway");
                     // AppendFormat adds no newline, so the next section's header text must begin
                     // with its own line break.
-                    result.AppendFormat("esxcfg-route -f V6 -a default {0}", hostConfigInfo.Network.IpRouteConfig.IpV6GatewayDevice);
+                    result.AppendFormat("esxcfg-route -f V6 -a default {0}", hostConfigInfo.Network.IpRouteConfig.IpV6DefaultGateway);
                 }
 
                 //Get all DVS name
@@ -394,22 +393,22 @@ namespace vpxeclient.Wizard.ConvertESXWizzard
                                     result.AppendFormat(" --nicteaming-rollingorder={0}", portgroup.Spec.Policy.NicTeaming.RollingOrder);
                                 }
 
-                                if (portgroup.Spec.Policy.NicTeaming.NicOrder.ActiveNic.Count > 0 ||
-                                    portgroup.Spec.Policy.NicTeaming.NicOrder.StandbyNic.Count > 0)
+                                if (portgroup.Spec.Policy.NicTeaming.NicOrder != null &&
+                                    (portgroup.Spec.Policy.NicTeaming.NicOrder.ActiveNic.Count > 0 ||
+                                    portgroup.Spec.Policy.NicTeaming.NicOrder.StandbyNic.Count > 0))
                                 {
                                     if (portgroup.Spec.Policy.NicTeaming.NicOrder.ActiveNic.Count > 0)
                                     {
-                                        // Unlike the vSwitch form, these flags carry a trailing
-                                        // space and no leading one, so they run straight into the
-                                        // text before them.
-                                        result.AppendFormat("--nicorderpolicy-active={0} ", String.Join(",", (string[])portgroup.Spec.Policy.NicTeaming.NicOrder.ActiveNic.ToArray()));
+                                        // As in the vSwitch form, these flags carry a leading
+                                        // space.
+                                        result.AppendFormat(" --nicorderpolicy-active={0}", String.Join(",", (string[])portgroup.Spec.Policy.NicTeaming.NicOrder.ActiveNic.ToArray()));
                                     }
                                     if (portgroup.Spec.Policy.NicTeaming.NicOrder.StandbyNic.Count > 0)
                                     {
-                                        result.AppendFormat("--nicorderpolicy-standby={0} ", String.Join(",", (string[])portgroup.Spec.Policy.NicTeaming.NicOrder.StandbyNic.ToArray()));
+                                        result.AppendFormat(" --nicorderpolicy-standby={0}", String.Join(",", (string[])portgroup.Spec.Policy.NicTeaming.NicOrder.StandbyNic.ToArray()));
                                     }
                                 }
-                                result.AppendFormat("\"{0}\" \"{1}\"\n", vswitch.Name, portgroup.Spec.Name);
+                                result.AppendFormat(" \"{0}\" \"{1}\"\n", vswitch.Name, portgroup.Spec.Name);
                             }
                         }
                         
