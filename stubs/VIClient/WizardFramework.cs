@@ -145,8 +145,9 @@ namespace VpxClientCommon.WizardFramework
         {
             if (current < 0 || mPages[current].ValidateData() != PageValidationResult.Valid) return;
             if (current < mPages.Count - 1) { GoTo(current + 1); return; }
+            // as a Finish button with DialogResult OK does: a DoFinish that sets None keeps the wizard open
+            DialogResult = DialogResult.OK;
             DoFinish();
-            if (DialogResult == DialogResult.None) DialogResult = DialogResult.OK;
         }
     }
 }

@@ -159,8 +159,8 @@ namespace vpxeclient.Wizard.HostWizard
       }
 
       /// <summary>
-      /// Copies every page's values into Host. Any exception is logged and swallowed, so Host may
-      /// be left partly filled while the dialog still closes with OK.
+      /// Copies every page's values into Host. Any exception is logged and the dialog result is
+      /// cleared, so a partly filled Host is not returned with OK.
       /// </summary>
       void CreateHost()
       {
@@ -231,13 +231,14 @@ namespace vpxeclient.Wizard.HostWizard
          catch (System.Exception ex)
          {
             Globals.LogException(ex);
+            DialogResult = DialogResult.None;
          }
       }
 
       public override void DoFinish()
       {
-         CreateHost();
          DialogResult = DialogResult.OK;
+         CreateHost();
       }
 
       /// <summary>
