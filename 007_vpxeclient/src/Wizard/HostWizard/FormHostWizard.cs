@@ -303,8 +303,8 @@ namespace vpxeclient.Wizard.HostWizard
       }
 
       /// <summary>
-      /// Failures are logged and the dialog result is left unchanged, so the caller sees no OK.
-      /// CreateHost catches its own exceptions, so a partly filled host can still end with OK.
+      /// Failures are logged and the dialog result is cleared, so the caller sees no OK.
+      /// CreateHost logs and rethrows its own exceptions, so a partly filled host does not end with OK.
       /// </summary>
       public override void DoFinish()
       {
@@ -323,6 +323,7 @@ namespace vpxeclient.Wizard.HostWizard
          catch (Exception Exc)
          {
             Globals.LogException(Exc);
+            this.DialogResult = DialogResult.None;
          }
       }
 
@@ -404,8 +405,8 @@ namespace vpxeclient.Wizard.HostWizard
       }
 
       /// <summary>
-      /// Copies every page's values into the new host. Any exception stops the copy part way and is
-      /// only logged.
+      /// Copies every page's values into the new host. Any exception stops the copy part way, is
+      /// logged and is passed on to the caller.
       /// </summary>
       private void CreateHost()
       {
@@ -493,6 +494,7 @@ namespace vpxeclient.Wizard.HostWizard
          catch (Exception Exc)
          {
             Globals.LogException(Exc);
+            throw;
          }
       }
 
