@@ -257,7 +257,8 @@ namespace vpxeclient.Wizard.HostWizard
             clusterProfileManager = serviceInstanceContent.ClusterProfileManager;
             folderType = wizardFolder.folder.Type;
             // An associated profile is looked up only for datacenter folders. For other folder
-            // types defaultProfile keeps whatever value it already had.
+            // types defaultProfile is cleared.
+            defaultProfile = null;
             if (folderType == pxevCenterFolderType.Datacenter) {
                 ProfileArray lhp = hostProfileManager.FindAssociatedProfile(wizardFolder.me);
                 if (lhp.Count > 0) {
@@ -1181,13 +1182,13 @@ namespace vpxeclient.Wizard.HostWizard
             lblvmkName.Text = String.Empty;
         }
         /// <summary>
-        /// The ip and mask strings are passed to IPAddress.Parse, which throws on text it cannot
-        /// read, including the empty strings addProfileField stores. selectProfile catches and logs
-        /// the exception, and rows after the failing one stay hidden.
+        /// An empty ip or mask string, as addProfileField stores, leaves that box cleared. Other
+        /// strings are passed to IPAddress.Parse, which throws on text it cannot read.
+        /// selectProfile catches and logs the exception, and rows after the failing one stay hidden.
         /// </summary>
         public void assign(String name, String ip, String mask) {
-            netMask.ipAddress = IPAddress.Parse(mask);
-            ipAddressEdit.ipAddress = IPAddress.Parse(ip);
+            netMask.ipAddress = (mask == String.Empty) ? IPAddress.None : IPAddress.Parse(mask);
+            ipAddressEdit.ipAddress = (ip == String.Empty) ? IPAddress.None : IPAddress.Parse(ip);
             lblvmkName.Text = name;
         }
     }
