@@ -33,7 +33,7 @@ namespace vpxeclient.Wizard.HostWizard
       {
          // Runs only on a user pick; programmatic changes go through the BootDisk setter, which
          // applies the same enable rule.
-         _txtDeviceDriver.Enabled = _combobootDisk.Text.Contains("Device Drivers");
+         _txtDeviceDriver.Enabled = _combobootDisk.Text.Contains("Device Driver");
       }
       #endregion
 
@@ -120,7 +120,7 @@ namespace vpxeclient.Wizard.HostWizard
       {
          // A boot order that includes "Device Drivers" needs a driver entry, so an empty text box
          // fails the page.
-         if (_combobootDisk.Text.Contains("Device Drivers") && _txtDeviceDriver.Text == string.Empty)
+         if (_combobootDisk.Text.Contains("Device Driver") && _txtDeviceDriver.Text == string.Empty)
          {
             return PageValidationResult.Invalid;
          }
@@ -128,7 +128,7 @@ namespace vpxeclient.Wizard.HostWizard
          {
             // When drivers are not in the boot order, any leftover text is cleared so it is not
             // kept for the host.
-            if (!_combobootDisk.Text.Contains("Device Drivers"))
+            if (!_combobootDisk.Text.Contains("Device Driver"))
             {
                DeviceDrivers = string.Empty;
             }
