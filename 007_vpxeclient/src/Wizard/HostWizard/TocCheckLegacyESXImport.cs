@@ -81,8 +81,8 @@ namespace vpxeclient.Wizard.HostWizard
         }
 
         /// <summary>
-        /// Rows are added on every activation without clearing, so returning to this page appends a
-        /// second set of rows after the first.
+        /// Rows are cleared and added again on every activation, so returning to this page shows a
+        /// single set of rows.
         /// </summary>
         public override void OnActivate()
         {
@@ -90,6 +90,7 @@ namespace vpxeclient.Wizard.HostWizard
             int pos = 0;
             _lblvCenter.Text = Globals.vCenter[_vCenter].InstanceName;
             _lblTotalHosts.Text = _hosts.Count.ToString();
+            _gridHosts.Rows.Clear();
             
             if (_hosts.Count > 0)
             {
