@@ -133,10 +133,9 @@ namespace vpxeclient.Wizard.HostWizard
             // With anything other than four dotted parts, the prefix stays empty and the last
             // octet stays 0, so the generated addresses will not parse and the loop stops at the
             // first blade.
-            if (subnets.Length == 4)
+            if (subnets.Length == 4 && byte.TryParse(subnets[3], out ip3))
             {
                 singleFirstIPChunks = string.Format("{0}.{1}.{2}", subnets[0], subnets[1], subnets[2]);
-                ip3 = Convert.ToByte(subnets[3]);
             }
             Hosts = new List<multiHostsClassTransfer>();
             for (int i = 0; i < multiIp1.Length; i++)
