@@ -365,6 +365,8 @@ namespace vpxeclient
                 // Clearing and bumping RequestID come before the fetch, so replies tagged with an
                 // older request ID can be told apart.
                 Clear();
+                mStatefulCount = 0;
+                mStatelessCount = 0;
                 Globals.RequestID++;
                 // The returned hosts are not stored here.
                 Globals.PXEManager.getHosts();
