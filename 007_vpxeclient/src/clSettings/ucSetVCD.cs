@@ -370,11 +370,13 @@ namespace vpxeclient.clSettings
 
         private void _mnuEdit_Executed(object sender, EventArgs e)
         {
+            if (active == Guid.Empty) return;
             updateVCD(Globals.VMCloudDirectors[active]);
         }
 
         private void _mnuManagement_Executed(object sender, EventArgs e)
         {
+            if (active == Guid.Empty) return;
             System.Diagnostics.Process manage = new System.Diagnostics.Process();
             manage.StartInfo.FileName = string.Format(@"https://{0}:{1}", Globals.VMCloudDirectors[active].connectSpec.hostName, Globals.VMCloudDirectors[active].connectSpec.port);
             manage.Start();
