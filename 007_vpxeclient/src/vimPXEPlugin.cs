@@ -219,6 +219,17 @@ namespace vpxeclient
                             catch (System.Exception ex)
                             {
                                 Globals.LogException(ex);
+                                string url = Globals.PXEManager != null ? Globals.PXEManager.Url : string.Empty;
+                                Globals.PXEManager = null;
+                                initializing = false;
+                                SynchronizationContext ctx = _loaderSyncContext;
+                                if (ctx != null)
+                                {
+                                    ctx.Post(b =>
+                                    {
+                                        Dialogs.ShowError(string.Format("{0}, the\nVMware PXE pClient plug-in will be disabled.\nYou can enable it again from the Plug-in Manager,once the server is\navailable.", url), "Server Connection Invalid");
+                                    }, null);
+                                }
                             }
                         });
                         
