@@ -208,7 +208,7 @@ namespace vpxecmd
         {
             try
             {
-                string script = Resources.sqlitecreate;
+                string script = File.Exists(createTablesScriptFile) ? File.ReadAllText(createTablesScriptFile) : Resources.sqlitecreate;
                 script = script.Replace("GO", "");
 
                 IDbCommand sql = connection.CreateCommand();
