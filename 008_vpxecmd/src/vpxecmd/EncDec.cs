@@ -81,7 +81,7 @@ namespace vpxecmd
             FileStream fsCrypt = new FileStream(fileIn, FileMode.Open,
                                     FileAccess.Read);
 
-            FileStream fsOut = new FileStream(fileOut, FileMode.OpenOrCreate,
+            FileStream fsOut = new FileStream(fileOut, FileMode.Create,
                             FileAccess.Write);
             Rfc2898DeriveBytes pdb = new Rfc2898DeriveBytes(Password, new byte[] { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 });
 
@@ -186,7 +186,7 @@ namespace vpxecmd
             FileStream fsCrypt = new FileStream(fileIn, FileMode.Open,
                                     FileAccess.Read);
 
-            FileStream fsOut = new FileStream(fileOut, FileMode.OpenOrCreate,
+            FileStream fsOut = new FileStream(fileOut, FileMode.Create,
                             FileAccess.Write);
             Rfc2898DeriveBytes pdb = new Rfc2898DeriveBytes(Password, new byte[] { 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 });
 
