@@ -489,7 +489,7 @@ namespace vpxecmd
                     answer = Console.ReadLine();
                     if (answer != string.Empty)
                         Settings.vcenter = answer;
-                } while (!char.IsLetter(Settings.vcenter[0]));
+                } while (string.IsNullOrEmpty(Settings.vcenter) || !char.IsLetter(Settings.vcenter[0]));
                 Console.WriteLine();
                 Console.Write(string.Format("   Enter LDAP Port: [ {0} ]  ", Settings.LDAPport));
                 answer = Console.ReadLine();
