@@ -88,14 +88,18 @@ namespace vpxecmd
                     Console.WriteLine("Host: \t{0}", service.Url);
                     Console.WriteLine("Extension: \t{0}", extension_pxe.description.label);
                     Console.WriteLine("key: \t\t{0}", extension_pxe.key);
-                    Console.WriteLine("Description:\t{0}",
-                                      extension_pxe.client[0].description.label);
-                    Console.WriteLine("Company: \t{0} ", extension_pxe.client[0].company);
-                    Console.WriteLine("Type:\t\t{0}", extension_pxe.client[0].type);
-                    Console.WriteLine("Version:\t{0}", extension_pxe.client[0].version);
-                    Console.WriteLine("Url: \t\t{0}", extension_pxe.client[0].url,
-                                      extension_pxe.client[0].version);
-                    Console.WriteLine("Health Info:\t{0}", extension_pxe.healthInfo.url);
+                    if (extension_pxe.client != null && extension_pxe.client.Length > 0)
+                    {
+                        Console.WriteLine("Description:\t{0}",
+                                          extension_pxe.client[0].description.label);
+                        Console.WriteLine("Company: \t{0} ", extension_pxe.client[0].company);
+                        Console.WriteLine("Type:\t\t{0}", extension_pxe.client[0].type);
+                        Console.WriteLine("Version:\t{0}", extension_pxe.client[0].version);
+                        Console.WriteLine("Url: \t\t{0}", extension_pxe.client[0].url,
+                                          extension_pxe.client[0].version);
+                    }
+                    if (extension_pxe.healthInfo != null)
+                        Console.WriteLine("Health Info:\t{0}", extension_pxe.healthInfo.url);
                     Console.WriteLine();
 
                     service.UnregisterExtension(sContent.extensionManager, m_str_key);
