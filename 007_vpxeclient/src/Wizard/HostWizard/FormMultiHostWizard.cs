@@ -162,8 +162,8 @@ namespace vpxeclient.Wizard.HostWizard
 			mPages.Initialize();
 		}
 		/// <summary>
-		/// CreateHost logs its own errors, so DialogResult is set to OK even if building the hosts
-		/// failed.
+		/// CreateHost logs and rethrows its errors, so DialogResult is cleared if building the
+		/// hosts failed.
 		/// </summary>
 		public override void DoFinish()
 		{
@@ -172,6 +172,7 @@ namespace vpxeclient.Wizard.HostWizard
 				DialogResult = DialogResult.OK;
 			} catch (Exception ex) {
 				Globals.LogException(ex);
+				DialogResult = DialogResult.None;
 			}
 		}
 		protected override void BeforeActivate()
@@ -321,6 +322,7 @@ namespace vpxeclient.Wizard.HostWizard
 				}
 			} catch (Exception ex) {
 				Globals.LogException(ex);
+				throw;
 			}
 		}
 		private void Init()
