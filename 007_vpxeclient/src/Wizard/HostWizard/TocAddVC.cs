@@ -125,13 +125,11 @@ namespace vpxeclient.Wizard.HostWizard
 
             //ask Rest
             restTask = Globals.PXEManager.getPVDC_task(Globals.VMCloudDirector.GUID);
+            taskRunning = true;
             ThreadPool.QueueUserWorkItem(delegate
             {
                 try
                 {
-                    // Set only inside the worker. If OnActivate runs before the pool thread
-                    // starts, it sees false and skips the wait, so pVDC may still be null and the
-                    // provider view stays collapsed.
                     taskRunning = true;
                     do
                     {
