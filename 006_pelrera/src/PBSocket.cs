@@ -163,6 +163,8 @@ namespace pelrera
                     // create and start new thread for each connection
                     System.Threading.Thread t = new Thread(new ThreadStart(tcpConn.HandleConnection));
                     t.Start();
+                    // waits until the new thread has taken the pending client
+                    tcpConn.accepted.WaitOne();
                 }
             }
             catch (SocketException sxc)
@@ -187,6 +189,7 @@ namespace pelrera
     class PBConnectionThread
     {
         public TcpListener threadListener;
+        public ManualResetEvent accepted = new ManualResetEvent(false);
         /// <summary>
         /// Shared by all connection threads and changed without locking, so the count shown in the
         /// log can drift under concurrent connections.
@@ -200,9 +203,16 @@ namespace pelrera
                 int recv;
                 byte[] data = new byte[1024];
 
-                // This call blocks until it claims a pending client. Another thread can take the
-                // same pending client first.
-                TcpClient client = threadListener.AcceptTcpClient();
+                // This call blocks until it claims a pending client.
+                TcpClient client;
+                try
+                {
+                    client = threadListener.AcceptTcpClient();
+                }
+                finally
+                {
+                    accepted.Set();
+                }
                 // Get TCP remote endpoint
                 IPAddress ipEndPoint = ((IPEndPoint)client.Client.RemoteEndPoint).Address;
 
