@@ -190,6 +190,17 @@ namespace tests.vpxeclient007
         }
 
         [Fact]
+        public void BootPage_EveryOrderWithDriversNeedsADriver()
+        {
+            var page = new TocBoot(null, new ESXHost(Guid.NewGuid()));
+            page.BootDisk = "Device Driver,Remote";
+            Assert.Equal(PageValidationResult.Invalid, Validate(page));
+            page.DeviceDrivers = "net-e1000e";
+            Assert.Equal(PageValidationResult.Valid, Validate(page));
+            Assert.Equal("net-e1000e", page.DeviceDrivers);
+        }
+
+        [Fact]
         public void AddBuild_ReadsVersionAndBuildNumber()
         {
             string version, build;
