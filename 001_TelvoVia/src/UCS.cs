@@ -111,14 +111,14 @@ namespace TelvoVia
         /// <summary>
         /// Build a new UCS object.
         /// </summary>
-        /// <param name="lenlcousure"> the URL to connect to.</param>
+        /// <param name="luri"> the URL to connect to.</param>
         /// <param name="luser">the UCS account username.</param>
         /// <param name="lpassword"> the UCS account password.</param>
-        public UCS(Uri lenlcousure, string luser, string lpassword)
+        public UCS(Uri luri, string luser, string lpassword)
         {
             userName = luser;
             password = lpassword;
-            uri = lenlcousure;
+            uri = luri;
             // Goes through the property so that refreshLogin starts at construction. The
             // connection is not yet made.
             cookie = string.Empty;
@@ -463,9 +463,9 @@ namespace TelvoVia
         public List<Addr> getMacPoolAddr()
         {
             // Searches below the "mac" dn for macpoolAddr objects.
-            Scope rzope = configScope("mac", MoClassId.macpoolAddr, false);
+            Scope macScope = configScope("mac", MoClassId.macpoolAddr, false);
             XmlDocument doc_macpool = new XmlDocument();
-            doc_macpool.LoadXml(rzope.outConfigs);
+            doc_macpool.LoadXml(macScope.outConfigs);
             XmlNodeList list_macpoolAddr = doc_macpool.GetElementsByTagName("macpoolAddr");
             // Returns null rather than an empty list when no addresses are found.
             if (list_macpoolAddr.Count == 0) { return (null); }

@@ -18,7 +18,7 @@ namespace VMwareCloudDirector
         /// replaces the endpoint's path rather than appending to it. Any status other than 200 or
         /// 202 throws, whatever the method.
         /// </summary>
-        public static string GetMessage(CookieContainer coookie, requestMethod Method, Uri endPoint, string path = "",
+        public static string GetMessage(CookieContainer cookies, requestMethod Method, Uri endPoint, string path = "",
             PostDataContent postData = null, string auth = "")
         {
             Uri uri = null;
@@ -30,7 +30,7 @@ namespace VMwareCloudDirector
             {
                 uri = endPoint;
             }
-            HttpWebRequest request = CreateWebRequest(coookie, Method, uri, postData, auth);
+            HttpWebRequest request = CreateWebRequest(cookies, Method, uri, postData, auth);
 
             using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
             {
@@ -59,12 +59,12 @@ namespace VMwareCloudDirector
         /// <summary>
         /// PUT is built the same way as POST, with its own method name.
         /// </summary>
-        private static HttpWebRequest CreateWebRequest(CookieContainer coookie, requestMethod Method, Uri endPoint,
+        private static HttpWebRequest CreateWebRequest(CookieContainer cookies, requestMethod Method, Uri endPoint,
             PostDataContent postData = null, string auth = "")
         {
             var request = (HttpWebRequest)WebRequest.Create(endPoint);
 
-            request.CookieContainer = coookie;
+            request.CookieContainer = cookies;
             
             switch (Method)
             {

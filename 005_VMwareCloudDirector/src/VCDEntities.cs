@@ -350,7 +350,7 @@ namespace VMwareCloudDirector
 
         private DateTime refreshLogin;
 
-        private System.Threading.Thread ucsLoginRefresh;
+        private System.Threading.Thread loginRefreshThread;
 
         private CookieContainer _CookieContainer;
         private uint _RefreshPeriod;
@@ -358,16 +358,16 @@ namespace VMwareCloudDirector
         /// <summary>
         /// Initializes a new instance of the <see cref="vCloud"/> class.
         /// </summary>
-        /// <param name="lenlcousure">The lenlcousure.</param>
+        /// <param name="luri">the URL.</param>
         /// <param name="luser">The luser.</param>
         /// <param name="lvcloudOrganization">The lvcloud organization.</param>
         /// <param name="lpassword">The lpassword.</param>
-        public vCloud(Uri lenlcousure, string luser, string lvcloudOrganization, string lpassword)
+        public vCloud(Uri luri, string luser, string lvcloudOrganization, string lpassword)
         {
             this.userName = luser;
             this.password = lpassword;
             this.vcloudOrganization = lvcloudOrganization;
-            this.uri = lenlcousure;
+            this.uri = luri;
             // Period in seconds: 600 s. The background refresher pings after half of it, 300 s.
             _RefreshPeriod = 600; //refresh after ten minutes
             this.CookieContainer = new CookieContainer();
@@ -936,10 +936,10 @@ namespace VMwareCloudDirector
                 // Each successful login starts another refresher thread; earlier ones keep running
                 // while connected stays true.
                 refreshLogin = DateTime.Now;
-                ucsLoginRefresh = new System.Threading.Thread(LoginRefresh);
-                ucsLoginRefresh.Name = "refreshLogin";
-                ucsLoginRefresh.IsBackground = true;
-                ucsLoginRefresh.Start();
+                loginRefreshThread = new System.Threading.Thread(LoginRefresh);
+                loginRefreshThread.Name = "refreshLogin";
+                loginRefreshThread.IsBackground = true;
+                loginRefreshThread.Start();
                 if (eventHandlerLogin != null)
                     eventHandlerLogin(this, new LoginEventArgs(retlist));
                 return retlist;

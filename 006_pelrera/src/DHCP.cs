@@ -446,7 +446,7 @@ namespace pelrera
                 bool result = true;
                 for (int i = 0; i < this.Count; i++)
                 {
-                    result = this[i].abortCheckICPM() && result;
+                    result = this[i].abortCheckICMP() && result;
                 }
                 return result;
             }

@@ -185,7 +185,7 @@ namespace pelrera
         /// <summary>
         /// abort thread ICMP
         /// </summary>
-        public bool abortCheckICPM()
+        public bool abortCheckICMP()
         {
             try
             {
@@ -530,7 +530,7 @@ namespace pelrera
         {
             // The ping thread is stopped first so it cannot push network state for a host whose
             // files are being removed.
-            this.abortCheckICPM();
+            this.abortCheckICMP();
             this.deleteConfigBundlesFile();
             this.deletePXEMACFile(this._MACvmnic0);
             this.deletePXEMACFile(this._MACvmnic1);
@@ -738,7 +738,7 @@ namespace pelrera
                 this.mthICMP = new Thread(new ThreadStart(this.CheckICMP));
                 this.mthICMP.Name = "ICMP_" + this.fullyQualifiedDomainName;
                 this.mthICMP.IsBackground = true;
-                // The abort flag is cleared before Start so a previous abortCheckICPM does not
+                // The abort flag is cleared before Start so a previous abortCheckICMP does not
                 // stop the new thread at once.
                 this.mAbortCheck = false;
                 this.mthICMP.Start();

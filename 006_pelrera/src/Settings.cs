@@ -128,14 +128,14 @@ namespace pelrera
     public static string pathHostUpdates { get; set; }
     public static string pathEvteToTools { get; set; }
     public static Int32 PBHostPort { get; set; }
-    public static string pxelinux__DirSettingsectory {
+    public static string pxelinuxDirectory {
       get { return Path.Combine(Settings.RepositoryDirectory, "pxelinux.cfg"); }
     }
     public static string PXEManagerIP { get; set; }
     public static Int32 PXEManagerPort { get; set; }
     public static Boolean PXEManagerSSL { get; set; }
     /// <summary>
-    /// Setting RepositoryDirectory also recomputes SavedESX_DirSettings. Assign it before anything
+    /// Setting RepositoryDirectory also recomputes SavedESXSettingsDirectory. Assign it before anything
     /// reads the saved-settings folder.
     /// </summary>
     public static string RepositoryDirectory { get {
@@ -143,7 +143,7 @@ namespace pelrera
       }
       set {
         _RepositoryDirectory = value;
-        Settings.SavedESX_DirSettings = Path.Combine(_RepositoryDirectory, "conf");
+        Settings.SavedESXSettingsDirectory = Path.Combine(_RepositoryDirectory, "conf");
       }
     }
     public static string RepositoryDirectoryBin {
@@ -161,7 +161,7 @@ namespace pelrera
     public static string RepositoryDirectoryBinV3 {
       get { return Path.Combine(Settings.RepositoryDirectoryBin, "3"); }
     }
-    public static string SavedESX_DirSettings { get; set; }
+    public static string SavedESXSettingsDirectory { get; set; }
     public static Int32 StdESXPort { get; set; }
     public static Byte[] syslinuxRebootTime { get; set; }
     public static Boolean useJunctionPoint { get; set; }
@@ -755,19 +755,19 @@ namespace pelrera
       Settings.deleteDirectory(Settings.buildsDirectory);
     }
     /// <summary>
-    /// Remove ESX_Dir Settings Saved
+    /// Removes the saved ESX settings and the pxelinux.cfg folder
     /// </summary>
-    public static void RemoveESX_DirSettings()
+    public static void RemoveSavedESXSettings()
     {
-      Settings.deleteDirectory(Settings.SavedESX_DirSettings);
-      Settings.deleteDirectory(Settings.pxelinux__DirSettingsectory);
+      Settings.deleteDirectory(Settings.SavedESXSettingsDirectory);
+      Settings.deleteDirectory(Settings.pxelinuxDirectory);
     }
     /// <summary>
     /// Remove Complete Repository Directory
     /// </summary>
     public static void RemoveRepositoryDir()
     {
-      RemoveESX_DirSettings();
+      RemoveSavedESXSettings();
       RemoveBuilds();
       RemoveVMTools();
       RemoveHostUpdates();

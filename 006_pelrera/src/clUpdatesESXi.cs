@@ -241,13 +241,13 @@ namespace pelrera {
 
         public void loadUpdatesESXi() {
             this.Clear();
-            pxeUpdateESXi[] luke = Globals.PXEManager.getUpdatesESXi();
-            if(luke != null) {
-                foreach(pxeUpdateESXi updatesESXi in luke) {
+            pxeUpdateESXi[] lupdates = Globals.PXEManager.getUpdatesESXi();
+            if(lupdates != null) {
+                foreach(pxeUpdateESXi updatesESXi in lupdates) {
                     this.List.Add(updatesESXi);
                 }
             }
-            Globals.log.InfoFormat("Loaded {0} Updates ", luke != null ? luke.Length : 0);
+            Globals.log.InfoFormat("Loaded {0} Updates ", lupdates != null ? lupdates.Length : 0);
         }
 
         public void Remove(string lupdateESXi) {

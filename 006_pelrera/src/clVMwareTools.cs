@@ -215,13 +215,13 @@ namespace pelrera {
         }
 
         public void loadVMwareTools() {
-            pxeVMwareTool[] luke = Globals.PXEManager.getvmTools();
-            if(luke != null) {
-                foreach(pxeVMwareTool vmTools in luke) {
+            pxeVMwareTool[] lvmTools = Globals.PXEManager.getvmTools();
+            if(lvmTools != null) {
+                foreach(pxeVMwareTool vmTools in lvmTools) {
                     this.List.Add(vmTools);
                 }
             }
-            Globals.log.InfoFormat("Loaded {0} vmTools", luke != null ? luke.Length : 0);
+            Globals.log.InfoFormat("Loaded {0} vmTools", lvmTools != null ? lvmTools.Length : 0);
         }
 
         public void Remove(string vmTool) {

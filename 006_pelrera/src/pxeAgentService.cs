@@ -1191,7 +1191,7 @@ namespace pelrera
                 if (web_server.IsAlive)
                     web_server.Stop();
 
-                Settings.RemoveESX_DirSettings();
+                Settings.RemoveSavedESXSettings();
                 Globals.Hosts.DeleteVMToolsLink();
 
                 Globals.log.Info("Clearing Data");

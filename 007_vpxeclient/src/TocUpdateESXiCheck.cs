@@ -484,28 +484,28 @@ namespace vpxeclient
                      type = WNode[xNW].Attributes["type"].Value.ToString();
                      XmlDocument xmlW = new XmlDocument();
                      xmlW.LoadXml(WNode[xNW].OuterXml);
-                     XmlNodeList cc = xmlW.GetElementsByTagName("imin");
-                     XmlNodeList eema = xmlW.GetElementsByTagName("emax");
+                     XmlNodeList iminNodes = xmlW.GetElementsByTagName("imin");
+                     XmlNodeList emaxNodes = xmlW.GetElementsByTagName("emax");
                      // A package counts only when it has exactly one emax and exactly one imin.
-                     if (eema.Count == 1)
+                     if (emaxNodes.Count == 1)
                      {
-                        String emaxVersion = eema[0].Attributes["major"].Value.ToString();
-                        if (cc.Count == 1)
+                        String emaxVersion = emaxNodes[0].Attributes["major"].Value.ToString();
+                        if (iminNodes.Count == 1)
                         {
                            // A 3.5.0 minimum is accepted only when install.sh was extracted.
                            // Otherwise the search moves on to the next package.
-                           if (cc[0].Attributes["major"].Value.ToString() == "3.5.0")
+                           if (iminNodes[0].Attributes["major"].Value.ToString() == "3.5.0")
                            {
                               if (System.IO.File.Exists(Path.Combine(vmwDirectory, "install.sh")))
                               {
-                                 prod = cc[0].Attributes["major"].Value.ToString();
+                                 prod = iminNodes[0].Attributes["major"].Value.ToString();
                                  break;
                               }
                               else continue;
                            }
                            else
                            {
-                              prod = cc[0].Attributes["major"].Value.ToString();
+                              prod = iminNodes[0].Attributes["major"].Value.ToString();
                               break;
                            }
                         }

@@ -2620,7 +2620,7 @@ namespace ralroto
                 hostProfileManager = _vim_svc_content.hostProfileManager;
                 if ((vCenterFolder.Type == pxevCenterFolderType.ClusterComputeResource))
                 {
-                    clusterComputeResource = getVCenter().getClusterComputerResource(_vim_svc, _vim_svc_content, _vCenterFolder);
+                    clusterComputeResource = getVCenter().getClusterComputeResource(_vim_svc, _vim_svc_content, _vCenterFolder);
                     pluginHostProfiles = _vim_svc.FindAssociatedProfile(hostProfileManager, clusterComputeResource);
                 }
                 // Cluster-associated profiles are searched first. If there are none, every profile

@@ -105,7 +105,7 @@ namespace ralroto {
                 }
                 switch (lhost.vCenterFolder.Type) {
                     case pxevCenterFolderType.ClusterComputeResource:
-                        cr = this.getClusterComputerResource(this.vim_svc, this.vim_svc_content, lhost.vCenterFolder);
+                        cr = this.getClusterComputeResource(this.vim_svc, this.vim_svc_content, lhost.vCenterFolder);
                         if (cr == null) {
                             return false;
                         }
@@ -336,7 +336,7 @@ namespace ralroto {
             this.Disconnect();
         }
 
-        public ManagedObjectReference getClusterComputerResource(VimService _vim_svc, ServiceContent _vim_svc_content, pxevCenterFolder vcFolder) {
+        public ManagedObjectReference getClusterComputeResource(VimService _vim_svc, ServiceContent _vim_svc_content, pxevCenterFolder vcFolder) {
             try {
                 if (vcFolder.Type != pxevCenterFolderType.ClusterComputeResource) {
                     return null;

@@ -292,7 +292,7 @@ namespace ralroto
             // reported.
             objectSpec.skip = true;
 
-            // Create PropertyFilterSpec using the PropertySpec and ObjectPec
+            // Create PropertyFilterSpec using the PropertySpec and ObjectSpec
             // created above.
             PropertyFilterSpec propertyFilterSpec = new PropertyFilterSpec();
             propertyFilterSpec.propSet = new PropertySpec[] { propertySpec };
@@ -374,7 +374,7 @@ namespace ralroto
             objectSpec.selectSet = new SelectionSpec[] { accessable2ResourcePool };
             objectSpec.skip = true;
 
-            // Create PropertyFilterSpec using the PropertySpec and ObjectPec
+            // Create PropertyFilterSpec using the PropertySpec and ObjectSpec
             // created above.
             PropertyFilterSpec propertyFilterSpec = new PropertyFilterSpec();
             propertyFilterSpec.propSet = new PropertySpec[] { propertySpec };
@@ -440,7 +440,7 @@ namespace ralroto
             // objects match the property spec.
             objectSpec.skip = false;
 
-            // Create PropertyFilterSpec using the PropertySpec and ObjectPec
+            // Create PropertyFilterSpec using the PropertySpec and ObjectSpec
             // created above.
             PropertyFilterSpec propertyFilterSpec = new PropertyFilterSpec();
             propertyFilterSpec.propSet = new PropertySpec[] { propertySpec };
@@ -840,11 +840,11 @@ namespace ralroto
                 // is copied into the Management port group spec and sent as an update.
                 if (vlanId != 0)
                 {
-                    HostPortGroupSpec awvFritenetworkConfig = new HostPortGroupSpec();
-                    awvFritenetworkConfig.vswitchName = "vSwitch0";
-                    awvFritenetworkConfig.name = "Management";
-                    awvFritenetworkConfig.vlanId = vlanId;
-                    _vim_svc.UpdatePortGroup(_ConfigManager.networkSystem, "Management", awvFritenetworkConfig);
+                    HostPortGroupSpec portGroupSpec = new HostPortGroupSpec();
+                    portGroupSpec.vswitchName = "vSwitch0";
+                    portGroupSpec.name = "Management";
+                    portGroupSpec.vlanId = vlanId;
+                    _vim_svc.UpdatePortGroup(_ConfigManager.networkSystem, "Management", portGroupSpec);
                     Globals.log.InfoFormat("Host:{0} Management VLAN configured",
                         new Uri(_vim_svc.Url).Host);
                 }

@@ -40,7 +40,7 @@ namespace vpxeclient.View
         private int _ArchiveActiveRow;
         private Extension _associatedExtension;
 
-        #region Ilegacu UserControl
+        #region Constructor
 
         public panelDetails()
         {
@@ -538,7 +538,7 @@ namespace vpxeclient.View
 
         #endregion
 
-        #region Private Membersx
+        #region Private Members
 
         /// <summary>
         /// Enables the command links from the installation type, network state, vCenter connection

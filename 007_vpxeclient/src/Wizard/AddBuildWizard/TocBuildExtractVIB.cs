@@ -53,7 +53,7 @@ namespace vpxeclient.Wizard.AddBuildWizard
 
       bool ciscoExtract = false;
 
-      bool emcExtracyt = false;
+      bool emcExtract = false;
 
       bool ESXi5ProfileManagement = false;
 
@@ -109,7 +109,7 @@ namespace vpxeclient.Wizard.AddBuildWizard
          mTocEntry = "Extracting Files";
          vmwextract = false;
          ciscoExtract = false;
-         emcExtracyt = false;
+         emcExtract = false;
          mWizard = myBoss;
       }
 
@@ -1140,7 +1140,7 @@ namespace vpxeclient.Wizard.AddBuildWizard
          {
             // The view only switches when all three extraction flags are set. This handler alone
             // never sets any of them.
-            if (vmwextract && ciscoExtract && emcExtracyt)
+            if (vmwextract && ciscoExtract && emcExtract)
             {
                _grpVibName.Location = _grpExtract.Location;
                _grpVibName.Visible = true;

@@ -63,11 +63,11 @@ namespace vpxeclient.Wizard.AddIPClientWizard
         /// A null argument means a new client: disabled, with a fresh Guid and empty name and
         /// address. Otherwise the passed object is edited in place.
         /// </summary>
-        public FormAddAPIClientWizard(vimPXE.pxeApiClient lapiCLient)
+        public FormAddAPIClientWizard(vimPXE.pxeApiClient lapiClient)
             : this()
         {
             myTocIPClient = new TocAPIClient(this);
-            if (lapiCLient == null)
+            if (lapiClient == null)
             {
                 apiClient = new vimPXE.pxeApiClient();
                 apiClient.enabled = false;
@@ -77,7 +77,7 @@ namespace vpxeclient.Wizard.AddIPClientWizard
             }
             else
             {
-                apiClient = lapiCLient;
+                apiClient = lapiClient;
             }
             
            

@@ -13,7 +13,7 @@ namespace vpxeclient.Wizard.CloneHost
 {
     public class TocHostProfilesPage : TocWzPage
     {
-        private string selectedlProfile;
+        private string selectedProfile;
         private ESXHost Host;
         private IContainer components;
         private GridViewExImageColumn gridViewExImageColumn1;
@@ -92,7 +92,7 @@ namespace vpxeclient.Wizard.CloneHost
                 // This branch is taken when OnActivate has not set a name, for example after an
                 // empty profile disabled the page. It gives empty credentials and no network
                 // settings.
-                if (selectedlProfile == null || selectedlProfile == string.Empty)
+                if (selectedProfile == null || selectedProfile == string.Empty)
                 {
                     hp.name = string.Empty;
                     hp.user = string.Empty;
@@ -102,7 +102,7 @@ namespace vpxeclient.Wizard.CloneHost
                 }
                 else
                 {
-                    hp.name = selectedlProfile;
+                    hp.name = selectedProfile;
                     hp.user = _txtUser.Text;
                     hp.password = _txtPassword.Text;
                     // Authentication is treated as required whenever a user name is typed,
@@ -179,15 +179,15 @@ namespace vpxeclient.Wizard.CloneHost
         /// </summary>
         public override void OnActivate()
         {
-	    // With no profile name the page is disabled. selectedlProfile keeps whatever value it
+	    // With no profile name the page is disabled. selectedProfile keeps whatever value it
 	    // already had.
 	    if ( Host.hostProfile.name == string.Empty )
 	    {
 		Enabled = false;
 		return ;
 	    }
-            selectedlProfile = Host.hostProfile.name;
-            _lblHostProfileName.Text = selectedlProfile;
+            selectedProfile = Host.hostProfile.name;
+            _lblHostProfileName.Text = selectedProfile;
             ProfileResponse response = new ProfileResponse();
             response.user = Host.hostProfile.user;
             response.password = Host.hostProfile.password;

@@ -25,7 +25,7 @@ namespace vpxeclient.Wizard.HostWizard
         myIpGrid[] ipGrid;
         bool multi;
         bool readyToNext = false;
-        string selectedlProfile;
+        string selectedProfile;
         ServiceInstanceContent serviceInstanceContent;
         Vmomi.Profile.ProfileArray vCenterProfiles;
 
@@ -92,14 +92,14 @@ namespace vpxeclient.Wizard.HostWizard
                 pxeHostProfile lprofile = new pxeHostProfile();
                 // No profile, or the "<No host profile>" row with its empty name, yields an empty
                 // profile with no credentials and no network settings.
-                if ((selectedlProfile == null) || (selectedlProfile == String.Empty)) {
+                if ((selectedProfile == null) || (selectedProfile == String.Empty)) {
                     lprofile.name = string.Empty;
                     lprofile.user = string.Empty;
                     lprofile.password = string.Empty;
                     lprofile.authRequired = false;
                     lprofile.hostProfileNetworkSettings = new pxeHostProfileNetworkSettings[0];
                 } else {
-                    lprofile.name = selectedlProfile;
+                    lprofile.name = selectedProfile;
                     lprofile.user = _txtUser.Text;
                     lprofile.password = _txtPassword.Text;
                     // Credentials are sent only when a user name was entered.
@@ -198,7 +198,7 @@ namespace vpxeclient.Wizard.HostWizard
         /// host profile&gt;" row is selected.
         /// </summary>
         public pxeHostProfile[] hostProfiles(int numberHosts) {
-            if ((selectedlProfile == null) || (selectedlProfile == String.Empty)) {
+            if ((selectedProfile == null) || (selectedProfile == String.Empty)) {
                 return null;
             }
             int n = vmkNicNumber;
@@ -211,7 +211,7 @@ namespace vpxeclient.Wizard.HostWizard
             pxeHostProfile[] lprofile = new pxeHostProfile[numberHosts];
             for (int j = 0; j < numberHosts; j++) {
                 lprofile[j] = new pxeHostProfile();
-                lprofile[j].name = selectedlProfile;
+                lprofile[j].name = selectedProfile;
                 lprofile[j].user = _txtUser.Text;
                 lprofile[j].password = _txtPassword.Text;
                 lprofile[j].authRequired = (lprofile[j].user != String.Empty);
@@ -509,7 +509,7 @@ namespace vpxeclient.Wizard.HostWizard
                 if (_gridProfiles.Rows[row].Cells["_colName"].Value == null)
                     return;
                 _gridProfiles.Rows[row].Selected = true;
-                selectedlProfile = _gridProfiles.Rows[row].Cells["_colName"].Value.ToString();
+                selectedProfile = _gridProfiles.Rows[row].Cells["_colName"].Value.ToString();
                 ProfileResponse lprofile = (ProfileResponse)(_gridProfiles.Rows[row].Cells["_colName"].Tag);
                 // Every row is hidden and cleared first, so labels from a previously selected
                 // profile never remain and end the filled-row sequence at the wrong place.

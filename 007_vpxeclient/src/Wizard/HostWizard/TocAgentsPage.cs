@@ -23,7 +23,7 @@ namespace vpxeclient.Wizard.HostWizard
     {
 		private ESXHost Host;
 		private bool initDone;
-		private Agent SelectedlAgent;
+		private Agent selectedAgent;
 		private IContainer components;
 		private GridViewEx _gridAgents;
 		private vpxeclient.Controls.GridView.GridViewExImageColumn _colState;
@@ -54,7 +54,7 @@ namespace vpxeclient.Wizard.HostWizard
 		{
 			get
 			{
-				return SelectedlAgent;
+				return selectedAgent;
 			}
 			set
 			{
@@ -242,11 +242,11 @@ namespace vpxeclient.Wizard.HostWizard
 					}
 				}
                 // Only when nothing has been chosen yet is the first row selected, so a rebuild
-                // keeps the agent picked earlier in SelectedlAgent.
-                if (Globals.pxeAgents.Count > 0 && SelectedlAgent == null)
+                // keeps the agent picked earlier in selectedAgent.
+                if (Globals.pxeAgents.Count > 0 && selectedAgent == null)
                 {
                     _gridAgents.Rows[0].Selected = true;
-                    SelectedlAgent = ActiveAgent();
+                    selectedAgent = ActiveAgent();
                 }
 			}
 			catch (Exception exception)
@@ -278,9 +278,9 @@ namespace vpxeclient.Wizard.HostWizard
 				{
 					return;
 				}
-                // Keeps SelectedlAgent in step with the row the user clicks, which is what
+                // Keeps selectedAgent in step with the row the user clicks, which is what
                 // pxeAgent returns.
-                this.SelectedlAgent = Globals.pxeAgents[new Guid(_gridAgents.Rows[SelectedRow].Cells["_colGuid"].Value.ToString())];
+                this.selectedAgent = Globals.pxeAgents[new Guid(_gridAgents.Rows[SelectedRow].Cells["_colGuid"].Value.ToString())];
 				return;
 			}
 			catch (Exception exception)

@@ -14,7 +14,7 @@ namespace vpxeclient.Wizard.UpdateHostWizard
 {
     public class TocUpdateAgentsPage : TocWzPage
     {
-        private Agent SelectedlAgent;
+        private Agent selectedAgent;
         private System.ComponentModel.IContainer components;
         private GridViewEx _gridAgents;
         private Controls.GridView.GridViewExImageColumn _colState;
@@ -49,7 +49,7 @@ namespace vpxeclient.Wizard.UpdateHostWizard
 			{
 				// Returns the cached agent set by selection handling, not the row that is
 				// currently selected.
-				return this.SelectedlAgent;
+				return this.selectedAgent;
 			}
 			set
 			{
@@ -119,7 +119,7 @@ namespace vpxeclient.Wizard.UpdateHostWizard
 				{
 					if (this._gridAgents.Rows[j].Cells["_colGUID"].Value.ToString() == ActiveAgent)
 					{
-						// Selecting the row raises SelectionChanged, which updates SelectedlAgent
+						// Selecting the row raises SelectionChanged, which updates selectedAgent
 						// to this host's agent.
 						this.SelectedRow = j;
 						break;
@@ -209,10 +209,10 @@ namespace vpxeclient.Wizard.UpdateHostWizard
 				}
 				// On the first fill the top row is preselected and cached, so ValidateData can
 				// pass without a click.
-				if (Globals.pxeAgents.Count > 0 && this.SelectedlAgent == null)
+				if (Globals.pxeAgents.Count > 0 && this.selectedAgent == null)
 				{
                     this._gridAgents.Rows[0].Selected = true;
-					this.SelectedlAgent = this.ActiveAgent();					
+					this.selectedAgent = this.ActiveAgent();					
 				}
 			}
 			catch (Exception ex)
@@ -244,7 +244,7 @@ namespace vpxeclient.Wizard.UpdateHostWizard
 
 				// The GUID cell is set last in each row, so it is already filled by the time a
 				// user selects that row.
-				this.SelectedlAgent = Globals.pxeAgents[new Guid(this._gridAgents.Rows[SelectedRow].Cells["_colGuid"].Value.ToString())];					
+				this.selectedAgent = Globals.pxeAgents[new Guid(this._gridAgents.Rows[SelectedRow].Cells["_colGuid"].Value.ToString())];					
 			}
 			catch (Exception ex)
 			{
