@@ -113,7 +113,7 @@ namespace ralroto
                 command.CommandText = insert;
                 Globals.log.Debug("Add Build :created IDbCommand Object");
                 int num = command.ExecuteNonQuery();
-                Globals.log.Debug("Add Build query record Affected :" + (object)num);
+                Globals.log.Debug("Add Build query record Affected :" + num);
                 return num;
             }
             catch (Exception ex)
@@ -144,60 +144,60 @@ namespace ralroto
 
                         try
                         {
-                            Globals.log.DebugFormat("Add host {0}", (object)Host.hostName);
+                            Globals.log.DebugFormat("Add host {0}", Host.hostName);
                             SQLQueryBuilder oSQLQueryBuilder = new SQLQueryBuilder("PXE_HOST");
-                            oSQLQueryBuilder.Add("HOSTNAME", (object)Host.hostName);
-                            oSQLQueryBuilder.Add("MAC1", (object)Host.MACvmnic0);
-                            oSQLQueryBuilder.Add("MAC2", (object)Host.MACvmnic1);
-                            oSQLQueryBuilder.Add("BUILD_GUID", (object)Host.buildGUID);
+                            oSQLQueryBuilder.Add("HOSTNAME", Host.hostName);
+                            oSQLQueryBuilder.Add("MAC1", Host.MACvmnic0);
+                            oSQLQueryBuilder.Add("MAC2", Host.MACvmnic1);
+                            oSQLQueryBuilder.Add("BUILD_GUID", Host.buildGUID);
                             oSQLQueryBuilder.Add("DHCP", Host.networkConfig.dhcp ? 1 : 0);
-                            oSQLQueryBuilder.Add("IP", (object)Host.networkConfig.ipAddress);
-                            oSQLQueryBuilder.Add("DNS1", (object)Host.networkConfig.server0);
-                            oSQLQueryBuilder.Add("DNS2", (object)Host.networkConfig.server1);
-                            oSQLQueryBuilder.Add("NTP1", (object)Host.ntpConfig.server0);
-                            oSQLQueryBuilder.Add("NTP2", (object)Host.ntpConfig.server1);
-                            oSQLQueryBuilder.Add("GW", (object)Host.networkConfig.defaultGateway);
-                            oSQLQueryBuilder.Add("MASK", (object)Host.networkConfig.subnetMask);
+                            oSQLQueryBuilder.Add("IP", Host.networkConfig.ipAddress);
+                            oSQLQueryBuilder.Add("DNS1", Host.networkConfig.server0);
+                            oSQLQueryBuilder.Add("DNS2", Host.networkConfig.server1);
+                            oSQLQueryBuilder.Add("NTP1", Host.ntpConfig.server0);
+                            oSQLQueryBuilder.Add("NTP2", Host.ntpConfig.server1);
+                            oSQLQueryBuilder.Add("GW", Host.networkConfig.defaultGateway);
+                            oSQLQueryBuilder.Add("MASK", Host.networkConfig.subnetMask);
                             oSQLQueryBuilder.Add("LOCKDOWN", Host.Lockdown ? 1 : 0);
-                            oSQLQueryBuilder.Add("VCENTER", (object)Host.saveVCenterFolder());
+                            oSQLQueryBuilder.Add("VCENTER", Host.saveVCenterFolder());
                             oSQLQueryBuilder.Add("SWAPSTATE", Host.scratchConfig.swapEnable ? 1 : 0);
-                            oSQLQueryBuilder.Add("SYSLOG", (object)Host.syslogConfig);
-                            oSQLQueryBuilder.Add("HOSTPROFILE", (object)Host.saveProfile());
-                            oSQLQueryBuilder.Add("ANACONDA", (object)Host.saveAnaconda());
+                            oSQLQueryBuilder.Add("SYSLOG", Host.syslogConfig);
+                            oSQLQueryBuilder.Add("HOSTPROFILE", Host.saveProfile());
+                            oSQLQueryBuilder.Add("ANACONDA", Host.saveAnaconda());
                             // A new host starts with an empty backup list. LoadAllHosts treats an
                             // empty HOSTSTATE_LIST as having no backup files.
-                            oSQLQueryBuilder.Add("HOSTSTATE_LIST", (object)string.Empty);
+                            oSQLQueryBuilder.Add("HOSTSTATE_LIST", string.Empty);
                             oSQLQueryBuilder.Add("NEWONE", Host.hostStatus.newOne);
                             // Stored as an empty string when there is no config bundle.
                             // LoadAllHosts maps an empty value to Guid.Empty and binds no bundle.
-                            oSQLQueryBuilder.Add("BACKUP_GUID", (object)(Host.ConfigBundle != null ? Host.ConfigBundle.GUID.ToString() : string.Empty));
-                            oSQLQueryBuilder.Add("PXE_GUID", (object)Host.pxeGUID);
-                            oSQLQueryBuilder.Add("SSLThumbprints", (object)Host.sslThumbprints);
-                            oSQLQueryBuilder.Add("NOTE", (object)Host.Note);
-                            oSQLQueryBuilder.Add("VMTOOL_GUID", (object)Host.vmToolGuid);
-                            oSQLQueryBuilder.Add("GUID", (object)Host.GUID);
-                            oSQLQueryBuilder.Add("MESSAGES", (object)Host.hostStatus.message);
+                            oSQLQueryBuilder.Add("BACKUP_GUID", (Host.ConfigBundle != null ? Host.ConfigBundle.GUID.ToString() : string.Empty));
+                            oSQLQueryBuilder.Add("PXE_GUID", Host.pxeGUID);
+                            oSQLQueryBuilder.Add("SSLThumbprints", Host.sslThumbprints);
+                            oSQLQueryBuilder.Add("NOTE", Host.Note);
+                            oSQLQueryBuilder.Add("VMTOOL_GUID", Host.vmToolGuid);
+                            oSQLQueryBuilder.Add("GUID", Host.GUID);
+                            oSQLQueryBuilder.Add("MESSAGES", Host.hostStatus.message);
                             // The password is stored in the form returned by getPassword(true).
                             // LoadAllHosts passes it back through setCryptPassword.
-                            oSQLQueryBuilder.Add("PWD", (object)Host.getPassword(true));
+                            oSQLQueryBuilder.Add("PWD", Host.getPassword(true));
                             oSQLQueryBuilder.Add("INSTALLATIONTYPE", Host.installationType);
                             oSQLQueryBuilder.Add("BOOTMODE", Host.bootMode);
-                            oSQLQueryBuilder.Add("BLADE", (object)Host.saveBlade());
-                            oSQLQueryBuilder.Add("PVDC", (object)Host.savePVCD());
+                            oSQLQueryBuilder.Add("BLADE", Host.saveBlade());
+                            oSQLQueryBuilder.Add("PVDC", Host.savePVCD());
                             // UPDATES is written only for stateful hosts, and LoadAllHosts reads
                             // it only for that type, so stateless rows keep whatever value the
                             // column had.
                             if (Host.installationType == pxeInstallationType.stateful)
                                 // update esx installed updates
-                                oSQLQueryBuilder.Add("UPDATES", (object)Host.saveInstalledUpdates());
+                                oSQLQueryBuilder.Add("UPDATES", Host.saveInstalledUpdates());
                             string insert = oSQLQueryBuilder.getInsert();
-                            Globals.log.DebugFormat("Add host query :{0}", (object)insert);
+                            Globals.log.DebugFormat("Add host query :{0}", insert);
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = insert;
                             Globals.log.Debug("Add host query :created IDbCommand Object");
                             int val = 0;
                             val = command.ExecuteNonQuery();
-                            Globals.log.DebugFormat("Add host query record Affected :{0}", (object)val.ToString());
+                            Globals.log.DebugFormat("Add host query record Affected :{0}", val.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -226,20 +226,20 @@ namespace ralroto
                 SQLQueryBuilder oSQLQueryBuilder = new SQLQueryBuilder("PXE_ESXIUPDATE");
                 oSQLQueryBuilder.Add("POOLGUID",File.poolGuid);
                 oSQLQueryBuilder.Add("GUID",File.GUID);
-                oSQLQueryBuilder.Add("METADATA",(object)pxeUpdateESXiProperty.SerializeObject(File.property));
+                oSQLQueryBuilder.Add("METADATA",pxeUpdateESXiProperty.SerializeObject(File.property));
                 string insert = oSQLQueryBuilder.getInsert();
-                Globals.log.DebugFormat("AddESXiUpdate query :{0}", (object)insert);
+                Globals.log.DebugFormat("AddESXiUpdate query :{0}", insert);
                 IDbCommand command = this.connection.CreateCommand();
                 command.CommandText = insert;
                 Globals.log.Debug("AddESXiUpdate query :created IDbCommand Object");
                 int num = command.ExecuteNonQuery();
-                Globals.log.DebugFormat("AddESXiUpdate query record Affected :{0}", (object)num.ToString());
+                Globals.log.DebugFormat("AddESXiUpdate query record Affected :{0}", num.ToString());
                 return true;
             }
             catch (Exception ex)
             {
                 this.SQLClassException = ex;
-                Globals.log.ErrorFormat("Add file {0} as blob failed for AddESXiUpdate {1}", (object)File.ToString(), (object)File.GUID.ToString());
+                Globals.log.ErrorFormat("Add file {0} as blob failed for AddESXiUpdate {1}", File.ToString(), File.GUID.ToString());
                 Globals.LogException(ex);
                 return false;
             }
@@ -265,18 +265,18 @@ namespace ralroto
                 oSQLQueryBuilder.Add("MD5", File.MD5);
                 oSQLQueryBuilder.Add("NOTE", File.Note);
                 string insert = oSQLQueryBuilder.getInsert();
-                Globals.log.DebugFormat("AddVMwareTools query :{0}", (object)insert);
+                Globals.log.DebugFormat("AddVMwareTools query :{0}", insert);
                 IDbCommand command = this.connection.CreateCommand();
                 command.CommandText = insert;
                 Globals.log.Debug("AddVMwareTools query :created IDbCommand Object");
                 int num = command.ExecuteNonQuery();
-                Globals.log.DebugFormat("AddVMwareTools query record Affected :{0}", (object)num.ToString());
+                Globals.log.DebugFormat("AddVMwareTools query record Affected :{0}", num.ToString());
                 return true;
             }
             catch (Exception ex)
             {
                 this.SQLClassException = ex;
-                Globals.log.ErrorFormat("Add file {0} as blob failed for VMwareTools {1}", (object)File.ToString(), (object)File.GUID.ToString());
+                Globals.log.ErrorFormat("Add file {0} as blob failed for VMwareTools {1}", File.ToString(), File.GUID.ToString());
                 Globals.LogException(ex);
                 return false;
             }
@@ -303,9 +303,9 @@ namespace ralroto
                         {
                             Globals.log.Debug("Add Agent ");
                             SQLQueryBuilder oSQLQueryBuilder = new SQLQueryBuilder("PXE_AGENT");
-                            oSQLQueryBuilder.Add("HOSTNAME", (object)lAgent.hostname);
-                            oSQLQueryBuilder.Add("GUID", (object)lAgent.GUID);
-                            oSQLQueryBuilder.Add("IP", (object)lAgent.networkConfig.ipAddress);
+                            oSQLQueryBuilder.Add("HOSTNAME", lAgent.hostname);
+                            oSQLQueryBuilder.Add("GUID", lAgent.GUID);
+                            oSQLQueryBuilder.Add("IP", lAgent.networkConfig.ipAddress);
                             oSQLQueryBuilder.Add("ENABLED", lAgent.Enabled ? 1 : 0);
                             oSQLQueryBuilder.Add("DOWNLOADER", lAgent.DownloaderAgent);
                             // Downloader agents store the encrypted proxy password and schedule.
@@ -314,14 +314,14 @@ namespace ralroto
                             // only the branch that matches DOWNLOADER.
                             if (lAgent.DownloaderAgent)
                             {
-                                oSQLQueryBuilder.Add("PROXYPASSWORD", (object)Settings.Encrypt(lAgent.proxyPassword));
-                                oSQLQueryBuilder.Add("SCHEDULE", (object)lAgent.saveDownloaderSchedule());
+                                oSQLQueryBuilder.Add("PROXYPASSWORD", Settings.Encrypt(lAgent.proxyPassword));
+                                oSQLQueryBuilder.Add("SCHEDULE", lAgent.saveDownloaderSchedule());
                             }
                             else
                             {
-                                oSQLQueryBuilder.Add("SETTINGS", (object)lAgent.saveSettings());
-                                oSQLQueryBuilder.Add("SCRATCHEXPORT", (object)lAgent.scratchExport);
-                                oSQLQueryBuilder.Add("TEMPLATE", (object)lAgent.saveDefaultHostsSettings());
+                                oSQLQueryBuilder.Add("SETTINGS", lAgent.saveSettings());
+                                oSQLQueryBuilder.Add("SCRATCHEXPORT", lAgent.scratchExport);
+                                oSQLQueryBuilder.Add("TEMPLATE", lAgent.saveDefaultHostsSettings());
                             }
                             string insert = oSQLQueryBuilder.getInsert();
                             Globals.log.Debug("Add Agent query :" + insert);
@@ -329,12 +329,12 @@ namespace ralroto
                             command.CommandText = insert;
                             Globals.log.Debug("Add Agent query :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.Debug("Add Agent query record Affected :" + (object)num);
+                            Globals.log.Debug("Add Agent query record Affected :" + num);
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.Error((object)"Add Agent Error");
+                            Globals.log.Error("Add Agent Error");
                             Globals.LogException(ex);
                         }
                         finally
@@ -360,7 +360,7 @@ namespace ralroto
 
                         try
                         {
-                            Globals.log.Debug((object)"Delete Agent SQL Entry");
+                            Globals.log.Debug("Delete Agent SQL Entry");
                             // The GUID is embedded in its default hyphenated text form, which
                             // matches what the add methods store.
                             string insert = "DELETE FROM pxe_AGENT WHERE GUID = '" + lGuid.ToString() + "'";
@@ -368,14 +368,14 @@ namespace ralroto
 
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = insert;
-                            Globals.log.Debug((object)"Delete Agent SQL Entry :created IDbCommand Object");
+                            Globals.log.Debug("Delete Agent SQL Entry :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.Debug("Delete Agent SQL Entry record Affected :" + (object)num);
+                            Globals.log.Debug("Delete Agent SQL Entry record Affected :" + num);
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.Error((object)"Delete Agent SQL Entry");
+                            Globals.log.Error("Delete Agent SQL Entry");
                             Globals.LogException(ex);
                         }
                         finally
@@ -392,22 +392,22 @@ namespace ralroto
         /// </summary>
         public List<Agent> AgentsLoad()
         {
-            Globals.log.Debug((object)"Load All Agents ");
+            Globals.log.Debug("Load All Agents ");
             List<Agent> clAgentList = new List<Agent>();
             IDataReader dataReader = (IDataReader)null;
             this.ActionInProgress = true;
             try
             {
                 string str = "SELECT [GUID],[HOSTNAME],[IP],[ENABLED],[SETTINGS],[TEMPLATE],[SCRATCHEXPORT],[DOWNLOADER],[PROXYPASSWORD],[SCHEDULE] FROM pxe_AGENT;";
-                Globals.log.Debug((object)("Load All Agents :" + str));
+                Globals.log.Debug(("Load All Agents :" + str));
                 IDbCommand command = this.connection.CreateCommand();
                 command.CommandText = str;
-                Globals.log.Debug((object)"Load All Agents :created IDbCommand Object");
+                Globals.log.Debug("Load All Agents :created IDbCommand Object");
                 dataReader = command.ExecuteReader();
-                Globals.log.Debug((object)"Load All Agents  :ExecuteReader()");
+                Globals.log.Debug("Load All Agents  :ExecuteReader()");
                 while (dataReader.Read())
                 {
-                    Globals.log.Debug((object)"Load All Agents :Read()");
+                    Globals.log.Debug("Load All Agents :Read()");
                     Guid guid = new Guid(dataReader["GUID"].ToString());
                     clAgentList.Add(new Agent(guid)
                     {
@@ -418,7 +418,7 @@ namespace ralroto
                         Enabled = Convert.ToBoolean(dataReader["ENABLED"]),
                         DownloaderAgent = Convert.ToBoolean(dataReader["DOWNLOADER"])
                     });
-                    Globals.log.Debug((object)"Load All Agents  :new Agent structure");
+                    Globals.log.Debug("Load All Agents  :new Agent structure");
                     // The last list element is the agent built from the current row. The branch
                     // mirrors the column split used by AgentAdd and AgentUpdate.
                     if (clAgentList[clAgentList.Count - 1].DownloaderAgent)
@@ -431,7 +431,7 @@ namespace ralroto
                         }
                         catch
                         {
-                            Globals.log.ErrorFormat("Agent {0} decrypt admin password error - Blade disabled", (object)clAgentList[clAgentList.Count - 1].hostname);
+                            Globals.log.ErrorFormat("Agent {0} decrypt admin password error - Blade disabled", clAgentList[clAgentList.Count - 1].hostname);
                         }
                         clAgentList[clAgentList.Count - 1].LoadDownloaderSchedule(dataReader["SCHEDULE"].ToString());
                     }
@@ -441,14 +441,14 @@ namespace ralroto
                         clAgentList[clAgentList.Count - 1].LoadDefaultHostsSettings(dataReader["TEMPLATE"].ToString());
                         clAgentList[clAgentList.Count - 1].scratchExport = dataReader["SCRATCHEXPORT"].ToString();
                     }
-                    Globals.log.Debug((object)"Load All Agents  :End Read");
+                    Globals.log.Debug("Load All Agents  :End Read");
                 }
                 return clAgentList;
             }
             catch (Exception ex)
             {
                 this.SQLClassException = ex;
-                Globals.log.Error((object)"Load Agents ");
+                Globals.log.Error("Load Agents ");
                 Globals.LogException(ex);
                 return (List<Agent>)null;
             }
@@ -459,7 +459,7 @@ namespace ralroto
                 if (dataReader != null && !dataReader.IsClosed)
                 {
                     dataReader.Close();
-                    Globals.log.Debug((object)"Reader Close()");
+                    Globals.log.Debug("Reader Close()");
                 }
                 this.ActionInProgress = false;
             }
@@ -479,35 +479,35 @@ namespace ralroto
                        try
                        {
                            this.ActionInProgress = true;
-                           Globals.log.Info((object)("Updating agent  " + lAgent.hostname));
+                           Globals.log.Info(("Updating agent  " + lAgent.hostname));
                            SQLQueryBuilder oSQLQueryBuilder = new SQLQueryBuilder("PXE_AGENT");
-                           oSQLQueryBuilder.Add("HOSTNAME", (object)lAgent.hostname);
-                           oSQLQueryBuilder.Add("IP", (object)lAgent.networkConfig.ipAddress);
+                           oSQLQueryBuilder.Add("HOSTNAME", lAgent.hostname);
+                           oSQLQueryBuilder.Add("IP", lAgent.networkConfig.ipAddress);
                            oSQLQueryBuilder.Add("ENABLED", lAgent.Enabled);
                            oSQLQueryBuilder.Add("DOWNLOADER", lAgent.DownloaderAgent);
                            if (lAgent.DownloaderAgent)
                            {
-                               oSQLQueryBuilder.Add("PROXYPASSWORD", (object)Settings.Encrypt(lAgent.proxyPassword));
-                               oSQLQueryBuilder.Add("SCHEDULE", (object)lAgent.saveDownloaderSchedule());
+                               oSQLQueryBuilder.Add("PROXYPASSWORD", Settings.Encrypt(lAgent.proxyPassword));
+                               oSQLQueryBuilder.Add("SCHEDULE", lAgent.saveDownloaderSchedule());
                            }
                            else
                            {
-                               oSQLQueryBuilder.Add("SETTINGS", (object)lAgent.saveSettings());
-                               oSQLQueryBuilder.Add("SCRATCHEXPORT", (object)lAgent.scratchExport);
-                               oSQLQueryBuilder.Add("TEMPLATE", (object)lAgent.saveDefaultHostsSettings());
+                               oSQLQueryBuilder.Add("SETTINGS", lAgent.saveSettings());
+                               oSQLQueryBuilder.Add("SCRATCHEXPORT", lAgent.scratchExport);
+                               oSQLQueryBuilder.Add("TEMPLATE", lAgent.saveDefaultHostsSettings());
                            }
-                           string update = oSQLQueryBuilder.getUpdate("GUID", (object)lAgent.GUID);
-                           Globals.log.DebugFormat("Update agent  query :{0}", (object)update);
+                           string update = oSQLQueryBuilder.getUpdate("GUID", lAgent.GUID);
+                           Globals.log.DebugFormat("Update agent  query :{0}", update);
                            IDbCommand command = this.connection.CreateCommand();
                            command.CommandText = update;
-                           Globals.log.Debug((object)"Updating agent :created IDbCommand Object");
+                           Globals.log.Debug("Updating agent :created IDbCommand Object");
                            int num = command.ExecuteNonQuery();
-                           Globals.log.DebugFormat("Update agent record Affected :{0}", (object)num.ToString());
+                           Globals.log.DebugFormat("Update agent record Affected :{0}", num.ToString());
                        }
                        catch (Exception ex)
                        {
                            this.SQLClassException = ex;
-                           Globals.log.ErrorFormat("Modifing record host {0}", (object)lAgent.hostname);
+                           Globals.log.ErrorFormat("Modifing record host {0}", lAgent.hostname);
                            Globals.LogException(ex);
                        }
                        finally
@@ -534,29 +534,29 @@ namespace ralroto
 
                         try
                         {
-                            Globals.log.Debug((object)"Add Blade ");
+                            Globals.log.Debug("Add Blade ");
                             SQLQueryBuilder oSQLQueryBuilder = new SQLQueryBuilder("PXE_BLADE");
-                            oSQLQueryBuilder.Add("HOSTNAME", (object)lBlade.connectSpec.hostName);
-                            oSQLQueryBuilder.Add("GUID", (object)lBlade.GUID);
+                            oSQLQueryBuilder.Add("HOSTNAME", lBlade.connectSpec.hostName);
+                            oSQLQueryBuilder.Add("GUID", lBlade.GUID);
                             oSQLQueryBuilder.Add("ENABLED", lBlade.Enabled ? 1 : 0);
-                            oSQLQueryBuilder.Add("NAME", (object)lBlade.name);
-                            oSQLQueryBuilder.Add("NOTE", (object)lBlade.Note);
-                            oSQLQueryBuilder.Add("USER", (object)lBlade.connectSpec.userName);
-                            oSQLQueryBuilder.Add("PASSWORD", (object)Settings.Encrypt(lBlade.connectSpec.password));
+                            oSQLQueryBuilder.Add("NAME", lBlade.name);
+                            oSQLQueryBuilder.Add("NOTE", lBlade.Note);
+                            oSQLQueryBuilder.Add("USER", lBlade.connectSpec.userName);
+                            oSQLQueryBuilder.Add("PASSWORD", Settings.Encrypt(lBlade.connectSpec.password));
                             oSQLQueryBuilder.Add("SSL", lBlade.connectSpec.SSL);
-                            oSQLQueryBuilder.Add("PORT", (object)lBlade.connectSpec.port);
+                            oSQLQueryBuilder.Add("PORT", lBlade.connectSpec.port);
                             string insert = oSQLQueryBuilder.getInsert();
-                            Globals.log.Debug((object)("Add vCenter query :" + insert));
+                            Globals.log.Debug(("Add vCenter query :" + insert));
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = insert;
-                            Globals.log.Debug((object)"Add vCenter query :created IDbCommand Object");
+                            Globals.log.Debug("Add vCenter query :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.Debug((object)("Add vCenter query record Affected :" + (object)num));
+                            Globals.log.Debug(("Add vCenter query record Affected :" + num));
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.Error((object)"Add Blade Error");
+                            Globals.log.Error("Add Blade Error");
                             Globals.LogException(ex);
                         }
                         finally
@@ -574,22 +574,22 @@ namespace ralroto
         /// </summary>
         public List<pxeBladeSystem> bladeLoad()
         {
-            Globals.log.Debug((object)"Load All Blades ");
+            Globals.log.Debug("Load All Blades ");
             List<pxeBladeSystem> pxeBladeSystemList = new List<pxeBladeSystem>();
             IDataReader dataReader = (IDataReader)null;
             this.ActionInProgress = true;
             try
             {
                 string str = "SELECT [GUID],[HOSTNAME],[NAME],[ENABLED],[USER],[PASSWORD],[NOTE],[SSl],[PORT] FROM pxe_BLADE;";
-                Globals.log.Debug((object)("Load All vCenters :" + str));
+                Globals.log.Debug(("Load All vCenters :" + str));
                 IDbCommand command = this.connection.CreateCommand();
                 command.CommandText = str;
-                Globals.log.Debug((object)"Load All vCenters :created IDbCommand Object");
+                Globals.log.Debug("Load All vCenters :created IDbCommand Object");
                 dataReader = command.ExecuteReader();
-                Globals.log.Debug((object)"Load All vCenters  :ExecuteReader()");
+                Globals.log.Debug("Load All vCenters  :ExecuteReader()");
                 while (dataReader.Read())
                 {
-                    Globals.log.Debug((object)"Load All vCenters :Read()");
+                    Globals.log.Debug("Load All vCenters :Read()");
                     pxeBladeSystem s = new pxeBladeSystem();
                     s.GUID = new Guid(dataReader["GUID"].ToString());
                     // The casts below require connectSpec to be a pxeBladeConnectSpec. One is
@@ -612,12 +612,12 @@ namespace ralroto
                     }
                     catch
                     {
-                        Globals.log.ErrorFormat("Blade {0} decrypt admin password error - Blade disabled", (object)s.connectSpec.hostName);
+                        Globals.log.ErrorFormat("Blade {0} decrypt admin password error - Blade disabled", s.connectSpec.hostName);
                         // Disabling keeps a blade with an unreadable password from being used with
                         // an empty or stale credential.
                         s.Enabled = false;
                     }
-                    Globals.log.Debug((object)"Load All blades  :End Read");
+                    Globals.log.Debug("Load All blades  :End Read");
                     pxeBladeSystemList.Add(s);
                 }
                 return pxeBladeSystemList;
@@ -625,7 +625,7 @@ namespace ralroto
             catch (Exception ex)
             {
                 this.SQLClassException = ex;
-                Globals.log.Error((object)"Load Blades");
+                Globals.log.Error("Load Blades");
                 Globals.LogException(ex);
                 return (List<pxeBladeSystem>)null;
             }
@@ -634,7 +634,7 @@ namespace ralroto
                 if (dataReader != null && !dataReader.IsClosed)
                 {
                     dataReader.Close();
-                    Globals.log.Debug((object)"Reader Close()");
+                    Globals.log.Debug("Reader Close()");
                 }
                 this.ActionInProgress = false;
             }
@@ -654,19 +654,19 @@ namespace ralroto
 
                         try
                         {
-                            Globals.log.Debug((object)"Delete vCenter SQL Entry");
+                            Globals.log.Debug("Delete vCenter SQL Entry");
                             string insert = "DELETE FROM pxe_BLADE WHERE GUID = '" + lGuid.ToString() + "'";
                             Globals.log.Debug("Delete Blade SQL Entry" + insert);
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = insert;
-                            Globals.log.Debug((object)"Delete Blade SQL Entry :created IDbCommand Object");
+                            Globals.log.Debug("Delete Blade SQL Entry :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.Debug("Delete Blade SQL Entry record Affected :" + (object)num);
+                            Globals.log.Debug("Delete Blade SQL Entry record Affected :" + num);
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.Error((object)"Delete Blade SQL Entry");
+                            Globals.log.Error("Delete Blade SQL Entry");
                             Globals.LogException(ex);
                         }
                         finally
@@ -692,30 +692,30 @@ namespace ralroto
                         try
                         {
                             this.ActionInProgress = true;
-                            Globals.log.Info((object)("Updating blade  " + lBlade.connectSpec.hostName));
+                            Globals.log.Info(("Updating blade  " + lBlade.connectSpec.hostName));
                             SQLQueryBuilder oSQLQueryBuilder = new SQLQueryBuilder("PXE_BLADE");
-                            oSQLQueryBuilder.Add("HOSTNAME", (object)lBlade.connectSpec.hostName);
+                            oSQLQueryBuilder.Add("HOSTNAME", lBlade.connectSpec.hostName);
                             oSQLQueryBuilder.Add("ENABLED", lBlade.Enabled);
 
                             oSQLQueryBuilder.Add("SSL", lBlade.connectSpec.SSL);
-                            oSQLQueryBuilder.Add("PORT", (object)lBlade.connectSpec.port);
-                            oSQLQueryBuilder.Add("USER", (object)lBlade.connectSpec.userName);
-                            oSQLQueryBuilder.Add("PASSWORD", (object)Settings.Encrypt(lBlade.connectSpec.password));
-                            oSQLQueryBuilder.Add("NAME", (object)lBlade.name);
-                            oSQLQueryBuilder.Add("NOTE", (object)lBlade.Note);
-                            string update = oSQLQueryBuilder.getUpdate("GUID", (object)lBlade.GUID);
-                            Globals.log.Debug((object)("Update blade query :" + update));
-                            Globals.log.DebugFormat("Update blade query :{0}", (object)update);
+                            oSQLQueryBuilder.Add("PORT", lBlade.connectSpec.port);
+                            oSQLQueryBuilder.Add("USER", lBlade.connectSpec.userName);
+                            oSQLQueryBuilder.Add("PASSWORD", Settings.Encrypt(lBlade.connectSpec.password));
+                            oSQLQueryBuilder.Add("NAME", lBlade.name);
+                            oSQLQueryBuilder.Add("NOTE", lBlade.Note);
+                            string update = oSQLQueryBuilder.getUpdate("GUID", lBlade.GUID);
+                            Globals.log.Debug(("Update blade query :" + update));
+                            Globals.log.DebugFormat("Update blade query :{0}", update);
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = update;
-                            Globals.log.Debug((object)"Updating blade :created IDbCommand Object");
+                            Globals.log.Debug("Updating blade :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.DebugFormat("Update blade record Affected :{0}", (object)num.ToString());
+                            Globals.log.DebugFormat("Update blade record Affected :{0}", num.ToString());
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.ErrorFormat("Modifing record blade {0}", (object)lBlade.connectSpec.hostName);
+                            Globals.log.ErrorFormat("Modifing record blade {0}", lBlade.connectSpec.hostName);
                             Globals.LogException(ex);
                         }
                         finally
@@ -733,17 +733,17 @@ namespace ralroto
         /// </summary>
         private void updateToVersionID(string newVer)
         {
-            Globals.log.Debug((object)"Update Version ID ");
+            Globals.log.Debug("Update Version ID ");
             SQLQueryBuilder oSQLQueryBuilder = new SQLQueryBuilder("PXE_SETTINGS");
 
-            oSQLQueryBuilder.Add("VER_ID", (object)newVer);
+            oSQLQueryBuilder.Add("VER_ID", newVer);
             string update = oSQLQueryBuilder.getUpdate();
-            Globals.log.Debug((object)("Update settings " + update));
+            Globals.log.Debug(("Update settings " + update));
             IDbCommand command = this.connection.CreateCommand();
             command.CommandText = update;
-            Globals.log.Debug((object)"Update settings :created IDbCommand Object");
+            Globals.log.Debug("Update settings :created IDbCommand Object");
             int num = command.ExecuteNonQuery();
-            Globals.log.Debug((object)("Update settings query record Affected :" + (object)num));
+            Globals.log.Debug(("Update settings query record Affected :" + num));
         }
 
         /// <summary>
@@ -756,18 +756,18 @@ namespace ralroto
             this.ActionInProgress = true;
             try
             {
-                Globals.log.Info((object)"Update Database from 4.1 to 4.1.1");
+                Globals.log.Info("Update Database from 4.1 to 4.1.1");
                 string commandText = string.Format("ALTER TABLE PXE_SETTINGS ADD APICLIENTS text");
                 IDbCommand command = this.connection.CreateCommand();
                 command.CommandText = commandText;
                 int num = command.ExecuteNonQuery();
-                Globals.log.DebugFormat("Update Database from 4.1 to 4.1.1 record Affected : {0}", (object)num.ToString());
+                Globals.log.DebugFormat("Update Database from 4.1 to 4.1.1 record Affected : {0}", num.ToString());
                 this.updateToVersionID("4.1.1");
             }
             catch (Exception ex)
             {
                 this.SQLClassException = ex;
-                Globals.log.Error((object)"Update Database from 4.1 to 4.1.1");
+                Globals.log.Error("Update Database from 4.1 to 4.1.1");
                 Globals.LogException(ex);
             }
             finally
@@ -784,20 +784,20 @@ namespace ralroto
         {
             this.ActionInProgress = true;
             string str = "SELECT * FROM pxe_SETTINGS;";
-            Globals.log.Debug((object)("Check DB :" + str));
+            Globals.log.Debug(("Check DB :" + str));
             IDataReader dataReader = (IDataReader)null;
             try
             {
                 IDbCommand command = this.connection.CreateCommand();
                 command.CommandText = str;
-                Globals.log.Debug((object)"Check DB :created IDbCommand Object");
+                Globals.log.Debug("Check DB :created IDbCommand Object");
                 dataReader = command.ExecuteReader();
-                Globals.log.Debug((object)"Check DB   :ExecuteReader()");
+                Globals.log.Debug("Check DB   :ExecuteReader()");
                 if (dataReader.Read())
                 {
-                    Globals.log.Debug((object)"Check DB:Read()");
+                    Globals.log.Debug("Check DB:Read()");
                     string str1 = dataReader[0].ToString();
-                    Globals.log.InfoFormat("Database Version {0}", (object)str1);
+                    Globals.log.InfoFormat("Database Version {0}", str1);
                     // The reader is closed before the upgrade runs, because the upgrade issues
                     // further commands on the same connection.
                     if (dataReader != null)
@@ -805,7 +805,7 @@ namespace ralroto
                         if (!dataReader.IsClosed)
                         {
                             dataReader.Close();
-                            Globals.log.Debug((object)"Reader Close()");
+                            Globals.log.Debug("Reader Close()");
                         }
                         // Only version 4.1 has an upgrade step. Any other value is left unchanged.
                         switch (str1)
@@ -815,19 +815,19 @@ namespace ralroto
                                 break;
                         }
                     }
-                    Globals.log.Debug((object)"CheckDB:Reader Close()");
+                    Globals.log.Debug("CheckDB:Reader Close()");
                 }
                 else
                 {
                     dataReader.Close();
-                    Globals.log.Debug((object)"CheckDB:Reader Close()");
+                    Globals.log.Debug("CheckDB:Reader Close()");
                 }
                 return true;
             }
             catch (Exception ex)
             {
                 this.SQLClassException = ex;
-                Globals.log.Error((object)"CheckDB");
+                Globals.log.Error("CheckDB");
                 Globals.LogException(ex);
                 return false;
             }
@@ -836,7 +836,7 @@ namespace ralroto
                 if (dataReader != null && !dataReader.IsClosed)
                 {
                     dataReader.Close();
-                    Globals.log.Debug((object)"Reader Close()");
+                    Globals.log.Debug("Reader Close()");
                 }
                 this.ActionInProgress = false;
             }
@@ -868,9 +868,9 @@ namespace ralroto
             try
             {
                 this.connection.ConnectionString = Settings.ConnectionString;
-                Globals.log.Info((object)("Database Engine   : " + (object)Settings.SQLProduct));
+                Globals.log.Info(("Database Engine   : " + Settings.SQLProduct));
                 this.connection.Open();
-                Globals.log.Debug((object)("State    : " + (object)this.connection.State));
+                Globals.log.Debug(("State    : " + this.connection.State));
                 this.ActionInProgress = false;
                 this.CheckDB();
                 return true;
@@ -896,19 +896,19 @@ namespace ralroto
                         try
                         {
                             Globals.log.Debug("Deleting Build " + lBuild.name);
-                            string insert = string.Format("DELETE FROM pxe_BUILD WHERE [GUID] = '{0}'", (object)lBuild.GUID.ToString());
-                            Globals.log.Debug((object)("Delete Build query :" + insert));
+                            string insert = string.Format("DELETE FROM pxe_BUILD WHERE [GUID] = '{0}'", lBuild.GUID.ToString());
+                            Globals.log.Debug(("Delete Build query :" + insert));
 
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = insert;
-                            Globals.log.Debug((object)"Delete Build query :created IDbCommand Object");
+                            Globals.log.Debug("Delete Build query :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.Debug((object)("Delete Build query record Affected :" + (object)num));
+                            Globals.log.Debug(("Delete Build query record Affected :" + num));
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.ErrorFormat("Deleting record Build {0}", (object)lBuild.name);
+                            Globals.log.ErrorFormat("Deleting record Build {0}", lBuild.name);
                             Globals.LogException(ex);
                         }
                         finally
@@ -936,15 +936,15 @@ namespace ralroto
                         try
                         {
                             Globals.log.DebugFormat("Deleting host {0}", Host.fullyQualifiedDomainName);
-                            string insert = string.Format("DELETE FROM pxe_HOST WHERE [GUID] = '{0}';", (object)Host.GUID.ToString());
-                            Globals.log.Debug((object)("Delete host query :" + insert));
+                            string insert = string.Format("DELETE FROM pxe_HOST WHERE [GUID] = '{0}';", Host.GUID.ToString());
+                            Globals.log.Debug(("Delete host query :" + insert));
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = insert;
-                            Globals.log.Debug((object)"Delete host query :created IDbCommand Object");
+                            Globals.log.Debug("Delete host query :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.DebugFormat("Delete host query record Affected :{0}", (object)num.ToString());
+                            Globals.log.DebugFormat("Delete host query record Affected :{0}", num.ToString());
                             Globals.log.InfoFormat("Deleting host {0}", Host.fullyQualifiedDomainName);
-                            Globals.log.DebugFormat("Delete host query record Affected {0}", (object)num.ToString());
+                            Globals.log.DebugFormat("Delete host query record Affected {0}", num.ToString());
                         }
                         catch (Exception ex)
                         {
@@ -975,13 +975,13 @@ namespace ralroto
                     try
                     {
                         Globals.log.DebugFormat("Delete backup of{0}", Host.hostName);
-                        string insert = string.Format("DELETE FROM pxe_BACKUP WHERE [GUID] = '{0}'", (object)Host.GUID);
-                        Globals.log.DebugFormat("Delete backup {0}", (object)insert);
+                        string insert = string.Format("DELETE FROM pxe_BACKUP WHERE [GUID] = '{0}'", Host.GUID);
+                        Globals.log.DebugFormat("Delete backup {0}", insert);
                         IDbCommand command = this.connection.CreateCommand();
                         command.CommandText = insert;
-                        Globals.log.Debug((object)"Delete backup :created IDbCommand Object");
+                        Globals.log.Debug("Delete backup :created IDbCommand Object");
                         int num = command.ExecuteNonQuery();
-                        Globals.log.DebugFormat("Delete backup query record Affected : {0}", (object)num.ToString());
+                        Globals.log.DebugFormat("Delete backup query record Affected : {0}", num.ToString());
                     }
                     catch (Exception ex)
                     {
@@ -1010,19 +1010,19 @@ namespace ralroto
                     this.ActionInProgress = true;
                     try
                     {
-                        Globals.log.DebugFormat("Deleting ESXiUpdate {0}", (object)lUpdate.property.version);
-                        string insert = string.Format("DELETE FROM pxe_ESXIUPDATE WHERE [GUID] = '{0}'", (object)lUpdate.GUID.ToString());
-                        Globals.log.DebugFormat("Delete ESXiUpdate query :{0}", (object)insert);
+                        Globals.log.DebugFormat("Deleting ESXiUpdate {0}", lUpdate.property.version);
+                        string insert = string.Format("DELETE FROM pxe_ESXIUPDATE WHERE [GUID] = '{0}'", lUpdate.GUID.ToString());
+                        Globals.log.DebugFormat("Delete ESXiUpdate query :{0}", insert);
                         IDbCommand command = this.connection.CreateCommand();
                         command.CommandText = insert;
-                        Globals.log.Debug((object)"Delete ESXiUpdate query :created IDbCommand Object");
+                        Globals.log.Debug("Delete ESXiUpdate query :created IDbCommand Object");
                         int num = command.ExecuteNonQuery();
-                        Globals.log.DebugFormat("Delete ESXiUpdate query record Affected :{0}", (object)num.ToString());
+                        Globals.log.DebugFormat("Delete ESXiUpdate query record Affected :{0}", num.ToString());
                     }
                     catch (Exception ex)
                     {
                         this.SQLClassException = ex;
-                        Globals.log.ErrorFormat("Deleting record ESXiUpdate {0}", (object)lUpdate.property.version);
+                        Globals.log.ErrorFormat("Deleting record ESXiUpdate {0}", lUpdate.property.version);
                         Globals.LogException(ex);
                     }
                     finally
@@ -1046,19 +1046,19 @@ namespace ralroto
                     this.ActionInProgress = true;
                     try
                     {
-                        Globals.log.DebugFormat("Deleting vmTools {0}", (object)lBuild.version);
-                        string insert = string.Format("DELETE FROM pxe_VMWARETOOLS WHERE [GUID] = '{0}'", (object)lBuild.GUID.ToString());
-                        Globals.log.DebugFormat("Delete vmTools query :{0}", (object)insert);
+                        Globals.log.DebugFormat("Deleting vmTools {0}", lBuild.version);
+                        string insert = string.Format("DELETE FROM pxe_VMWARETOOLS WHERE [GUID] = '{0}'", lBuild.GUID.ToString());
+                        Globals.log.DebugFormat("Delete vmTools query :{0}", insert);
                         IDbCommand command = this.connection.CreateCommand();
                         command.CommandText = insert;
-                        Globals.log.Debug((object)"Delete vmTools query :created IDbCommand Object");
+                        Globals.log.Debug("Delete vmTools query :created IDbCommand Object");
                         int num = command.ExecuteNonQuery();
-                        Globals.log.DebugFormat("Delete vmTools query record Affected :{0}", (object)num.ToString());
+                        Globals.log.DebugFormat("Delete vmTools query record Affected :{0}", num.ToString());
                     }
                     catch (Exception ex)
                     {
                         this.SQLClassException = ex;
-                        Globals.log.ErrorFormat("Deleting record vmTools {0}", (object)lBuild.version);
+                        Globals.log.ErrorFormat("Deleting record vmTools {0}", lBuild.version);
                         Globals.LogException(ex);
                     }
                     finally
@@ -1105,7 +1105,7 @@ namespace ralroto
         /// </summary>
         public List<ESXHost> LoadAllHosts()
         {
-            Globals.log.Debug((object)"Load All hosts ");
+            Globals.log.Debug("Load All hosts ");
             List<ESXHost> esxHostList = new List<ESXHost>();
             IDataReader dataReader = (IDataReader)null;
             this.ActionInProgress = true;
@@ -1116,19 +1116,19 @@ namespace ralroto
                 List<Guid> guidList = new List<Guid>();
                 SQLQueryBuilder oSQLQueryBuilder = new SQLQueryBuilder("PXE_HOST");
                 string selectAll = oSQLQueryBuilder.getSelectAll();
-                Globals.log.Debug((object)("Load All hosts :" + selectAll));
+                Globals.log.Debug(("Load All hosts :" + selectAll));
                 IDbCommand command = this.connection.CreateCommand();
                 command.CommandText = selectAll;
-                Globals.log.Debug((object)"Load All hosts :created IDbCommand Object");
+                Globals.log.Debug("Load All hosts :created IDbCommand Object");
                 dataReader = command.ExecuteReader();
-                Globals.log.Debug((object)"Load All hosts  :ExecuteReader()");
+                Globals.log.Debug("Load All hosts  :ExecuteReader()");
                 int num1 = 0;
                 while (dataReader.Read())
                 {
-                    Globals.log.Debug((object)"Load All hosts :Read()");
+                    Globals.log.Debug("Load All hosts :Read()");
                     Guid guid = new Guid(dataReader["GUID"].ToString());
                     ESXHost esxHost = new ESXHost(guid);
-                    Globals.log.Debug((object)"Load All hosts  :new ESXHost structure");
+                    Globals.log.Debug("Load All hosts  :new ESXHost structure");
                     esxHost.hostName = dataReader["HOSTNAME"].ToString().Trim();
                     esxHost.MACvmnic0 = (pxeutil.MacAddr)dataReader["MAC1"].ToString();
                     esxHost.MACvmnic1 = (pxeutil.MacAddr)dataReader["MAC2"].ToString();
@@ -1247,30 +1247,30 @@ namespace ralroto
                     {
                       Globals.log.ErrorFormat("VMTOOL_GUID undefined for host {0}", esxHost.fullyQualifiedDomainName);
                     }
-                    Globals.log.Debug((object)"Load All hosts  :End Read");
+                    Globals.log.Debug("Load All hosts  :End Read");
                     // An empty list leaves backupFiles as the constructor set it.
                     string str3 = dataReader["HOSTSTATE_LIST"].ToString();
                     if (str3 != string.Empty)
                     {
                         pxeBackupFileArray backupFileArray = pxeBackupFileArray.DeserializeObject(str3);
                         esxHost.backupFiles = new BackupFiles(backupFileArray);
-                        oSQLQueryBuilder.Add("HOSTSTATE_LIST", (object)pxeBackupFileArray.SerializeObject(backupFileArray));
+                        oSQLQueryBuilder.Add("HOSTSTATE_LIST", pxeBackupFileArray.SerializeObject(backupFileArray));
                     }
                     esxHostList.Add(esxHost);
                     ++num1;
-                    Globals.log.Debug((object)"Load All hosts  :Add Host");
+                    Globals.log.Debug("Load All hosts  :Add Host");
                 }
                 // Closed before the second pass, so the rest of the method does not depend on the
                 // open reader.
                 if (dataReader != null && !dataReader.IsClosed)
                 {
                     dataReader.Close();
-                    Globals.log.Debug((object)"Reader Close()");
+                    Globals.log.Debug("Reader Close()");
                 }
-                Globals.log.Debug((object)"Load All hosts  :Close Reader");
+                Globals.log.Debug("Load All hosts  :Close Reader");
                 try
                 {
-                    Globals.log.Debug((object)"Load All hosts  :create backup List");
+                    Globals.log.Debug("Load All hosts  :create backup List");
                     // Status rules, in order: a bound config bundle turns a NewOne status into
                     // poweredOFF. Without a bundle, an empty password gives PasswordMissing.
                     // Otherwise a host flagged newOne gets NewOne.
@@ -1291,7 +1291,7 @@ namespace ralroto
                 catch (Exception ex)
                 {
                     this.SQLClassException = ex;
-                    Globals.log.Error((object)"Load Hosts ");
+                    Globals.log.Error("Load Hosts ");
                     Globals.LogException(ex);
                 }
                 return esxHostList;
@@ -1299,7 +1299,7 @@ namespace ralroto
             catch (Exception ex)
             {
                 this.SQLClassException = ex;
-                Globals.log.Error((object)"Load Hosts ");
+                Globals.log.Error("Load Hosts ");
                 Globals.LogException(ex);
                 return (List<ESXHost>)null;
             }
@@ -1308,7 +1308,7 @@ namespace ralroto
                 if (dataReader != null && !dataReader.IsClosed)
                 {
                     dataReader.Close();
-                    Globals.log.Debug((object)"Reader Close()");
+                    Globals.log.Debug("Reader Close()");
                 }
                 this.ActionInProgress = false;
             }
@@ -1322,23 +1322,23 @@ namespace ralroto
         {
             this.ActionInProgress = true;
 
-            Globals.log.Debug((object)"LoadBuilds ");
+            Globals.log.Debug("LoadBuilds ");
             List<clBuild> clBuildList = new List<clBuild>();
             IDataReader dataReader = (IDataReader)null;
             try
             {
                 string str = "SELECT [GUID] ,[MAJOR_VERSION],[MINOR_VERSION],[BUILD],[NOTE],[NAME],[STATELESS],[CUSTINSTALL],[ENABLED],[FILES] FROM PXE_BUILD ;";
-                Globals.log.Debug((object)("LoadBuilds:" + str));
+                Globals.log.Debug(("LoadBuilds:" + str));
                 IDbCommand command = this.connection.CreateCommand();
                 command.CommandText = str;
-                Globals.log.Debug((object)"LoadBuilds:created IDbCommand Object");
+                Globals.log.Debug("LoadBuilds:created IDbCommand Object");
                 dataReader = command.ExecuteReader();
-                Globals.log.Debug((object)"LoadBuilds :ExecuteReader()");
+                Globals.log.Debug("LoadBuilds :ExecuteReader()");
                 while (dataReader.Read())
                 {
                     try
                     {
-                        Globals.log.Debug((object)"LoadBuilds :Read()");
+                        Globals.log.Debug("LoadBuilds :Read()");
                         clBuild oClBuild = new clBuild(dataReader["GUID"].ToString());
                         oClBuild.note = dataReader["NOTE"].ToString().Trim();
                         oClBuild.MajorVersion = Convert.ToInt32(dataReader["MAJOR_VERSION"]);
@@ -1355,20 +1355,20 @@ namespace ralroto
                         if (oClBuild.FileList == null)
                             oClBuild.FileList = new pxeFileListType[0];
                         clBuildList.Add(oClBuild);
-                        Globals.log.Debug((object)("LoadBuilds :Add Build " + oClBuild.name));
+                        Globals.log.Debug(("LoadBuilds :Add Build " + oClBuild.name));
                     }
                     catch (Exception ex)
                     {
                         Globals.LogException(ex);
                     }
                 }
-                Globals.log.Debug((object)"LoadBuilds  :End Read");
+                Globals.log.Debug("LoadBuilds  :End Read");
                 return clBuildList;
             }
             catch (Exception ex)
             {
                 this.SQLClassException = ex;
-                Globals.log.Error((object)"LoadBuilds ");
+                Globals.log.Error("LoadBuilds ");
                 Globals.LogException(ex);
                 return (List<clBuild>)null;
             }
@@ -1377,7 +1377,7 @@ namespace ralroto
                 if (dataReader != null && !dataReader.IsClosed)
                 {
                     dataReader.Close();
-                    Globals.log.Debug((object)"Reader Close()");
+                    Globals.log.Debug("Reader Close()");
                 }
                 this.ActionInProgress = false;
             }
@@ -1391,21 +1391,21 @@ namespace ralroto
         /// </summary>
         public string LoadSettings()
         {
-            Globals.log.Debug((object)"Load Settings ");
+            Globals.log.Debug("Load Settings ");
             IDataReader dataReader = (IDataReader)null;
             this.ActionInProgress = true;
             try
             {
                 string str1 = "SELECT [DEFAULTSETTINGS],[ANACONDAPASSWORD],[APICLIENTS] FROM pxe_SETTINGS;";
-                Globals.log.DebugFormat("Load Settings :{0}", (object)str1);
+                Globals.log.DebugFormat("Load Settings :{0}", str1);
                 IDbCommand command = this.connection.CreateCommand();
                 command.CommandText = str1;
-                Globals.log.Debug((object)"LoadSettings:created IDbCommand Object");
+                Globals.log.Debug("LoadSettings:created IDbCommand Object");
                 dataReader = command.ExecuteReader();
-                Globals.log.Debug((object)"Load Settings :ExecuteReader()");
+                Globals.log.Debug("Load Settings :ExecuteReader()");
                 while (dataReader.Read())
                 {
-                    Globals.log.Debug((object)"Load Settings :Read()");
+                    Globals.log.Debug("Load Settings :Read()");
                     try
                     {
                         // A value that cannot be decrypted falls back to a fixed built-in default
@@ -1430,7 +1430,7 @@ namespace ralroto
             catch (Exception ex)
             {
                 this.SQLClassException = ex;
-                Globals.log.Error((object)"Load Settings ");
+                Globals.log.Error("Load Settings ");
                 Globals.LogException(ex);
                 throw ex;
             }
@@ -1439,7 +1439,7 @@ namespace ralroto
                 if (dataReader != null && !dataReader.IsClosed)
                 {
                     dataReader.Close();
-                    Globals.log.Debug((object)"Reader Close()");
+                    Globals.log.Debug("Reader Close()");
                 }
                 this.ActionInProgress = false;
             }
@@ -1452,21 +1452,21 @@ namespace ralroto
         public ArrayList LoadUpdateESXi()
         {
             this.ActionInProgress = true;
-            Globals.log.Debug((object)"LoadESXiUpdate ");
+            Globals.log.Debug("LoadESXiUpdate ");
             ArrayList arrayList = new ArrayList();
             IDataReader dataReader = (IDataReader)null;
             try
             {
                 string str = "SELECT [POOLGUID],[GUID],[METADATA] FROM pxe_ESXIUPDATE ;";
-                Globals.log.DebugFormat("LoadESXiUpdate:{0}", (object)str);
+                Globals.log.DebugFormat("LoadESXiUpdate:{0}", str);
                 IDbCommand command = this.connection.CreateCommand();
                 command.CommandText = str;
-                Globals.log.Debug((object)"LoadESXiUpdate:created IDbCommand Object");
+                Globals.log.Debug("LoadESXiUpdate:created IDbCommand Object");
                 dataReader = command.ExecuteReader();
-                Globals.log.Debug((object)"LoadESXiUpdate :ExecuteReader()");
+                Globals.log.Debug("LoadESXiUpdate :ExecuteReader()");
                 while (dataReader.Read())
                 {
-                    Globals.log.Debug((object)"LoadESXiUpdate :Read()");
+                    Globals.log.Debug("LoadESXiUpdate :Read()");
                     pxeUpdateESXi updateESXi = new pxeUpdateESXi();
                     updateESXi.poolGuid = new Guid(dataReader["POOLGUID"].ToString());
                     updateESXi.GUID = new Guid(dataReader["GUID"].ToString());
@@ -1481,16 +1481,16 @@ namespace ralroto
                     {
                         updateESXi.property = new pxeUpdateESXiProperty();
                     }
-                    arrayList.Add((object)updateESXi);
-                    Globals.log.DebugFormat("LoadESXiUpdate :load esxupdate Build {0}", (object)updateESXi.property.version);
+                    arrayList.Add(updateESXi);
+                    Globals.log.DebugFormat("LoadESXiUpdate :load esxupdate Build {0}", updateESXi.property.version);
                 }
-                Globals.log.Debug((object)"LoadESXiUpdate  :End Read");
+                Globals.log.Debug("LoadESXiUpdate  :End Read");
                 return arrayList;
             }
             catch (Exception ex)
             {
                 this.SQLClassException = ex;
-                Globals.log.Error((object)"LoadESXiUpdate ");
+                Globals.log.Error("LoadESXiUpdate ");
                 Globals.LogException(ex);
                 return (ArrayList)null;
             }
@@ -1499,7 +1499,7 @@ namespace ralroto
                 if (dataReader != null && !dataReader.IsClosed)
                 {
                     dataReader.Close();
-                    Globals.log.Debug((object)"Reader Close()");
+                    Globals.log.Debug("Reader Close()");
                 }
                 this.ActionInProgress = false;
             }
@@ -1511,37 +1511,37 @@ namespace ralroto
         public ArrayList LoadVMwareTools()
         {
             this.ActionInProgress = true;
-            Globals.log.Debug((object)"LoadVMwareTools ");
+            Globals.log.Debug("LoadVMwareTools ");
             ArrayList arrayList = new ArrayList();
             IDataReader dataReader = (IDataReader)null;
             try
             {
                 string str = "SELECT [GUID],[VERSION],[SIZE],[MD5],[NOTE] FROM pxe_VMWARETOOLS ;";
-                Globals.log.DebugFormat("LoadVMwareTools:{0}", (object)str);
+                Globals.log.DebugFormat("LoadVMwareTools:{0}", str);
                 IDbCommand command = this.connection.CreateCommand();
                 command.CommandText = str;
-                Globals.log.Debug((object)"LoadVMwareTools:created IDbCommand Object");
+                Globals.log.Debug("LoadVMwareTools:created IDbCommand Object");
                 dataReader = command.ExecuteReader();
-                Globals.log.Debug((object)"LoadVMwareTools :ExecuteReader()");
+                Globals.log.Debug("LoadVMwareTools :ExecuteReader()");
                 while (dataReader.Read())
                 {
-                    Globals.log.Debug((object)"LoadVMwareTools :Read()");
+                    Globals.log.Debug("LoadVMwareTools :Read()");
                     pxeVMwareTool pxeVmwareTool = new pxeVMwareTool();
                     pxeVmwareTool.GUID = new Guid(dataReader["GUID"].ToString());
                     pxeVmwareTool.Note = dataReader["NOTE"].ToString().Trim();
                     pxeVmwareTool.version = dataReader["VERSION"].ToString();
                     pxeVmwareTool.Size = Convert.ToInt32(dataReader["Size"]);
                     pxeVmwareTool.MD5 = dataReader["MD5"].ToString();
-                    arrayList.Add((object)pxeVmwareTool);
-                    Globals.log.DebugFormat("LoadVMwareTools :load VMtools Build {0}", (object)pxeVmwareTool.version);
+                    arrayList.Add(pxeVmwareTool);
+                    Globals.log.DebugFormat("LoadVMwareTools :load VMtools Build {0}", pxeVmwareTool.version);
                 }
-                Globals.log.Debug((object)"LoadVMwareTools  :End Read");
+                Globals.log.Debug("LoadVMwareTools  :End Read");
                 return arrayList;
             }
             catch (Exception ex)
             {
                 this.SQLClassException = ex;
-                Globals.log.Error((object)"LoadVMwareTools ");
+                Globals.log.Error("LoadVMwareTools ");
                 Globals.LogException(ex);
                 return (ArrayList)null;
             }
@@ -1550,7 +1550,7 @@ namespace ralroto
                 if (dataReader != null && !dataReader.IsClosed)
                 {
                     dataReader.Close();
-                    Globals.log.Debug((object)"Reader Close()");
+                    Globals.log.Debug("Reader Close()");
                 }
                 this.ActionInProgress = false;
             }
@@ -1570,19 +1570,19 @@ namespace ralroto
                         try
                         {
                             string comtext = string.Empty;
-                            Globals.log.Debug((object)("SetBootMode " + Host.hostName));
-                            comtext = string.Format((IFormatProvider)CultureInfo.CurrentCulture, "UPDATE pxe_HOST SET [BOOTMODE]='{0}'   WHERE [GUID]='{1}'", (object)Host.bootMode.ToString(), (object)Host.GUID.ToString());
-                            Globals.log.Debug((object)("SetBootMode :" + comtext));
+                            Globals.log.Debug(("SetBootMode " + Host.hostName));
+                            comtext = string.Format(CultureInfo.CurrentCulture, "UPDATE pxe_HOST SET [BOOTMODE]='{0}'   WHERE [GUID]='{1}'", Host.bootMode.ToString(), Host.GUID.ToString());
+                            Globals.log.Debug(("SetBootMode :" + comtext));
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = comtext;
-                            Globals.log.Debug((object)"SetBootMode query :created IDbCommand Object");
+                            Globals.log.Debug("SetBootMode query :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.Debug((object)("SetBootMode record Affected :" + (object)num));
+                            Globals.log.Debug(("SetBootMode record Affected :" + num));
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.ErrorFormat("SetBootMode {0}", (object)Host.hostName);
+                            Globals.log.ErrorFormat("SetBootMode {0}", Host.hostName);
                             Globals.LogException(ex);
                         }
                         finally
@@ -1607,19 +1607,19 @@ namespace ralroto
                         try
                         {
                             string comtext = string.Empty;
-                            Globals.log.Debug((object)("SetHostPassword " + Host.hostName));
-                            comtext = string.Format((IFormatProvider)CultureInfo.CurrentCulture, "UPDATE pxe_HOST SET [PWD]='{0}',[BACKUP_GUID]='{1}'   WHERE [GUID]='{2}'", (object)(Host.PasswordIsClean() ? string.Empty : Host.getPassword(true)), (object)(Host.ConfigBundle != null ? Host.ConfigBundle.GUID.ToString() : string.Empty), (object)Host.GUID.ToString());
-                            Globals.log.Debug((object)("SetHostPasswordquery :" + comtext));
+                            Globals.log.Debug(("SetHostPassword " + Host.hostName));
+                            comtext = string.Format(CultureInfo.CurrentCulture, "UPDATE pxe_HOST SET [PWD]='{0}',[BACKUP_GUID]='{1}'   WHERE [GUID]='{2}'", (Host.PasswordIsClean() ? string.Empty : Host.getPassword(true)), (Host.ConfigBundle != null ? Host.ConfigBundle.GUID.ToString() : string.Empty), Host.GUID.ToString());
+                            Globals.log.Debug(("SetHostPasswordquery :" + comtext));
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = comtext;
-                            Globals.log.Debug((object)"SetHostPassword query :created IDbCommand Object");
+                            Globals.log.Debug("SetHostPassword query :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.Debug((object)("SetHostPassword record Affected :" + (object)num));
+                            Globals.log.Debug(("SetHostPassword record Affected :" + num));
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.ErrorFormat("SetHostPassword {0}", (object)Host.hostName);
+                            Globals.log.ErrorFormat("SetHostPassword {0}", Host.hostName);
                             Globals.LogException(ex);
                         }
                         finally
@@ -1643,25 +1643,25 @@ namespace ralroto
                         this.ActionInProgress = true;
                         try
                         {
-                            Globals.log.Debug((object)("Updating Build " + lBuild.name));
+                            Globals.log.Debug(("Updating Build " + lBuild.name));
                             SQLQueryBuilder sqlQueryBuilder = new SQLQueryBuilder("PXE_BUILD");
-                            sqlQueryBuilder.Add("MAJOR_VERSION", (object)lBuild.MajorVersion);
-                            sqlQueryBuilder.Add("MINOR_VERSION", (object)lBuild.MinorVersion);
-                            sqlQueryBuilder.Add("NOTE", (object)lBuild.note);
-                            sqlQueryBuilder.Add("NAME", (object)lBuild.name);
+                            sqlQueryBuilder.Add("MAJOR_VERSION", lBuild.MajorVersion);
+                            sqlQueryBuilder.Add("MINOR_VERSION", lBuild.MinorVersion);
+                            sqlQueryBuilder.Add("NOTE", lBuild.note);
+                            sqlQueryBuilder.Add("NAME", lBuild.name);
                             sqlQueryBuilder.Add("ENABLED", lBuild.enabled);
-                            string update = sqlQueryBuilder.getUpdate("GUID", (object)lBuild.GUID);
-                            Globals.log.Debug((object)("Update Build query :" + update));
+                            string update = sqlQueryBuilder.getUpdate("GUID", lBuild.GUID);
+                            Globals.log.Debug(("Update Build query :" + update));
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = update;
-                            Globals.log.Debug((object)"Updating Build query :created IDbCommand Object");
+                            Globals.log.Debug("Updating Build query :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.Debug((object)("Update Build query record Affected :" + (object)num));
+                            Globals.log.Debug(("Update Build query record Affected :" + num));
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.ErrorFormat("Modifing record Build {0}", (object)lBuild.name);
+                            Globals.log.ErrorFormat("Modifing record Build {0}", lBuild.name);
                             Globals.LogException(ex);
                         }
                         finally
@@ -1686,56 +1686,56 @@ namespace ralroto
                         this.ActionInProgress = true;
                         try
                         {
-                            Globals.log.DebugFormat("Updating host {0}", (object)Host.hostName);
+                            Globals.log.DebugFormat("Updating host {0}", Host.hostName);
                             SQLQueryBuilder sqlQueryBuilder = new SQLQueryBuilder("PXE_HOST");
-                            sqlQueryBuilder.Add("MAC1", (object)Host.MACvmnic0);
-                            sqlQueryBuilder.Add("MAC2", (object)Host.MACvmnic1);
-                            sqlQueryBuilder.Add("BUILD_GUID", (object)Host.buildGUID);
+                            sqlQueryBuilder.Add("MAC1", Host.MACvmnic0);
+                            sqlQueryBuilder.Add("MAC2", Host.MACvmnic1);
+                            sqlQueryBuilder.Add("BUILD_GUID", Host.buildGUID);
                             sqlQueryBuilder.Add("DHCP", Host.networkConfig.dhcp);
-                            sqlQueryBuilder.Add("IP", (object)Host.networkConfig.ipAddress);
-                            sqlQueryBuilder.Add("DNS1", (object)Host.networkConfig.server0);
-                            sqlQueryBuilder.Add("DNS2", (object)Host.networkConfig.server1);
-                            sqlQueryBuilder.Add("NTP1", (object)Host.ntpConfig.server0);
-                            sqlQueryBuilder.Add("NTP2", (object)Host.ntpConfig.server1);
-                            sqlQueryBuilder.Add("GW", (object)Host.networkConfig.defaultGateway);
-                            sqlQueryBuilder.Add("MASK", (object)Host.networkConfig.subnetMask);
+                            sqlQueryBuilder.Add("IP", Host.networkConfig.ipAddress);
+                            sqlQueryBuilder.Add("DNS1", Host.networkConfig.server0);
+                            sqlQueryBuilder.Add("DNS2", Host.networkConfig.server1);
+                            sqlQueryBuilder.Add("NTP1", Host.ntpConfig.server0);
+                            sqlQueryBuilder.Add("NTP2", Host.ntpConfig.server1);
+                            sqlQueryBuilder.Add("GW", Host.networkConfig.defaultGateway);
+                            sqlQueryBuilder.Add("MASK", Host.networkConfig.subnetMask);
                             sqlQueryBuilder.Add("NEWONE", Host.hostStatus.newOne);
                             sqlQueryBuilder.Add("LOCKDOWN", Host.Lockdown);
-                            sqlQueryBuilder.Add("VCENTER", (object)Host.saveVCenterFolder());
+                            sqlQueryBuilder.Add("VCENTER", Host.saveVCenterFolder());
                             sqlQueryBuilder.Add("SWAPSTATE", Host.scratchConfig.swapEnable);
-                            sqlQueryBuilder.Add("SYSLOG", (object)Host.syslogConfig);
-                            sqlQueryBuilder.Add("BACKUP_GUID", (object)(Host.ConfigBundle != null ? Host.ConfigBundle.GUID.ToString() : string.Empty));
-                            sqlQueryBuilder.Add("PXE_GUID", (object)Host.pxeGUID);
-                            sqlQueryBuilder.Add("SSLThumbprints", (object)Host.sslThumbprints);
-                            sqlQueryBuilder.Add("NOTE", (object)Host.Note);
-                            sqlQueryBuilder.Add("VMTOOL_GUID", (object)Host.vmToolGuid);
-                            sqlQueryBuilder.Add("INSTALLATIONTYPE", (object)Host.installationType);
-                            sqlQueryBuilder.Add("BOOTMODE", (object)Host.bootMode);
-                            sqlQueryBuilder.Add("ANACONDA", (object)Host.saveAnaconda());
-                            sqlQueryBuilder.Add("HOSTPROFILE", (object)Host.saveProfile());
+                            sqlQueryBuilder.Add("SYSLOG", Host.syslogConfig);
+                            sqlQueryBuilder.Add("BACKUP_GUID", (Host.ConfigBundle != null ? Host.ConfigBundle.GUID.ToString() : string.Empty));
+                            sqlQueryBuilder.Add("PXE_GUID", Host.pxeGUID);
+                            sqlQueryBuilder.Add("SSLThumbprints", Host.sslThumbprints);
+                            sqlQueryBuilder.Add("NOTE", Host.Note);
+                            sqlQueryBuilder.Add("VMTOOL_GUID", Host.vmToolGuid);
+                            sqlQueryBuilder.Add("INSTALLATIONTYPE", Host.installationType);
+                            sqlQueryBuilder.Add("BOOTMODE", Host.bootMode);
+                            sqlQueryBuilder.Add("ANACONDA", Host.saveAnaconda());
+                            sqlQueryBuilder.Add("HOSTPROFILE", Host.saveProfile());
                             pxeBackupFileArray pxeBackupFileArray = new pxeBackupFileArray(Host.backupFiles); // serialize backup file list in the db
                             // The whole current backup list replaces the stored one on every
                             // update.
-                            sqlQueryBuilder.Add("HOSTSTATE_LIST", (object)pxeBackupFileArray.SerializeObject(pxeBackupFileArray));
-                            sqlQueryBuilder.Add("MESSAGES", (object)Host.hostStatus.message);
-                            sqlQueryBuilder.Add("BLADE", (object)Host.saveBlade());
-                            sqlQueryBuilder.Add("PVDC", (object)Host.savePVCD());
+                            sqlQueryBuilder.Add("HOSTSTATE_LIST", pxeBackupFileArray.SerializeObject(pxeBackupFileArray));
+                            sqlQueryBuilder.Add("MESSAGES", Host.hostStatus.message);
+                            sqlQueryBuilder.Add("BLADE", Host.saveBlade());
+                            sqlQueryBuilder.Add("PVDC", Host.savePVCD());
                             if (Host.installationType == pxeInstallationType.stateful)
                                 // update esx installed updates
-                                sqlQueryBuilder.Add("UPDATES", (object)Host.saveInstalledUpdates());
+                                sqlQueryBuilder.Add("UPDATES", Host.saveInstalledUpdates());
 
-                            string update = sqlQueryBuilder.getUpdate("GUID", (object)Host.GUID);
-                            Globals.log.Debug((object)("Update host query :" + update));
+                            string update = sqlQueryBuilder.getUpdate("GUID", Host.GUID);
+                            Globals.log.Debug(("Update host query :" + update));
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = update;
-                            Globals.log.Debug((object)"Updating host query :created IDbCommand Object");
+                            Globals.log.Debug("Updating host query :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.Debug((object)("Update host query record Affected :" + (object)num));
+                            Globals.log.Debug(("Update host query record Affected :" + num));
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.ErrorFormat("Modifing record host {0}", (object)Host.hostName);
+                            Globals.log.ErrorFormat("Modifing record host {0}", Host.hostName);
                             Globals.LogException(ex);
                         }
                         finally
@@ -1760,23 +1760,23 @@ namespace ralroto
                         this.ActionInProgress = true;
                         try
                         {
-                            Globals.log.Debug((object)"Update settings ");
+                            Globals.log.Debug("Update settings ");
                             SQLQueryBuilder oSQLQueryBuilder = new SQLQueryBuilder("PXE_SETTINGS");
-                            oSQLQueryBuilder.Add("DEFAULTSETTINGS", (object)pxeGlobalSettings.SerializeObject(Settings.GlobalSettings));
-                            oSQLQueryBuilder.Add("ANACONDAPASSWORD", (object)Settings.Encrypt(Settings.AnacondaDefaultPassword));
-                            oSQLQueryBuilder.Add("APICLIENTS", (object)pxeApiClients.SerializeObject(Globals.ApiClients));
+                            oSQLQueryBuilder.Add("DEFAULTSETTINGS", pxeGlobalSettings.SerializeObject(Settings.GlobalSettings));
+                            oSQLQueryBuilder.Add("ANACONDAPASSWORD", Settings.Encrypt(Settings.AnacondaDefaultPassword));
+                            oSQLQueryBuilder.Add("APICLIENTS", pxeApiClients.SerializeObject(Globals.ApiClients));
                             string update = oSQLQueryBuilder.getUpdate();
-                            Globals.log.Debug((object)("Update settings " + update));
+                            Globals.log.Debug(("Update settings " + update));
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = update;
-                            Globals.log.Debug((object)"Update settings :created IDbCommand Object");
+                            Globals.log.Debug("Update settings :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.Debug((object)("Update settings query record Affected :" + (object)num));
+                            Globals.log.Debug(("Update settings query record Affected :" + num));
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.Error((object)"Update settings ");
+                            Globals.log.Error("Update settings ");
                             Globals.LogException(ex);
                         }
                         finally
@@ -1799,21 +1799,21 @@ namespace ralroto
                         this.ActionInProgress = true;
                         try
                         {
-                            Globals.log.Debug((object)"Update UpdateApiClients ");
+                            Globals.log.Debug("Update UpdateApiClients ");
                             SQLQueryBuilder oSQLQueryBuilder = new SQLQueryBuilder("PXE_SETTINGS");
-                            oSQLQueryBuilder.Add("APICLIENTS", (object)pxeApiClients.SerializeObject(Globals.ApiClients));
+                            oSQLQueryBuilder.Add("APICLIENTS", pxeApiClients.SerializeObject(Globals.ApiClients));
                             string update = oSQLQueryBuilder.getUpdate();
-                            Globals.log.Debug((object)("Update UpdateApiClients " + update));
+                            Globals.log.Debug(("Update UpdateApiClients " + update));
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = update;
-                            Globals.log.Debug((object)"Update UpdateApiClients :created IDbCommand Object");
+                            Globals.log.Debug("Update UpdateApiClients :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.Debug((object)("Update UpdateApiClients query record Affected :" + (object)num));
+                            Globals.log.Debug(("Update UpdateApiClients query record Affected :" + num));
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.Error((object)"Update UpdateApiClients ");
+                            Globals.log.Error("Update UpdateApiClients ");
                             Globals.LogException(ex);
                         }
                         finally
@@ -1836,21 +1836,21 @@ namespace ralroto
                     this.ActionInProgress = true;
                     try
                     {
-                        Globals.log.DebugFormat("Updating host {0}", (object)Host.hostName);
+                        Globals.log.DebugFormat("Updating host {0}", Host.hostName);
                         SQLQueryBuilder oSQLQueryBuilder = new SQLQueryBuilder("PXE_HOST");
-                        oSQLQueryBuilder.Add("SSLThumbprints", (object)Host.sslThumbprints);
-                        string update = oSQLQueryBuilder.getUpdate("GUID", (object)Host.GUID);
-                        Globals.log.Debug((object)("Update SSLThumbprints host query :" + update));
+                        oSQLQueryBuilder.Add("SSLThumbprints", Host.sslThumbprints);
+                        string update = oSQLQueryBuilder.getUpdate("GUID", Host.GUID);
+                        Globals.log.Debug(("Update SSLThumbprints host query :" + update));
                         IDbCommand command = this.connection.CreateCommand();
                         command.CommandText = update;
-                        Globals.log.Debug((object)"Updating SSLThumbprints host query :created IDbCommand Object");
+                        Globals.log.Debug("Updating SSLThumbprints host query :created IDbCommand Object");
                         int num = command.ExecuteNonQuery();
-                        Globals.log.Debug((object)("Update SSLThumbprints host query record Affected :" + (object)num));
+                        Globals.log.Debug(("Update SSLThumbprints host query record Affected :" + num));
                     }
                     catch (Exception ex)
                     {
                         this.SQLClassException = ex;
-                        Globals.log.ErrorFormat("Modifing record host {0}", (object)Host.hostName);
+                        Globals.log.ErrorFormat("Modifing record host {0}", Host.hostName);
                         Globals.LogException(ex);
                     }
                     finally
@@ -1871,27 +1871,27 @@ namespace ralroto
             this.ActionInProgress = true;
             try
             {
-                Globals.log.DebugFormat("Updating ESXiUpdate {0}", (object)lUpdateESXi.property.version);
-                string commandText = string.Format((IFormatProvider)CultureInfo.CurrentCulture, "UPDATE pxe_ESXIUPDATE SET METADATA=@METADATA WHERE GUID='{0}'", new object[1]
+                Globals.log.DebugFormat("Updating ESXiUpdate {0}", lUpdateESXi.property.version);
+                string commandText = string.Format(CultureInfo.CurrentCulture, "UPDATE pxe_ESXIUPDATE SET METADATA=@METADATA WHERE GUID='{0}'", new object[1]
                 {
-          (object) lUpdateESXi.GUID
+          lUpdateESXi.GUID
                 });
-                Globals.log.DebugFormat("Update ESXiUpdate query : {0}", (object)commandText);
+                Globals.log.DebugFormat("Update ESXiUpdate query : {0}", commandText);
                 IDbCommand command = this.connection.CreateCommand();
                 command.CommandText = commandText;
                 IDbDataParameter metadataParameter = command.CreateParameter();
                 metadataParameter.ParameterName = "@METADATA";
-                metadataParameter.Value = (object)pxeUpdateESXiProperty.SerializeObject(lUpdateESXi.property);
+                metadataParameter.Value = pxeUpdateESXiProperty.SerializeObject(lUpdateESXi.property);
                 command.Parameters.Add(metadataParameter);
-                Globals.log.Debug((object)"Updating ESXiUpdate query :created IDbCommand Object");
+                Globals.log.Debug("Updating ESXiUpdate query :created IDbCommand Object");
                 int num = command.ExecuteNonQuery();
-                Globals.log.DebugFormat("Update ESXiUpdate query record Affected :{0}", (object)num.ToString());
+                Globals.log.DebugFormat("Update ESXiUpdate query record Affected :{0}", num.ToString());
                 return num;
             }
             catch (Exception ex)
             {
                 this.SQLClassException = ex;
-                Globals.log.ErrorFormat("Modifing record ESXiUpdate {0}", (object)lUpdateESXi.property.version);
+                Globals.log.ErrorFormat("Modifing record ESXiUpdate {0}", lUpdateESXi.property.version);
                 Globals.LogException(ex);
                 return -1;
             }
@@ -1914,28 +1914,28 @@ namespace ralroto
                         this.ActionInProgress = true;
                         try
                         {
-                            Globals.log.DebugFormat("Updating vmTools {0}", (object)lvmTools.version);
+                            Globals.log.DebugFormat("Updating vmTools {0}", lvmTools.version);
                             string comtext = string.Empty;
-                            comtext = string.Format((IFormatProvider)CultureInfo.CurrentCulture, "UPDATE pxe_VMWARETOOLS SET NOTE=@NOTE WHERE GUID='{0}'", new object[1]
+                            comtext = string.Format(CultureInfo.CurrentCulture, "UPDATE pxe_VMWARETOOLS SET NOTE=@NOTE WHERE GUID='{0}'", new object[1]
                             {
-               (object) lvmTools.GUID
+               lvmTools.GUID
                             });
-                            Globals.log.DebugFormat("Update vmTools query : {0}", (object)comtext);
+                            Globals.log.DebugFormat("Update vmTools query : {0}", comtext);
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = comtext;
                             IDbDataParameter noteParameter = command.CreateParameter();
                             noteParameter.ParameterName = "@NOTE";
                             // A null note is stored as an empty string.
-                            noteParameter.Value = (object)lvmTools.Note ?? (object)string.Empty;
+                            noteParameter.Value = lvmTools.Note ?? string.Empty;
                             command.Parameters.Add(noteParameter);
-                            Globals.log.Debug((object)"Updating vmTools query :created IDbCommand Object");
+                            Globals.log.Debug("Updating vmTools query :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.DebugFormat("Update vmTools query record Affected :{0}", (object)num.ToString());
+                            Globals.log.DebugFormat("Update vmTools query record Affected :{0}", num.ToString());
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.ErrorFormat("Modifing record VMwareTools {0}", (object)lvmTools.version);
+                            Globals.log.ErrorFormat("Modifing record VMwareTools {0}", lvmTools.version);
                             Globals.LogException(ex);
                         }
                         finally
@@ -1960,28 +1960,28 @@ namespace ralroto
                         this.ActionInProgress = true;
                         try
                         {
-                            Globals.log.Debug((object)"Add VCD ");
+                            Globals.log.Debug("Add VCD ");
                             SQLQueryBuilder oSQLQueryBuilder = new SQLQueryBuilder("PXE_VCD");
-                            oSQLQueryBuilder.Add("GUID", (object)lVCD.GUID);
-                            oSQLQueryBuilder.Add("HOSTNAME", (object)lVCD.connectSpec.hostName);
-                            oSQLQueryBuilder.Add("USER", (object)lVCD.connectSpec.userName);
-                            oSQLQueryBuilder.Add("PASSWORD", (object)Settings.Encrypt(lVCD.connectSpec.password));
+                            oSQLQueryBuilder.Add("GUID", lVCD.GUID);
+                            oSQLQueryBuilder.Add("HOSTNAME", lVCD.connectSpec.hostName);
+                            oSQLQueryBuilder.Add("USER", lVCD.connectSpec.userName);
+                            oSQLQueryBuilder.Add("PASSWORD", Settings.Encrypt(lVCD.connectSpec.password));
                             oSQLQueryBuilder.Add("ENABLED", lVCD.Enabled);
-                            oSQLQueryBuilder.Add("PORT", (object)lVCD.connectSpec.port);
+                            oSQLQueryBuilder.Add("PORT", lVCD.connectSpec.port);
                             oSQLQueryBuilder.Add("SSL", lVCD.connectSpec.SSL);
-                            oSQLQueryBuilder.Add("NOTE", (object)lVCD.Note);
+                            oSQLQueryBuilder.Add("NOTE", lVCD.Note);
                             string insert = oSQLQueryBuilder.getInsert();
-                            Globals.log.Debug((object)("Add VCD query :" + insert));
+                            Globals.log.Debug(("Add VCD query :" + insert));
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = insert;
-                            Globals.log.Debug((object)"Add VCD query :created IDbCommand Object");
+                            Globals.log.Debug("Add VCD query :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.Debug((object)("Add VCD query record Affected :" + (object)num));
+                            Globals.log.Debug(("Add VCD query record Affected :" + num));
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.Error((object)"Add VCD Error");
+                            Globals.log.Error("Add VCD Error");
                             Globals.LogException(ex);
                         }
                         finally
@@ -1999,22 +1999,22 @@ namespace ralroto
         /// </summary>
         public List<pxeVCD> VCDLoad()
         {
-            Globals.log.Debug((object)"Load VCD ");
+            Globals.log.Debug("Load VCD ");
             IDataReader dataReader = (IDataReader)null;
             this.ActionInProgress = true;
             try
             {
                 string str = "SELECT [GUID],[HOSTNAME],[ENABLED],[USER],[PASSWORD],[NOTE],[SSL],[PORT]FROM pxe_VCD;";
-                Globals.log.Debug((object)("Load All VCD :" + str));
+                Globals.log.Debug(("Load All VCD :" + str));
                 IDbCommand command = this.connection.CreateCommand();
                 command.CommandText = str;
-                Globals.log.Debug((object)"Load All VCD :created IDbCommand Object");
+                Globals.log.Debug("Load All VCD :created IDbCommand Object");
                 dataReader = command.ExecuteReader();
-                Globals.log.Debug((object)"Load All VCD  :ExecuteReader()");
+                Globals.log.Debug("Load All VCD  :ExecuteReader()");
                 List<pxeVCD> pxeVcdList = new List<pxeVCD>();
                 while (dataReader.Read())
                 {
-                    Globals.log.Debug((object)"Load All VCD :Read()");
+                    Globals.log.Debug("Load All VCD :Read()");
                     pxeVCD s = new pxeVCD();
                     s.GUID = new Guid(dataReader["GUID"].ToString());
                     // The casts below require connectSpec to be a pxeVCDConnectSpec. One is
@@ -2036,10 +2036,10 @@ namespace ralroto
                     }
                     catch
                     {
-                        Globals.log.ErrorFormat("vCloud Director {0} decrypt admin password error - VCD disabled", (object)s.connectSpec.hostName);
+                        Globals.log.ErrorFormat("vCloud Director {0} decrypt admin password error - VCD disabled", s.connectSpec.hostName);
                         s.Enabled = false;
                     }
-                    Globals.log.Debug((object)"Load All VCD  :End Read");
+                    Globals.log.Debug("Load All VCD  :End Read");
                     pxeVcdList.Add(s);
                 }
                 return pxeVcdList;
@@ -2047,7 +2047,7 @@ namespace ralroto
             catch (Exception ex)
             {
                 this.SQLClassException = ex;
-                Globals.log.Error((object)"Load VCD");
+                Globals.log.Error("Load VCD");
                 Globals.LogException(ex);
                 return (List<pxeVCD>)null;
             }
@@ -2056,7 +2056,7 @@ namespace ralroto
                 if (dataReader != null && !dataReader.IsClosed)
                 {
                     dataReader.Close();
-                    Globals.log.Debug((object)"Reader Close()");
+                    Globals.log.Debug("Reader Close()");
                 }
                 this.ActionInProgress = false;
             }
@@ -2075,19 +2075,19 @@ namespace ralroto
                         this.ActionInProgress = true;
                         try
                         {
-                            Globals.log.Debug((object)"Delete VCD SQL Entry");
+                            Globals.log.Debug("Delete VCD SQL Entry");
                             string insert = "DELETE FROM pxe_VCD WHERE GUID = '" + lGuid.ToString() + "'";
-                            Globals.log.Debug((object)("Delete VCD SQL Entry" + insert));
+                            Globals.log.Debug(("Delete VCD SQL Entry" + insert));
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = insert;
-                            Globals.log.Debug((object)"Delete VCD SQL Entry :created IDbCommand Object");
+                            Globals.log.Debug("Delete VCD SQL Entry :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.Debug((object)("Delete VCD SQL Entry record Affected :" + (object)num));
+                            Globals.log.Debug(("Delete VCD SQL Entry record Affected :" + num));
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.Error((object)"Delete VCD SQL Entry");
+                            Globals.log.Error("Delete VCD SQL Entry");
                             Globals.LogException(ex);
                         }
                         finally
@@ -2113,28 +2113,28 @@ namespace ralroto
                         try
                         {
                             this.ActionInProgress = true;
-                            Globals.log.Info((object)("Updating VCD  " + lVCD.connectSpec.hostName));
+                            Globals.log.Info(("Updating VCD  " + lVCD.connectSpec.hostName));
                             SQLQueryBuilder oSQLQueryBuilder = new SQLQueryBuilder("PXE_VCD");
-                            oSQLQueryBuilder.Add("HOSTNAME", (object)lVCD.connectSpec.hostName);
-                            oSQLQueryBuilder.Add("USER", (object)lVCD.connectSpec.userName);
-                            oSQLQueryBuilder.Add("PASSWORD", (object)Settings.Encrypt(lVCD.connectSpec.password));
+                            oSQLQueryBuilder.Add("HOSTNAME", lVCD.connectSpec.hostName);
+                            oSQLQueryBuilder.Add("USER", lVCD.connectSpec.userName);
+                            oSQLQueryBuilder.Add("PASSWORD", Settings.Encrypt(lVCD.connectSpec.password));
                             oSQLQueryBuilder.Add("ENABLED", lVCD.Enabled);
-                            oSQLQueryBuilder.Add("PORT", (object)lVCD.connectSpec.port);
+                            oSQLQueryBuilder.Add("PORT", lVCD.connectSpec.port);
                             oSQLQueryBuilder.Add("SSL", lVCD.connectSpec.SSL);
-                            oSQLQueryBuilder.Add("NOTE", (object)lVCD.Note);
-                            string update = oSQLQueryBuilder.getUpdate("GUID", (object)lVCD.GUID);
-                            Globals.log.Debug((object)("Update VCD query :" + update));
-                            Globals.log.DebugFormat("Update VCD query :{0}", (object)update);
+                            oSQLQueryBuilder.Add("NOTE", lVCD.Note);
+                            string update = oSQLQueryBuilder.getUpdate("GUID", lVCD.GUID);
+                            Globals.log.Debug(("Update VCD query :" + update));
+                            Globals.log.DebugFormat("Update VCD query :{0}", update);
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = update;
-                            Globals.log.Debug((object)"Updating VCD :created IDbCommand Object");
+                            Globals.log.Debug("Updating VCD :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.DebugFormat("Update VCD record Affected :{0}", (object)num.ToString());
+                            Globals.log.DebugFormat("Update VCD record Affected :{0}", num.ToString());
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.ErrorFormat("Modifing record VCD {0}", (object)lVCD.connectSpec.hostName);
+                            Globals.log.ErrorFormat("Modifing record VCD {0}", lVCD.connectSpec.hostName);
                             Globals.LogException(ex);
                         }
                         finally
@@ -2160,25 +2160,25 @@ namespace ralroto
                         this.ActionInProgress = true;
                         try
                         {
-                            Globals.log.Debug((object)"Add vCenter ");
+                            Globals.log.Debug("Add vCenter ");
                             SQLQueryBuilder oSQLQueryBuilder = new SQLQueryBuilder("PXE_VCENTER");
                             oSQLQueryBuilder.Add("INSTANCENAME", lVCenter.InstanceName);
-                            oSQLQueryBuilder.Add("URI", (object)lVCenter.connectSpec.Uri);
-                            oSQLQueryBuilder.Add("GUID", (object)lVCenter.GUID);
+                            oSQLQueryBuilder.Add("URI", lVCenter.connectSpec.Uri);
+                            oSQLQueryBuilder.Add("GUID", lVCenter.GUID);
                             oSQLQueryBuilder.Add("ENABLED", lVCenter.Enabled ? 1 : 0);
-                            oSQLQueryBuilder.Add("NOTE", (object)lVCenter.Note);
+                            oSQLQueryBuilder.Add("NOTE", lVCenter.Note);
                             string insert = oSQLQueryBuilder.getInsert();
-                            Globals.log.Debug((object)("Add vCenter query :" + insert));
+                            Globals.log.Debug(("Add vCenter query :" + insert));
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = insert;
-                            Globals.log.Debug((object)"Add vCenter query :created IDbCommand Object");
+                            Globals.log.Debug("Add vCenter query :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.Debug((object)("Add vCenter query record Affected :" + (object)num));
+                            Globals.log.Debug(("Add vCenter query record Affected :" + num));
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.Error((object)"Add vCenter Error");
+                            Globals.log.Error("Add vCenter Error");
                             Globals.LogException(ex);
                         }
                         finally
@@ -2196,22 +2196,22 @@ namespace ralroto
         /// </summary>
         public List<pxevCenter> vCenterLoad()
         {
-            Globals.log.Debug((object)"Load All vCenters ");
+            Globals.log.Debug("Load All vCenters ");
             List<pxevCenter> pxevCenterList = new List<pxevCenter>();
             IDataReader dataReader = (IDataReader)null;
             this.ActionInProgress = true;
             try
             {
                 string str = "SELECT [GUID],[URI],[INSTANCENAME],[ENABLED],[NOTE] FROM pxe_VCENTER;";
-                Globals.log.Debug((object)("Load All vCenters :" + str));
+                Globals.log.Debug(("Load All vCenters :" + str));
                 IDbCommand command = this.connection.CreateCommand();
                 command.CommandText = str;
-                Globals.log.Debug((object)"Load All vCenters :created IDbCommand Object");
+                Globals.log.Debug("Load All vCenters :created IDbCommand Object");
                 dataReader = command.ExecuteReader();
-                Globals.log.Debug((object)"Load All vCenters  :ExecuteReader()");
+                Globals.log.Debug("Load All vCenters  :ExecuteReader()");
                 while (dataReader.Read())
                 {
-                    Globals.log.Debug((object)"Load All vCenters :Read()");
+                    Globals.log.Debug("Load All vCenters :Read()");
                     pxevCenter s = new pxevCenter();
                     s.GUID = new Guid(dataReader["GUID"].ToString());
                     if (s.connectSpec == null)
@@ -2225,7 +2225,7 @@ namespace ralroto
                     ((pxevCenterConnectSpec)s.connectSpec).userName = Settings.AdamSettings.userName;
                     ((pxevCenterConnectSpec)s.connectSpec).password = Settings.AdamSettings.password;
                     s.Note = dataReader["NOTE"].ToString().Trim();
-                    Globals.log.Debug((object)"Load All vCenter  :End Read");
+                    Globals.log.Debug("Load All vCenter  :End Read");
                     pxevCenterList.Add(s);
                 }
                 return pxevCenterList;
@@ -2233,7 +2233,7 @@ namespace ralroto
             catch (Exception ex)
             {
                 this.SQLClassException = ex;
-                Globals.log.Error((object)"Load vCenter ");
+                Globals.log.Error("Load vCenter ");
                 Globals.LogException(ex);
                 return (List<pxevCenter>)null;
             }
@@ -2242,7 +2242,7 @@ namespace ralroto
                 if (dataReader != null && !dataReader.IsClosed)
                 {
                     dataReader.Close();
-                    Globals.log.Debug((object)"Reader Close()");
+                    Globals.log.Debug("Reader Close()");
                 }
                 this.ActionInProgress = false;
             }
@@ -2260,19 +2260,19 @@ namespace ralroto
                         this.ActionInProgress = true;
                         try
                         {
-                            Globals.log.Debug((object)"Delete vCenter SQL Entry");
+                            Globals.log.Debug("Delete vCenter SQL Entry");
                             string insert = "DELETE FROM pxe_VCENTER WHERE GUID = '" + lGuid.ToString() + "'";
-                            Globals.log.Debug((object)("Delete vCenter SQL Entry" + insert));
+                            Globals.log.Debug(("Delete vCenter SQL Entry" + insert));
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = insert;
-                            Globals.log.Debug((object)"Delete vCenter SQL Entry :created IDbCommand Object");
+                            Globals.log.Debug("Delete vCenter SQL Entry :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.Debug((object)("Delete vCenter SQL Entry record Affected :" + (object)num));
+                            Globals.log.Debug(("Delete vCenter SQL Entry record Affected :" + num));
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.Error((object)"Delete vCenter SQL Entry");
+                            Globals.log.Error("Delete vCenter SQL Entry");
                             Globals.LogException(ex);
                         }
                         finally
@@ -2298,25 +2298,25 @@ namespace ralroto
                         try
                         {
                             this.ActionInProgress = true;
-                            Globals.log.Info((object)("Updating vCenter  " + lVCenter.InstanceName));
+                            Globals.log.Info(("Updating vCenter  " + lVCenter.InstanceName));
                             SQLQueryBuilder oSQLQueryBuilder = new SQLQueryBuilder("PXE_VCENTER");
                             oSQLQueryBuilder.Add("INSTANCENAME", lVCenter.InstanceName);
-                            oSQLQueryBuilder.Add("URI", (object)lVCenter.connectSpec.Uri);
+                            oSQLQueryBuilder.Add("URI", lVCenter.connectSpec.Uri);
                             oSQLQueryBuilder.Add("ENABLED", lVCenter.Enabled);
-                            oSQLQueryBuilder.Add("NOTE", (object)lVCenter.Note);
-                            string update = oSQLQueryBuilder.getUpdate("GUID", (object)lVCenter.GUID);
-                            Globals.log.Debug((object)("Update vCenter query :" + update));
-                            Globals.log.DebugFormat("Update vCenter query :{0}", (object)update);
+                            oSQLQueryBuilder.Add("NOTE", lVCenter.Note);
+                            string update = oSQLQueryBuilder.getUpdate("GUID", lVCenter.GUID);
+                            Globals.log.Debug(("Update vCenter query :" + update));
+                            Globals.log.DebugFormat("Update vCenter query :{0}", update);
                             IDbCommand command = this.connection.CreateCommand();
                             command.CommandText = update;
-                            Globals.log.Debug((object)"Updating vCenter :created IDbCommand Object");
+                            Globals.log.Debug("Updating vCenter :created IDbCommand Object");
                             int num = command.ExecuteNonQuery();
-                            Globals.log.DebugFormat("Update vCenter record Affected :{0}", (object)num.ToString());
+                            Globals.log.DebugFormat("Update vCenter record Affected :{0}", num.ToString());
                         }
                         catch (Exception ex)
                         {
                             this.SQLClassException = ex;
-                            Globals.log.ErrorFormat("Modifing record vCenter {0}", (object)lVCenter.InstanceName);
+                            Globals.log.ErrorFormat("Modifing record vCenter {0}", lVCenter.InstanceName);
                             Globals.LogException(ex);
                         }
                         finally
