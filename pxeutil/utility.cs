@@ -94,7 +94,7 @@ namespace pxeutil
         }
     }
 
-    /// <summary>the class joined from vpxecmd: 008 writes the passwords with it, 003 reads them</summary>
+    /// <summary>the class joined from vpxecmd: vpxecmd writes the passwords with it, ralroto reads them</summary>
     public class EncDec : vpxecmd.EncDec
     {
         public EncDec(String CertFile) : base(CertFile) { }

@@ -1,4 +1,4 @@
-// Stands in for the installer tool (installutil) that loads 002: "/u ASSEMBLY" runs the uninstall steps of its [RunInstaller(true)] installers.
+// Stands in for the installer tool (installutil) that loads installHelper: "/u ASSEMBLY" runs the uninstall steps of its [RunInstaller(true)] installers.
 using System;
 using System.Collections;
 using System.ComponentModel;

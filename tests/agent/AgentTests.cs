@@ -40,7 +40,7 @@ namespace tests.agent
             if (agent == null) Start();
         }
 
-        static string Exe { get { return Path.Combine(ManagerFixture.Root, "006_pelrera/bin/Debug/pelrera.exe"); } }
+        static string Exe { get { return Path.Combine(ManagerFixture.Root, "pelrera/bin/Debug/pelrera.exe"); } }
 
         /// <summary>runs pelrera.exe with the given flags and typed input, checks its exit code, returns what it printed</summary>
         static string Output(string args, int code, string input = "")

@@ -12,7 +12,7 @@ namespace tests.manager
 
         public AgentTests(ManagerFixture m) { this.m = m; }
 
-        /// <summary>a proxy registered as an agent, as 006 registers itself</summary>
+        /// <summary>a proxy registered as an agent, as pelrera registers itself</summary>
         public static vimpxe NewAgent(ManagerFixture m, Guid g)
         {
             vimpxe a = m.NewProxy();

@@ -11,7 +11,7 @@ using Xunit;
 namespace tests.manager
 {
     /// <summary>
-    /// The manager as a user starts it: settings and database written by the configurator (008)
+    /// The manager as a user starts it: settings and database written by the configurator (vpxecmd)
     /// in the manager's config folder, then vgpxews on a free 127.0.0.1 port, with the vCenter
     /// stand-in's store in a temp folder.
     /// </summary>
@@ -70,7 +70,7 @@ namespace tests.manager
             string cfg = Path.Combine(CfgDir, "vmpxe.xml");
             File.WriteAllText(cfg, File.ReadAllText(cfg).Replace("<Section Name=\"PXEManager\">", "<Section Name=\"PXEManager\">\n    <Key Name=\"PXEManagerSSL\" Value=\"False\" />"));
             Url = string.Format("http://127.0.0.1:{0}/ralroto/ralroto.asmx", port);
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Root, "003_ralroto/bin/vgpxews.exe") + "\"");
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Root, "ralroto/bin/vgpxews.exe") + "\"");
             psi.UseShellExecute = false;
             psi.EnvironmentVariables["VCENTER_STANDIN_DIR"] = StoreDir;
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";

@@ -45,7 +45,7 @@ namespace tests.manager
         {
             vimpxe p = m.LoggedOn();
             Assert.Empty(p.getStandardIsos());
-            string f = System.IO.Path.Combine(System.IO.Path.Combine(ManagerFixture.Root, "003_ralroto"), "standardISO.xml");
+            string f = System.IO.Path.Combine(System.IO.Path.Combine(ManagerFixture.Root, "ralroto"), "standardISO.xml");
             System.IO.File.WriteAllText(f, "<ISO><standardIso><pxeStandardIso><MD5>0123abcd</MD5><build>1331820</build><MajorVersion>6</MajorVersion><name>esxi-6.0</name></pxeStandardIso></standardIso></ISO>");
             try
             {

@@ -54,7 +54,7 @@ namespace tests.repository
             return a;
         }
 
-        // the agent's download loop (006): open, then every block in order
+        // the agent's download loop (pelrera): open, then every block in order
         private static byte[] Download(Func<pxeFileSplitInfo, bool> open, Func<pxeFileSplitInfo, byte[]> part)
         {
             pxeFileSplitInfo s = Split();

@@ -56,7 +56,7 @@ namespace tests.vpxeclient007
         {
             cfgDir = m.CfgDir;
             // the agent, registered and enabled, as a user starts it
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(ManagerFixture.Root, "006_pelrera/bin/Debug/pelrera.exe") + "\" -p " + m.Url) { UseShellExecute = false };
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(ManagerFixture.Root, "pelrera/bin/Debug/pelrera.exe") + "\" -p " + m.Url) { UseShellExecute = false };
             Process.Start(psi).WaitForExit();
             string cfg = Path.Combine(m.CfgDir, "vmpxe.xml");
             string x = Regex.Replace(File.ReadAllText(cfg), "Name=\"Bind\" Value=\"[^\"]*\"", "Name=\"Bind\" Value=\"127.0.0.1\"");

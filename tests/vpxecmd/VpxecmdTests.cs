@@ -215,7 +215,7 @@ namespace tests.vpxecmd_
             });
         }
 
-        // 002's before-uninstall step, as the installer tool stand-in runs it: installHelper.dll beside vpxecmd.exe runs vpxecmd -d with the saved settings.
+        // installHelper's before-uninstall step, as the installer tool stand-in runs it: installHelper.dll beside vpxecmd.exe runs vpxecmd -d with the saved settings.
         [Fact]
         public void BeforeUninstallRemovesTheExtension()
         {
