@@ -273,13 +273,14 @@ namespace pelrera {
         public void RemoveAt(int index) {
             try {
                 // The updates of one pool share its folder, so only the last one removes it.
+                pxeUpdateESXi lupdateESXi = this[index];
                 bool shared = false;
                 for(int i = 0; i < this.Count; i++)
-                    shared |= (i != index) && (this[i].poolGuid == this[index].poolGuid);
+                    shared |= (i != index) && (this[i].poolGuid == lupdateESXi.poolGuid);
                 if(shared)
-                    File.Delete(Path.Combine(this.AbsolutePath(this[index]), this[index].property.relativePath));
+                    File.Delete(Path.Combine(this.AbsolutePath(lupdateESXi), lupdateESXi.property.relativePath));
                 else
-                    Settings.deleteDirectory(this.AbsolutePath(this[index]));
+                    Settings.deleteDirectory(this.AbsolutePath(lupdateESXi));
                 this.List.RemoveAt(index);
             } catch(Exception ex) {
                 Globals.LogException(ex);

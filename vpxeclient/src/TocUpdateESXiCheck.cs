@@ -271,6 +271,7 @@ namespace vpxeclient
                      XmlNodeList releaseDateNode = xmlBulletin.GetElementsByTagName("releaseDate");
                      XmlNodeList severityNode = xmlBulletin.GetElementsByTagName("severity");
                      XmlNodeList releaseTypeNode = xmlBulletin.GetElementsByTagName("releaseType");
+                     XmlNodeList categoryNode = xmlBulletin.GetElementsByTagName("category");
 
                      XmlNodeList VibListNode = xmlBulletin.GetElementsByTagName("vibList");
                      XmlNodeList VibNode = xmlBulletin.GetElementsByTagName("vib");
@@ -295,7 +296,6 @@ namespace vpxeclient
                         XmlNodeList checksumNode = xmlVib.GetElementsByTagName("checksum");
                         XmlNodeList buildNode = xmlVib.GetElementsByTagName("buildDate");
                         XmlNodeList vibIDNode = xmlVib.GetElementsByTagName("vibID");
-                        XmlNodeList categoryNode = xmlBulletin.GetElementsByTagName("category");
                         XmlNodeList VibVersionNode = xmlVib.GetElementsByTagName("vibVersion");
                         XmlNodeList nameNode = xmlVib.GetElementsByTagName("name");
 
