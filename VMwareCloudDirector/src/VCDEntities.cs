@@ -708,7 +708,8 @@ namespace VMwareCloudDirector
                                 break;
                         }
                     }
-                    lproviderVDC.resourcePoolRef.Add(name, new VimObjectRef(application_vnd_vmware_cloud.vmwvirtualcenter, href, moref, vimObjectType));
+                    if (!lproviderVDC.resourcePoolRef.ContainsKey(name))
+                        lproviderVDC.resourcePoolRef.Add(name, new VimObjectRef(application_vnd_vmware_cloud.vmwvirtualcenter, href, moref, vimObjectType));
 
                 }
                 foreach (XmlNode node in xdoc.DocumentElement.GetElementsByTagName("vmext:HostReferences"))

@@ -15,7 +15,28 @@ namespace tests.blades
     {
         protected override void Prepare(string name, string file)
         {
-            if (name == "vcd") File.WriteAllText(file, File.ReadAllText(file).Replace("vc01.lab.local", ManagerFixture.vCenterName).Replace("10.0.0.22", "10.0.9.22"));
+            if (name != "vcd") return;
+            File.WriteAllText(file, File.ReadAllText(file).Replace("vc01.lab.local", ManagerFixture.vCenterName).Replace("10.0.0.22", "10.0.9.22"));
+            // two more provider VDCs on the same resource pool
+            XElement inv = XElement.Load(file), gold = inv.Element("providerVdc");
+            foreach (string more in new[] { "silver", "bronze" })
+            {
+                XElement v = new XElement(gold);
+                v.SetAttributeValue("id", more);
+                v.SetAttributeValue("name", "pvdc-" + more);
+                inv.Add(v);
+            }
+            inv.Save(file);
+        }
+
+        /// <summary>the cluster behind the VCD inventory's provider VDC resource pool; the running manager writes the same store, so look again</summary>
+        public static void GoldCluster()
+        {
+            for (int i = 0; i < 20 && !VimApi.VimStore.Load(ManagerFixture.vCenterName).entity.Any(e => e.id == "resgroup-8"); i++)
+            {
+                VimApi.VimStore.Update(ManagerFixture.vCenterName, d => d.Add("ResourcePool", "Resources", d.Add("ClusterComputeResource", "gold", d.entity.First(e => e.type == "Folder" && e.name == "host").id).id, "resgroup-8"));
+                Thread.Sleep(500);
+            }
         }
     }
 
@@ -31,12 +52,7 @@ namespace tests.blades
             this.m = m;
             this.s = s;
             p = m.LoggedOn();
-            // the cluster behind the VCD inventory's provider VDC resource pool; the running manager writes the same store, so look again
-            for (int i = 0; i < 20 && !VimApi.VimStore.Load(ManagerFixture.vCenterName).entity.Any(e => e.id == "resgroup-8"); i++)
-            {
-                VimApi.VimStore.Update(ManagerFixture.vCenterName, d => d.Add("ResourcePool", "Resources", d.Add("ClusterComputeResource", "gold", d.entity.First(e => e.type == "Folder" && e.name == "host").id).id, "resgroup-8"));
-                Thread.Sleep(500);
-            }
+            BladeStandIns.GoldCluster();
         }
 
         private static void Until(Func<bool> done)
@@ -241,8 +257,9 @@ namespace tests.blades
             pxeVCD v = Vcd();
             Assert.True(p.VCDEnable(true, v.GUID));
             Until(() => Vdc(v.GUID).ConnectionState == HostSystemConnectionState.connected);
-            pxeVCD2vCenterFolder f = p.getPVDC(v.GUID).Single();
-            Assert.Equal("pvdc-gold", f.provideVDC);
+            pxeVCD2vCenterFolder[] all = p.getPVDC(v.GUID);
+            Assert.Equal(new[] { "pvdc-bronze", "pvdc-gold", "pvdc-silver" }, all.Select(x => x.provideVDC).OrderBy(x => x));
+            pxeVCD2vCenterFolder f = all.Single(x => x.provideVDC == "pvdc-gold");
             Assert.True(f.isEnabled);
             Assert.Equal(1, f.Datastores);
             Assert.Equal("gold", f.vCenterFolder.Name);

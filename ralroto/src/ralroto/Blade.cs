@@ -159,6 +159,7 @@ namespace ralroto
                 // One lock object shared by the chassis task and all blade tasks, since List<T> is
                 // not thread-safe.
                 object locker = new object();
+                ManualResetEvent chassisDone = new ManualResetEvent(false);
                 // Queues the process to get enclosure
                 ThreadPool.QueueUserWorkItem((a) =>
                 {
@@ -187,6 +188,10 @@ namespace ralroto
                     catch (Exception e)
                     {
                         Globals.LogException(e);
+                    }
+                    finally
+                    {
+                        chassisDone.Set();
                     }
                 });
 
@@ -277,6 +282,7 @@ namespace ralroto
                 }
 
                 // Waits all thread are completed
+                chassisDone.WaitOne();
                 foreach (ManualResetEvent bladeDone in threadBladeDone)
                 {
                     bladeDone.WaitOne();

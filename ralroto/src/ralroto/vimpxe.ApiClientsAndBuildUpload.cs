@@ -782,9 +782,7 @@ namespace ralroto
             catch (System.Exception ex)
             {
                 ltask.taskInError(ex);
-                // On failure ret is false rather than null, so the cast to pxeApiClient in
-                // ApiClientsAdd fails.
-                ltask.ret = false;
+                ltask.ret = null;
             }
             finally
             {

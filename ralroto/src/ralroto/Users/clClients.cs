@@ -160,7 +160,7 @@ namespace ralroto.Users
             return index;
         }
 
-        public virtual void Insert(Int32 index, String user)
+        public virtual void Insert(Int32 index, Client user)
         {
             lock (this)
             {

@@ -183,9 +183,6 @@ namespace ralroto.VCD
                             pvCenterFolder.vCenterFolder = Globals.vCenter[i].getClusterFromResource(p.resourcePoolRef);
 
                             pvdc.Add(provideVDCName, pvCenterFolder);
-                            // The loop stops after the first new entry, so each call adds at most
-                            // one provider datacenter.
-                            break;
                         }
 
 
