@@ -18,12 +18,12 @@ namespace tests.vpxeclient007
     /// holds read back.
     /// </summary>
     [Collection("manager")]
-    public class HostWizardTests : IClassFixture<tests.ucsvcd.StandIns>
+    public class HostWizardTests : IClassFixture<tests.blades.BladeStandIns>
     {
         readonly PluginUi ui;
-        readonly tests.ucsvcd.StandIns s;
+        readonly tests.blades.BladeStandIns s;
         readonly ManagerFixture m;
-        public HostWizardTests(ManagerFixture m, tests.ucsvcd.StandIns s) { ui = PluginUi.Get(m); this.s = s; this.m = m; }
+        public HostWizardTests(ManagerFixture m, tests.blades.BladeStandIns s) { ui = PluginUi.Get(m); this.s = s; this.m = m; }
 
         /// <summary>fills the shown page of the wizard and presses Next; done once Finish was pressed</summary>
         static Func<Form, bool> Wizard(Action<TocWzPage> fill)
@@ -120,9 +120,15 @@ namespace tests.vpxeclient007
                 connectSpec = new pxeBladeConnectSpec { hostName = "127.0.0.1", port = (uint)s.ucsPort, userName = "admin" } };
             Assert.True(ui.P.bladeAdd(ucs, "secret"));
             PluginUi.Until(() => ui.P.getBlade(ucs.GUID).ConnectionState == HostSystemConnectionState.connected, "enclosure connected");
+            // a cloud director whose provider VDCs stand on the cluster gold: the hosts put there get one
+            tests.blades.BladeStandIns.GoldCluster();
+            pxeVCD vcd = new pxeVCD { GUID = Guid.NewGuid(), Note = "", connectSpec = new pxeVCDConnectSpec { hostName = "127.0.0.1", port = (uint)s.vcdPort, userName = "administrator" } };
+            ui.P.vcdAdd(vcd, "secret");
+            Assert.True(ui.P.VCDEnable(true, vcd.GUID));
+            PluginUi.Until(() => ui.P.getVDCs().Single(v => v.GUID == vcd.GUID).ConnectionState == HostSystemConnectionState.connected, "director connected");
             try
             {
-                ui.Run(() => Globals.Blades.load());
+                ui.Run(() => { Globals.Blades.load(); Globals.VMCloudDirectors.load(); });
                 Action<TocWzPage> fill = NewHost("", "", "");
                 OnView(v => Button(v, "addMultiHosts", pxeInstallationType.stateful), Wizard(page =>
                 {
@@ -133,14 +139,19 @@ namespace tests.vpxeclient007
                             if (r.Cells["_colSystem"].Tag is BladeObjects && ((BladeObjects)r.Cells["_colSystem"].Tag).element == pxeUCSelement.blade)
                                 r.Cells[0].Value = true;
                     if (page.Name == "TocNetworkSettingsPage") { Set(page, "textBoxGW", "10.0.0.1"); Set(page, "textBoxPassword", "Secret-12"); }
+                    if (page.Name == "TocAddVC") { TreeView tv = PluginUi.Field<TreeView>(page, "_treeViewVCenter"); tv.SelectedNode = tv.Nodes.Find("gold", true)[0]; }
                 }));
                 ui.Saw("Success 2 Failed 0");
-                Assert.Equal(new[] { "10.0.0.71", "10.0.0.72" }, new[] { Host("blade01.pxe.test"), Host("blade02.pxe.test") }.Select(h => h.networkConfig.ipAddress));
+                pxeHostFields[] hosts = { Host("blade01.pxe.test"), Host("blade02.pxe.test") };
+                Assert.Equal(new[] { "10.0.0.71", "10.0.0.72" }, hosts.Select(h => h.networkConfig.ipAddress));
+                Assert.All(hosts, h => Assert.Equal(vcd.GUID, h.pVDC.GUID));
+                Assert.All(hosts, h => Assert.StartsWith("pvdc-", h.pVDC.name));
             }
             finally
             {
                 ui.P.bladeRemove(ucs.GUID);
-                ui.Run(() => Globals.Blades.load());
+                ui.P.VCDRemove(vcd.GUID);
+                ui.Run(() => { Globals.Blades.load(); Globals.VMCloudDirectors.load(); });
             }
         }
 

@@ -137,7 +137,7 @@ namespace tests.vpxeclient007
             string dir = Inputs.Dir(), one = Path.Combine(dir, "one.csv"), two = Path.Combine(dir, "two.csv"), bad = Path.Combine(dir, "bad.csv"), export = Path.Combine(dir, "export.csv");
             string head = "hostname,agent,vcenter,vmnic0,vmnic1,build,dhcp,ip,gateway,mask,dns0,dns1,ntp0,ntp1,folder,datacenter,lockdown,syslog,note,vmtools,type";
             File.WriteAllLines(one, new[] { head, Row("imp01.pxe.test", "00:50:56:02:00:01", "10.0.1.1") });
-            File.WriteAllLines(two, new[] { head, Row("imp02.pxe.test", "00:50:56:02:00:02", "10.0.1.2"), Row("imp03.pxe.test", "00:50:56:02:00:03", "10.0.1.3") });
+            File.WriteAllLines(two, new[] { head, Row("imp02.pxe.test", "00:50:56:02:00:02", "10.0.1.2"), Row("imp03.pxe.test", "00:50:56:02:00:03", "10.0.1.3").Replace("/Datacenter/host", "host") });
             File.WriteAllLines(bad, new[] { head, Row("imp04.pxe.test", "00:50:56:02:00:04", "10.0.1.4"), Row("imp05.pxe.test", "not-a-mac", "10.0.1.5") });
 
             // a missing file is refused on the file page, then one host, then two
@@ -150,10 +150,16 @@ namespace tests.vpxeclient007
             Toolbar("Import/Export", CsvPage(true, bad, "Esx.pwd1"));
             Assert.Contains(ui.Messages, x => x.Contains("Error on Line:3"));
             ui.Saw("Total Hosts 1\nSuccess 1 Failed 0");
+            // a file of known hosts only: nothing to add, and no error
+            Toolbar("Import/Export", CsvPage(true, one, "Esx.pwd1"));
+            ui.Saw("Total Hosts 0\nSuccess 0 Failed 0");
+            Assert.Single(ui.Messages);
             pxeHostFields[] hosts = ui.P.getHosts();
             foreach (string n in new[] { "imp01", "imp02", "imp03", "imp04" })
                 Assert.Equal(pxeHostStatus.NewOne, hosts.Single(x => x.Hostname == n + ".pxe.test").hostStatus.Status);
             Assert.DoesNotContain(hosts, x => x.Hostname == "imp05.pxe.test");
+            // stateful on a 5.0 build: scripted install
+            Assert.True(hosts.Single(x => x.Hostname == "imp01.pxe.test").Anaconda.enabled);
 
             // the plug-in shows them as the manager does: new, not connected to vCenter
             PluginUi.Until(() => Globals.Hosts.Count >= hosts.Length, "imported hosts listed");

@@ -82,6 +82,13 @@ namespace tests.vpxeclient007
             }
         }
 
+        [Fact]
+        public void AWaitedTaskEndsWhenTheManagerIsOutOfReach()
+        {
+            // nothing listens on port 9 here: the wait ends without a result, and the client goes on
+            Assert.Null(formUtility.waitTask(new vimpxe { Url = "http://127.0.0.1:9/vimpxe.asmx" }, new pxeTask()));
+        }
+
         public static System.Collections.Generic.IEnumerable<Control> Descendants(Control c)
         {
             yield return c;

@@ -476,7 +476,7 @@ namespace vpxeclient
         /// </summary>
         public string HostStatus2String() {
             if (this.toConvert2ESXi) return "Need Conversion to ESXi";
-            return ESXHost.HostStatus2String(this.hostStatus.Status);
+            return ESXHost.HostStatus2String(this.CheckState());
         }
         /// <summary>
         /// With no host object but a connected status, host data is reloaded once. Navigation is
@@ -936,8 +936,8 @@ namespace vpxeclient
                     if (this.getBuild().build.ToString() != ConfigInfo.Product.Build) {
                         foreach (vpxeclient.Builds.clBuild bui in Globals.Build) {
                             if (bui.build.ToString() == ConfigInfo.Product.Build) {
-                                if (this.installationType == pxeInstallationType.stateful && bui.stateless ||
-                                    this.installationType == pxeInstallationType.stateless && !bui.stateless) {
+                                if (this.installationType == pxeInstallationType.stateful && !bui.stateless ||
+                                    this.installationType == pxeInstallationType.stateless && bui.stateless) {
                                         _buildGUID = bui.GUID;
                                         sr.AppendFormat("Build: from  {0} to {1}", this.getBuild().name, Globals.Build[_buildGUID].name);
                                         break;
@@ -1300,14 +1300,11 @@ namespace vpxeclient
                                         sr.AppendFormat(" --nicteaming-rollingorder={0}", pg.Spec.Policy.NicTeaming.RollingOrder);
                                     if (pg.Spec.Policy.NicTeaming.NicOrder.ActiveNic.Count > 0 || pg.Spec.Policy.NicTeaming.NicOrder.StandbyNic.Count > 0) {
                                         if (pg.Spec.Policy.NicTeaming.NicOrder.ActiveNic.Count > 0)
-                                            sr.AppendFormat("--nicorderpolicy-active={0} ", string.Join(",", pg.Spec.Policy.NicTeaming.NicOrder.ActiveNic.ToArray()));
+                                            sr.AppendFormat(" --nicorderpolicy-active={0}", string.Join(",", pg.Spec.Policy.NicTeaming.NicOrder.ActiveNic.ToArray()));
                                         if (pg.Spec.Policy.NicTeaming.NicOrder.StandbyNic.Count > 0)
-                                            sr.AppendFormat("--nicorderpolicy-standby={0} ", string.Join(",", pg.Spec.Policy.NicTeaming.NicOrder.StandbyNic.ToArray()));
+                                            sr.AppendFormat(" --nicorderpolicy-standby={0}", string.Join(",", pg.Spec.Policy.NicTeaming.NicOrder.StandbyNic.ToArray()));
                                     }
-                                // Unlike the vSwitch teaming line, these order flags carry a
-                                // trailing space instead of a leading one, so the closing quoted
-                                // names still end up separated.
-                                sr.AppendFormat("\"{0}\" \"{1}\"\n", vswitch.Name, pg.Spec.Name);
+                                sr.AppendFormat(" \"{0}\" \"{1}\"\n", vswitch.Name, pg.Spec.Name);
                             }
                         }
                         sr.AppendLine();

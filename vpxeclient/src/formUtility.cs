@@ -68,11 +68,11 @@ namespace vpxeclient
                         }
                     } while (taskRunning);
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
-                    // Rethrowing inside a thread-pool work item is unhandled, which terminates the
-                    // process, and taskRunning stays true in that case.
-                    throw;
+                    // A failed poll ends the wait with a null result, as a failed task does.
+                    Globals.LogException(e);
+                    taskRunning = false;
                 }
             });
             // Checks the flag every 100 ms; a task that never reaches a final status keeps this
@@ -119,6 +119,7 @@ namespace vpxeclient
                                     break;
                                 }
                                 case pxeTaskStatus.aborted:
+                                case pxeTaskStatus.failed:
                                 {
                                     taskRunning = false;
                                     // Invoke blocks this worker until the dialog is closed, so
@@ -139,11 +140,6 @@ namespace vpxeclient
                                         Dialogs.ShowInfo(String.Format("Agent {0} success to update settings", lagent.hostname));
                                         Globals.log.Info(String.Format("Agent {0} success to update settings", lagent.hostname));
                                     }));
-                                    taskRunning = false;
-                                    break;
-                                }
-                                case pxeTaskStatus.failed:
-                                {
                                     taskRunning = false;
                                     break;
                                 }
@@ -187,6 +183,7 @@ namespace vpxeclient
                                         break;
                                     }
                                 case pxeTaskStatus.aborted:
+                                case pxeTaskStatus.failed:
                                     {
                                         taskRunning = false;
                                         parent.Invoke((SetNoArgsDelegate)(() =>
@@ -203,11 +200,6 @@ namespace vpxeclient
                                             Dialogs.ShowInfo(String.Format("Agent {0} success to update download settings", lagent.hostname));
                                             Globals.log.Info(String.Format("Agent {0} success to update download settings", lagent.hostname));
                                         }));
-                                        taskRunning = false;
-                                        break;
-                                    }
-                                case pxeTaskStatus.failed:
-                                    {
                                         taskRunning = false;
                                         break;
                                     }
@@ -414,6 +406,7 @@ namespace vpxeclient
                                             break;
                                         }
                                     case pxeTaskStatus.aborted:
+                                    case pxeTaskStatus.failed:
                                         {
                                             taskRunning = false;
                                             parent.Invoke((SetNoArgsDelegate)(() =>
@@ -449,11 +442,6 @@ namespace vpxeclient
                                                     Globals.log.ErrorFormat("Host scan {0} Result:{1}", lhost.hostName, result.errorMessage);
                                                 }
                                             }));
-                                            taskRunning = false;
-                                            break;
-                                        }
-                                    case pxeTaskStatus.failed:
-                                        {
                                             taskRunning = false;
                                             break;
                                         }

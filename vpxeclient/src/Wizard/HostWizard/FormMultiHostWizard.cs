@@ -258,17 +258,15 @@ namespace vpxeclient.Wizard.HostWizard
 					hostToAdd.vCenterFolder = vCenterFolder;
 					
 					hostToAdd.pVDC = new pxePVDC();
-					// In iPXE mode these pVDC settings are written to the shared template Host,
-					// not to hostToAdd, whose pVDC stays a fresh empty pxePVDC.
 					if (Host.installationType == pxeInstallationType.stateful) {
 						if (Globals.VMCloudDirectors.Count > 0 && Globals.VMCloudDirector.ConnectionState == HostSystemConnectionState.connected) {
-							Host.pVDC.agentInstall = myTocAddVC.installVCDAgent;
-							Host.pVDC.name = myTocAddVC.pVDCName;
-							Host.pVDC.GUID = Globals.VMCloudDirector.GUID;
+							hostToAdd.pVDC.agentInstall = myTocAddVC.installVCDAgent;
+							hostToAdd.pVDC.name = myTocAddVC.pVDCName;
+							hostToAdd.pVDC.GUID = Globals.VMCloudDirector.GUID;
 						} else {
-							Host.pVDC.agentInstall = false;
-							Host.pVDC.name = string.Empty;
-							Host.pVDC.GUID = Guid.Empty;
+							hostToAdd.pVDC.agentInstall = false;
+							hostToAdd.pVDC.name = string.Empty;
+							hostToAdd.pVDC.GUID = Guid.Empty;
 						}
 					}
 					

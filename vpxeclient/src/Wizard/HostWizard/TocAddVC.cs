@@ -223,7 +223,7 @@ namespace vpxeclient.Wizard.HostWizard
                     }
                 }
                 //automatic insert vDC name in view
-                else if (Host.installationType == vimPXE.pxeInstallationType.stateful && _treeViewVCD.Nodes.Count > 1)
+                else if (Host.installationType == vimPXE.pxeInstallationType.stateful && _treeViewVCD.GetNodeCount(true) > 1 && _treeViewVCenter.SelectedNode != null)
                 {
                     // Clears any earlier provider selection so a stale one does not survive when
                     // no provider folder matches the chosen vCenter folder.

@@ -562,10 +562,10 @@ namespace vpxeclient.Wizard.ImportHostsWizard
                                 catch { }
 
                                 // The folder is split at the last '/'. For example, "/DC/vm/Hosts"
-                                // gives Name "Hosts" and path "/DC/vm". A value with no '/' makes
-                                // the path Substring throw, which ends reading at this line.
+                                // gives Name "Hosts" and path "/DC/vm". A value with no '/' is all
+                                // Name, with an empty path.
                                 col++; host.vCenterFolder.Name = blocos[col].Substring(blocos[col].LastIndexOf('/') + 1);
-                                host.vCenterFolder.path = blocos[col].Substring(0, blocos[col].Length - host.vCenterFolder.Name.Length-1);
+                                host.vCenterFolder.path = blocos[col].Substring(0, Math.Max(0, blocos[col].LastIndexOf('/')));
                                 
                                 host.vCenterFolder.datacenterName = blocos[++col];
                                 host.scratchConfig = new pxeHostScratchConfig();
@@ -591,10 +591,9 @@ namespace vpxeclient.Wizard.ImportHostsWizard
                                 try
                                 {
                                     // Anaconda is enabled only for stateful installs whose build
-                                    // is above major 3 and above minor 0. For example, 4.1
-                                    // qualifies, but 4.0 and 5.0 do not. An unknown build GUID
-                                    // leaves the default.
-                                    host.Anaconda.enabled = host.installationType == pxeInstallationType.stateful && Globals.Build[host.buildGUID].MajorVersion > 3 && Globals.Build[host.buildGUID].MinorVersion > 0;
+                                    // is 4.1 or later. For example, 4.1 and 5.0 qualify, but 4.0
+                                    // does not. An unknown build GUID leaves the default.
+                                    host.Anaconda.enabled = host.installationType == pxeInstallationType.stateful && (Globals.Build[host.buildGUID].MajorVersion > 4 || (Globals.Build[host.buildGUID].MajorVersion == 4 && Globals.Build[host.buildGUID].MinorVersion > 0));
                                 }
                                 catch
                                 { }
@@ -635,7 +634,8 @@ namespace vpxeclient.Wizard.ImportHostsWizard
 					this._lblTotalImportedHosts.Text = lhost.Count.ToString();
 					int i = 0;
 					// One grid row is created per parsed host, and row i is filled from lhost[i].
-					this._gridHosts.Rows.Add(lhost.Count);
+					this._gridHosts.Rows.Clear();
+					if (lhost.Count > 0) this._gridHosts.Rows.Add(lhost.Count);
 					foreach (pxeHostFields host in lhost) {
 
                         // The agent GUID must resolve in Globals.pxeAgents. An unresolved GUID
