@@ -87,6 +87,22 @@ namespace tests.vpxeclient007
         }
 
         [Fact]
+        public void C1_Refresh_TakesTheHostsNewBuildOfItsOwnKind()
+        {
+            // esx01, installed from disk, now runs build 469513, which the repository holds for both kinds
+            Guid stateless = HostWizardTests.Build(ui, true, 469513), stateful = HostWizardTests.Build(ui, false, 469513);
+            VimApi.VimStore.Update("10.0.0.21", d => { d.about.build = "469513"; d.host.config.product = d.about; d.host.config.option = new[] { new VimApi.OptionValue { key = "Config.HostAgent.log.level", value = "info" } }; return 0; });
+            ui.Run(() => Globals.Hosts.load());
+            ui.Run(() =>
+            {
+                panelDetails d = PluginUi.Field<panelDetails>(PluginUi.Field<TabPage>(ui.Plugin.myPropViewPXE, "_pageStateful"), "_details");
+                d.RefreshPanel(ui.Hosts[0]);
+                PluginUi.Call(PluginUi.Field<vpxeclient.Controls.ucDetails>(d, "_tlHostInfo"), "_pictRefresh_Click", null, EventArgs.Empty);
+            });
+            PluginUi.Until(() => ui.P.getHost(ui.Hosts[0]).buildGUID == stateful, "esx01 on the stateful build");
+        }
+
+        [Fact]
         public void C_Reconnect_AConnectedHostNeedsNothing()
         {
             Menu(0, "Reconnect");

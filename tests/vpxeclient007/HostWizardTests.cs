@@ -88,7 +88,7 @@ namespace tests.vpxeclient007
             }, forms);
         }
 
-        Guid Build(bool stateless, int build)
+        internal static Guid Build(PluginUi ui, bool stateless, int build)
         {
             byte[] data = { 1, 2, 3, 4 };
             Guid b = Guid.NewGuid();
@@ -103,7 +103,7 @@ namespace tests.vpxeclient007
         [Fact]
         public void AddHost_StatelessAndStateful()
         {
-            Guid b = Build(true, 600001);
+            Guid b = Build(ui, true, 600001);
             pxeHostFields h = Add(pxeInstallationType.stateless, "esx61.pxe.test", "10.0.0.61", "00:50:56:aa:00:61");
             Assert.Equal(new object[] { pxeInstallationType.stateless, b, ui.Agent, "10.0.0.61", "00:50:56:aa:00:61", "10.0.0.4" },
                 new object[] { h.installationType, h.buildGUID, h.pxeGUID, h.networkConfig.ipAddress, h.MACvmnic0, h.ntpConfig.server0 });
@@ -192,7 +192,7 @@ namespace tests.vpxeclient007
         public void ChangeVersion_ToAnotherBuild()
         {
             Add(pxeInstallationType.stateful, "esx65.pxe.test", "10.0.0.65", "00:50:56:aa:00:65");
-            Guid b = Build(false, 600002);
+            Guid b = Build(ui, false, 600002);
             Menu("esx65.pxe.test", "Change ESX Version", Wizard(page =>
             {
                 ListView lv = PluginUi.Field<ListView>(page, "_lvBuilds");
