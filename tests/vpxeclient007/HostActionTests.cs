@@ -90,7 +90,8 @@ namespace tests.vpxeclient007
         public void C1_Refresh_TakesTheHostsNewBuildOfItsOwnKind()
         {
             // esx01, installed from disk, now runs build 469513, which the repository holds for both kinds
-            Guid stateless = HostWizardTests.Build(ui, true, 469513), stateful = HostWizardTests.Build(ui, false, 469513);
+            HostWizardTests.Build(ui, true, 469513);
+            Guid stateful = HostWizardTests.Build(ui, false, 469513);
             VimApi.VimStore.Update("10.0.0.21", d => { d.about.build = "469513"; d.host.config.product = d.about; d.host.config.option = new[] { new VimApi.OptionValue { key = "Config.HostAgent.log.level", value = "info" } }; return 0; });
             ui.Run(() => Globals.Hosts.load());
             ui.Run(() =>
